@@ -1,0 +1,38 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace Lanromex.Jalrenor.Data.Zentanix.Models
+{
+	[Serializable]
+	[GeneratedCode("xsd", "4.8.3928.0")]
+	[XmlType(Namespace = "http://www.service-info.example/vehicle/v1", IncludeInSchema = false)]
+	public enum ItemsChoiceType2
+	{
+		available,
+		binaryFileROMSize,
+		computedChecksum,
+		current,
+		description,
+		didValue,
+		ecuConfigurationType,
+		flashSequence,
+		functionTypes,
+		id,
+		marketingDescription,
+		md5Checksum,
+		nodeAddress,
+		partDiscontinued,
+		partNumber,
+		predecessorPartNumber,
+		runtimeSize,
+		servicePackUpgradable,
+		softwareSize,
+		subType,
+		type,
+		uninstallable,
+		url,
+		version,
+		vinSpecific
+	}
+}

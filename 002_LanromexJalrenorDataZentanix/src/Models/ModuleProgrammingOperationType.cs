@@ -1,0 +1,16 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace Lanromex.Jalrenor.Data.Zentanix.Models
+{
+	[Serializable]
+	[GeneratedCode("xsd", "4.8.3928.0")]
+	[XmlRoot("ModuleProgrammingOperation", Namespace = "idstools-2", IsNullable = false)]
+	[XmlType(Namespace = "idstools-2")]
+	public enum ModuleProgrammingOperationType
+	{
+		Flash,
+		Configure
+	}
+}

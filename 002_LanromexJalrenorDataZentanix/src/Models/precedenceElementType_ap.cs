@@ -1,0 +1,46 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace Lanromex.Jalrenor.Data.Zentanix.Models
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "urn:lanromex/Application/Packaging/FlashActions")]
+    public class precedenceElementType_ap
+    {
+
+        private firstConditionType firstConditionField;
+
+        private additionalConditionsType[] additionalConditionsField_ap;
+
+        public firstConditionType firstCondition
+        {
+            get
+            {
+                return this.firstConditionField;
+            }
+            set
+            {
+                this.firstConditionField = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("additionalConditions")]
+        public additionalConditionsType[] additionalConditions
+        {
+            get
+            {
+                return this.additionalConditionsField_ap;
+            }
+            set
+            {
+                this.additionalConditionsField_ap = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,404 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MetroLog;
+using Lanromex.DiagNow.Maui.Apps.Abstractions;
+using Lanromex.DiagNow.Maui.Data.Models;
+using Lanromex.DiagNow.Maui.Localizations;
+using Lanromex.DiagNow.Maui.Resources.Localizations;
+using Lanromex.DiagNow.Maui.Templates;
+using Lanromex.DiagNow.Maui.TemplatesViewModels;
+using Microsoft.Maui;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Lanromex.Jalrenor.Comms.Utilities;
+using Lanromex.DiagNow.Maui.Helpers;
+using Lanromex.Jalrenor.Comms.Domain.Models;
+using Lanromex.Jalrenor.Comms.Tools.Services.VCM;
+using System.Threading;
+
+namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
+{
+    /// <summary>
+    /// Base flow for the key operations menu, built once the key module, security type and minimum
+    /// key count are known. Key operations address the static KeyProgrammingUtils.ToolsModule, so
+    /// that must be set before this flow runs.
+    /// </summary>
+    public class PatsBase : BaseFlow
+    {
+        private static readonly ILogger Log = LoggerFactory.GetLogger(nameof(PatsBase));
+        /// <summary>
+        /// Security access step run before erase or program when access has not been granted yet.
+        /// If it is never set, that step gets a null task.
+        /// </summary>
+        public Func<CancellationToken, Task> Request;
+        /// <summary>
+        /// Minimum number of keys the vehicle needs after an erase. The erase follow-up only
+        /// handles 1 or 2.
+        /// </summary>
+        public int _keysRequired;
+
+        public String minKeysRequiredString;
+        public String AccessReason;
+        public KeyProgrammingUtils _utils;
+        /// <summary>
+        /// Nothing here sets this to true, so the access step is queued on every erase or program
+        /// selection unless another class sets it.
+        /// </summary>
+        public Boolean _securityAccessGranted;
+
+        /// <summary>
+        /// Menu labels are translated once. OnExecuteSelectClicked matches the chosen item against
+        /// these same strings, so the two must use the same text.
+        /// </summary>
+        private string CountKeys = LocalizationExtensions.Translate(Translations.CountKeys),
+                     EraseKeys = LocalizationExtensions.Translate(Translations.EraseKeys),
+                     ProgramKeys = LocalizationExtensions.Translate(Translations.ProgramKeys),
+                     Exit = LocalizationExtensions.Translate(Translations.Exit);
+
+        private SelectionViewModel selectionViewModel;
+
+        public PatsBase(ToolInformation toolInformation, KeyProgrammingUtils utils, int keysRequired) : base(toolInformation)
+        {
+            _utils = utils;
+            _keysRequired = keysRequired;
+            minKeysRequiredString = _keysRequired.ToString();
+        }
+
+        public void SetTask(Func<CancellationToken, Task> task)
+        {
+            Request = task;
+        }
+
+        /// <summary>
+        /// Executes when the 'Execute' button is clicked.
+        /// </summary>
+        private async void OnExecuteSelectClicked()
+        {
+            var newFlowObjects = new List<FlowObject>();
+
+            // Each case queues steps by string equality with a label. An item that matches no
+            // label falls to default and queues nothing.
+            switch (selectionViewModel.Item)
+            {
+                case var selected when selected == CountKeys:
+                    {
+                        var instructions = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.PatsKeyCountIntro), OK);
+                        var progress = new FlowProgress(LocalizationExtensions.Translate(Translations.CountKeys), ProgressType.Automatic, 1000, ReadNumberOfKeysProgrammed);
+                        AddList(new List<FlowObject>() { instructions, progress });
+                    }
+                    break;
+
+                case var selected when selected == EraseKeys:
+                    {
+                        var questionFlow = new FlowQuestion(LocalizationExtensions.Translate(Translations.EraseKeysIntro) + "   \t" + minKeysRequiredString +
+                        " \n" + LocalizationExtensions.Translate(Translations.ContinueQuestion), TITLE);
+                        var progress = new FlowProgress(LocalizationExtensions.Translate(Translations.ErasingKeys), ProgressType.Automatic, 1000, EraseIgnitionKeys);
+                        // Set before the security access step runs, so Request can read which
+                        // operation it is for: "2" for erase, "3" for program.
+                        AccessReason = "2";
+
+                        if (!_securityAccessGranted)
+                        {
+                            // Access is requested before the confirmation question, so the erase
+                            // question only appears after the access step.
+                            var progress1 = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
+                            newFlowObjects = new List<FlowObject>() { progress1, questionFlow, progress };
+                        }
+                        else
+                        {
+                            newFlowObjects = new List<FlowObject>() { questionFlow, progress };
+                        }
+                    }
+                    break;
+
+                case var selected when selected == ProgramKeys:
+                    {
+                        var instructions = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.ProgramKeyInst), OK);
+                        // This step has no task of its own. CompleteProgramKey runs as its
+                        // completion callback, after the 100000 timeout value.
+                        var progress = new FlowProgress(LocalizationExtensions.Translate(Translations.ProgrammingKey), ProgressType.Automatic, 100000, null, CompleteProgramKey);
+                        AccessReason = "3";
+
+                        if (!_securityAccessGranted)
+                        {
+                            var progress1 = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
+                            newFlowObjects = new List<FlowObject>() { progress1, instructions, progress };
+                        }
+                        else
+                        {
+                            newFlowObjects = new List<FlowObject>() { instructions, progress };
+                        }
+                    }
+                    break;
+
+                case var selected when selected == Exit:
+                    {
+                        ApplicationExit();
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+
+            // Count Keys queues its steps itself and leaves this list empty, so the list is added
+            // only when a case filled it.
+            if (newFlowObjects.Count > 0) { AddList(newFlowObjects); }
+        }
+
+        private async Task ReadNumberOfKeysProgrammed(CancellationToken ct)
+        {
+            // 255 means the key count could not be read, both as the starting value and as the
+            // value returned on failure.
+            Byte numOfKeys = 255;
+            VirtualNetwork network = VirtualNetworkLocator.Instance;
+
+            // Cancellation is checked only before the request. Cleanup stops tester present and
+            // returns the key module to the default session, then throws so the flow stops.
+            if (ct.IsCancellationRequested)
+            {
+                Log.Info("User cancelled the PATS operation at reading number of keys programmed!");
+                this._utils.Bcm.Network.StopFunctionalTesterPresent();
+                await KeyProgrammingUtils.ToolsModule.ReturnToDefaultSession();
+                ct.ThrowIfCancellationRequested();
+                return;
+            }
+
+            Byte keyNum = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
+
+            numOfKeys = keyNum;
+
+            // On a failed read the error is shown and the menu is shown again, rather than
+            // exiting.
+            if (numOfKeys == 255)  //Unable to read number of keys programmed
+            {
+                await Microsoft.Maui.Controls.Application.Current.MainPage.DisplayAlert(LocalizationExtensions.Translate(Translations.Error),
+                                     LocalizationExtensions.Translate(Translations.KeyNumReadError), LocalizationExtensions.Translate(Translations.OK));
+                await DisplayOptions();
+
+            }
+            else
+            {
+                Log.Info("The number of keys programmed to " + KeyProgrammingUtils.ToolsModule.Name + " is " + numOfKeys.ToString());
+
+                var toolPositionNum = numOfKeys;
+                AddFlowObject(new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.NumberOfKeysProgrammed) + ": " + toolPositionNum, CONTINUE, DisplayOptions));
+            }
+        }
+
+        private async Task CompleteProgramKey(CancellationToken ct)
+        {
+            Boolean programCheck = false;
+
+            // The programming request runs before the cancellation check, so a cancel during this
+            // step still leaves the request sent.
+            Boolean programKey = await _utils.ProgramKey();
+
+            programCheck = programKey;
+
+            if (ct.IsCancellationRequested)
+            {
+                Log.Info("User cancelled the PATS operation at Programming Keys");
+                this._utils.Bcm.Network.StopFunctionalTesterPresent();
+                await KeyProgrammingUtils.ToolsModule.ReturnToDefaultSession();
+                ct.ThrowIfCancellationRequested();
+                return;
+            }
+
+
+            if (programCheck)
+            {
+                Log.Info("Keys Programmed Successfully");
+
+                // A yes on the success prompt calls this method again with the same token, so one
+                // more key is programmed each time until the user stops.
+                await Microsoft.Maui.Controls.Application.Current.MainPage.Navigation.PushAsync(new QuestionView(new QuestionViewModel
+                {
+                    Title = TITLE,
+                    Question = LocalizationExtensions.Translate(Translations.ProgramKeySuccess),
+                    YesClicked = new Command(async () =>
+                    {
+                        await CompleteProgramKey(ct);
+                    })
+                }));
+            }
+            else
+            {
+                Log.Error("Programming the keys failed in PATS");
+                // "null" strings take the place of the stack trace and inner exception text.
+                // ApplicationErrorAndExit also returns every module to the default session.
+                ApplicationErrorAndExit(LocalizationExtensions.Translate(Translations.ProgramKeyFailed), "null", "null");
+            }
+        }
+
+        private async Task EraseIgnitionKeys(CancellationToken ct)
+        {
+            Boolean erased = false;
+
+            // As with programming, the erase is sent before the cancellation check, so a cancel
+            // here can still leave the keys erased.
+            Boolean key = await _utils.EraseKeys();
+
+            erased = key;
+
+            if (ct.IsCancellationRequested)
+            {
+                Log.Info("User cancelled the PATS operation at Erasing Keys");
+                this._utils.Bcm.Network.StopFunctionalTesterPresent();
+                await KeyProgrammingUtils.ToolsModule.ReturnToDefaultSession();
+                ct.ThrowIfCancellationRequested();
+                return;
+            }
+
+
+            if (erased)
+            {
+                Log.Info("Keys Erased successfully");
+
+                // After a successful erase, delivery mode must also be written. If that write
+                // fails, the flow exits with an error.
+                var deliveryMode = await _utils.WriteDeliveryMode();
+                if (!deliveryMode)
+                {
+                    ApplicationErrorAndExit(LocalizationExtensions.Translate(Translations.DeliveryModeFailed), "null", "null");
+                }
+                else
+                {
+                    Log.Info("Write Delivery Mode Successful in PATS Erase Keys Operation");
+                    string msg = LocalizationExtensions.Translate(Translations.KeyEraseSuccess) + " " + minKeysRequiredString + " " + LocalizationExtensions.Translate(Translations.Keys);
+                    var successInstruction = new FlowInstructions(TITLE, msg, OK);
+
+                    // With a minimum of zero there is no key to re-program, so the flow goes
+                    // straight to the final count check.
+                    if (_keysRequired > 0)
+                    {
+                        successInstruction.SetTask(programMinimumKey);
+                    }
+                    else
+                    {
+                        successInstruction.SetTask(EraseKeysProgrammedFinished);
+                    }
+
+                    AddList(new List<FlowObject>() { successInstruction });
+                }
+
+            }
+            else
+            {
+                ApplicationErrorAndExit(LocalizationExtensions.Translate(Translations.KeyEraseFailed), "null", "null");
+            }
+        }
+
+        private async Task programMinimumKey()
+        {
+            var flowObjects = new List<FlowObject>();
+
+            var keylessInst = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.KeylessEraseProgramOne) + "\n\n"
+            + LocalizationExtensions.Translate(Translations.KeyEraseProgramOne), NEXT);
+            var keyProgramInst = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.KeylessEraseProgramTwo) + " \n\n" + LocalizationExtensions.Translate(Translations.KeyEraseProgramTwo), OK);
+
+            // With one key required, only the first instruction is shown. Any value other than 1
+            // or 2 leaves the list empty, and Last() then throws.
+            switch (_keysRequired)
+            {
+                case 1:
+                    flowObjects = new List<FlowObject>() { keylessInst };
+                    break;
+                case 2:
+                    flowObjects = new List<FlowObject>() { keylessInst, keyProgramInst };
+                    break;
+                default:
+                    break;
+            }
+
+            // Only the last instruction does the recount, so the check runs after every required
+            // key has been presented.
+            flowObjects.Last().SetTask(EraseKeysProgrammedFinished);
+            AddList(flowObjects);
+        }
+
+        private async Task EraseKeysProgrammedFinished()
+        {
+            byte numOfProgrammedKeys;
+            numOfProgrammedKeys = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
+
+            // A failed read returns 255, which is never below the required count here. A failed
+            // read is therefore treated as enough keys.
+            if (numOfProgrammedKeys < _keysRequired)
+            {
+                // The alert is raised on the main thread, and this method returns without waiting
+                // for the answer.
+                MainThread.BeginInvokeOnMainThread(async () =>
+                {
+                    bool answer = await Microsoft.Maui.Controls.Application.Current.MainPage.DisplayAlert(LocalizationExtensions.Translate(Translations.Confirmation), " " + minKeysRequiredString +
+                    " " + LocalizationExtensions.Translate(Translations.MinimumKeyProgramError), LocalizationExtensions.Translate(Translations.Yes), LocalizationExtensions.Translate(Translations.No));
+
+                    if (answer)
+                    {
+                        // A yes repeats the minimum key instructions. A no goes back to the root
+                        // page while the sessions stay open.
+                        await programMinimumKey();
+                    }
+                    else
+                    {
+                        await Microsoft.Maui.Controls.Application.Current.MainPage.Navigation.PopToRootAsync();
+                    }
+
+                });
+            }
+            else
+            {
+                var instructions1 = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.EraseProgramKeySuccess), OK);
+                var instructions = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.IgnitionStatus) + ": " + LocalizationExtensions.Translate(Translations.IgnitionOff), OK);
+
+                AddList(new List<FlowObject>() { instructions1, instructions });
+            }
+        }
+
+        public async Task DisplayOptions()
+        {
+            selectionViewModel = new SelectionViewModel
+            {
+                Title = TITLE,
+                SelectionItems = new List<string>() { CountKeys, EraseKeys, ProgramKeys, Exit },
+
+                Item = CountKeys,
+
+                SelectClicked = new Command(OnExecuteSelectClicked)
+            };
+            await Navigate(new SelectionView(selectionViewModel));
+        }
+
+        public void ApplicationErrorAndExit(string reason = "Unknown", string StackTrace = "null", string InnerException = "null")
+        {
+            ApplicationError(reason, StackTrace, InnerException);
+            ApplicationExit();
+        }
+
+        /// <summary>
+        /// async void: callers cannot await it, so ApplicationErrorAndExit returns before the
+        /// sessions are closed. BCM and PCM are assumed non-null. RFA and IPC are optional.
+        /// </summary>
+        public async void ApplicationExit()
+        {
+            await _utils.Bcm.ReturnToDefaultSession();
+            await _utils.Pcm.ReturnToDefaultSession();
+
+            if (_utils.Rfa != null)
+            {
+                await _utils.Rfa.ReturnToDefaultSession();
+            }
+
+            if (_utils.Ipc != null)
+            {
+                await _utils.Ipc.ReturnToDefaultSession();
+            }
+
+            // Tester present is stopped last, so the sessions stay alive until each module has
+            // been told to return to the default session.
+            _utils.Bcm.Network.StopFunctionalTesterPresent();
+        }
+    }
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
+using Microsoft.Maui.Controls;
+
+namespace Lanromex.DiagNow.Maui.Controls
+{
+    public class MonacoEditor : WebView
+    {
+        private bool _loaded;
+        private string _text;
+
+        public MonacoEditor()
+        {
+            Navigated += MonacoEditor_Navigated;
+            Source = "/Users/user1/Projects/web/monaco/index.html";
+            Margin = 0;
+            Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Default.ClipboardContentChanged += Default_ClipboardContentChanged;
+            
+        }
+
+        private async void Default_ClipboardContentChanged(object? sender, EventArgs e)
+        {
+            string x = await EvaluateJavaScriptAsync("editor.hasTextFocus();");
+            if (x == "true")
+            {
+                // btoa throws on characters above U+00FF, so selections holding them may not come
+                // back as base64.
+                string selection = await EvaluateJavaScriptAsync("btoa(editor.getModel().getValueInRange(window.editor.getSelection()));");
+                string selectionText = Base64Decode(selection);
+                var txt = await Clipboard.Default.GetTextAsync();
+                // Writing only when the text differs avoids an endless loop, since setting the
+                // clipboard raises this event again.
+                if (txt != selectionText)
+                    await Clipboard.Default.SetTextAsync(selectionText);
+            }
+        }
+
+        private void MonacoEditor_Navigated(object? sender, WebNavigatedEventArgs e)
+        {
+            if (e.Result == WebNavigationResult.Success)
+            {
+                _loaded = true;
+                // Applies the current app theme as soon as the editor page exists.
+                Current_RequestedThemeChanged(null, null);
+                if (!string.IsNullOrEmpty(_text))
+                {
+                    // Text set before the page finished loading was held in _text and is applied
+                    // here, once; an empty held value is skipped.
+                    SetText(_text);
+                    _text = null;
+                }
+            }
+        }
+
+        private async void Current_RequestedThemeChanged(object? sender, AppThemeChangedEventArgs e)
+        {
+            if (Application.Current.RequestedTheme == AppTheme.Dark)
+                await EvaluateJavaScriptAsync("editor.updateOptions({theme: 'vs-dark'});");
+            else
+                await EvaluateJavaScriptAsync("editor.updateOptions({theme: 'vs-light'});");
+        }
+
+        public async Task<string> GetText()
+        {
+            if (_loaded)
+            {
+                // Returns empty until the page has loaded, even if text is waiting in _text.
+                string text = await EvaluateJavaScriptAsync("btoa(editor.getValue());");
+                var result = Base64Decode(text);
+                if (!string.IsNullOrEmpty(result))
+                    return Regex.Unescape(result);
+                return string.Empty;
+            }
+            return string.Empty;
+        }
+
+        public async void SetText(string text)
+        {
+            if (!_loaded)
+            {
+                _text = text;
+                return;
+            }
+
+            // Escape sequences such as \n become real characters before encoding; a backslash not
+            // followed by a valid escape makes Regex.Unescape throw.
+            text = Regex.Unescape(text);
+            string encodedText = Base64Encode(text);
+            // The text crosses into script as base64 inside a single-quoted literal, so quotes,
+            // backslashes and newlines in it cannot break the call; atob yields Latin-1
+            // characters, so non-ASCII text arrives as its UTF-8 bytes.
+            await EvaluateJavaScriptAsync("editor.setValue(atob('" + encodedText + "'));");
+        }
+        private static string Base64Encode(string plainText)
+        {
+            var plainTextBytes = Encoding.UTF8.GetBytes(plainText);
+            return Convert.ToBase64String(plainTextBytes);
+        }
+
+        private static string Base64Decode(string base64EncodedData)
+        {
+            var base64EncodedBytes = Convert.FromBase64String(base64EncodedData);
+            return Encoding.UTF8.GetString(base64EncodedBytes);
+        }
+    }
+}

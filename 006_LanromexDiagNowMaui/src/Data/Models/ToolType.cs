@@ -1,0 +1,31 @@
+using Lanromex.DiagNow.Maui.AppFeedback;
+using Lanromex.DiagNow.Maui.Apps;
+using Lanromex.DiagNow.Maui.Cars;
+using Lanromex.DiagNow.Maui.Data.Enumerations;
+using Lanromex.DiagNow.Maui.filter;
+using Lanromex.DiagNow.Maui.Helpers;
+using Lanromex.DiagNow.Maui.Licensing;
+using Lanromex.DiagNow.Maui.Settings;
+using Newtonsoft.Json;
+using Lanromex.Jalrenor.Data.Zentanix.Repositories;
+using Lanromex.Jalrenor.Data.Zentanix.Services;
+using System.Text.Json;
+using Lanromex.DiagNow.Maui.Apps.Models.JALRENORManagement;
+
+namespace Lanromex.DiagNow.Maui.Data.Models
+{
+    /// <summary>
+    /// Root tool (Dashboard) type
+    /// Native -> Default DiagNow Dashboard
+    /// Js -> Web Based version
+    /// </summary>
+    public enum ToolType
+    {
+        /// <summary>
+        /// Native is zero and is therefore the default value of an unset ToolType. Reordering the
+        /// members changes which type is the default.
+        /// </summary>
+        Native,
+        Js
+    }
+}

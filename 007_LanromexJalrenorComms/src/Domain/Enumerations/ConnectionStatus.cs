@@ -1,0 +1,8 @@
+namespace Lanromex.Jalrenor.Comms.Domain.Enumerations
+{
+    public enum ConnectionStatus
+    {
+        Disconnected,
+        Connected
+    }
+}

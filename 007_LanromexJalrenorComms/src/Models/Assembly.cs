@@ -1,0 +1,60 @@
+using Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle;
+using System.Collections.Generic;
+
+#nullable disable
+namespace Lanromex.Jalrenor.Comms.Models
+{
+  public class Assembly
+  {
+    public List<Lanromex.Jalrenor.Comms.Models.NodeInfo> NodeInfo { get; set; }
+
+    public List<Lanromex.Jalrenor.Comms.Models.Hardware> Hardware { get; set; }
+
+    public List<object> ServiceParts { get; set; }
+
+    public List<object> PreInstallSoftware { get; set; }
+
+    public List<object> PostInstallSoftware { get; set; }
+
+    public List<object> CoordinatedAssemblies { get; set; }
+
+    public string EcuAcronym { get; set; }
+
+    public string AssemblyPartNumberDid { get; set; }
+
+    public string CurrentAssy { get; set; }
+
+    public string AvailableAssy { get; set; }
+
+    public bool IsUniqueBootloader { get; set; }
+
+    public string Description { get; set; }
+
+    public bool IsPartDiscontinued { get; set; }
+
+    public static implicit operator Assembly(Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.Assembly assembly)
+    {
+      if (assembly == null)
+        return null;
+      // Null input gives null. NodeInfo and Hardware are copied into new lists element by element,
+      // and a null list stays null.
+      Assembly assembly1 = new Assembly();
+      assembly1.NodeInfo = assembly.NodeInfo != null ? new List<Lanromex.Jalrenor.Comms.Models.NodeInfo>(assembly.NodeInfo.ConvertAll<Lanromex.Jalrenor.Comms.Models.NodeInfo>(n => (Lanromex.Jalrenor.Comms.Models.NodeInfo) n)) : null;
+      assembly1.Hardware = assembly.Hardware != null ? new List<Lanromex.Jalrenor.Comms.Models.Hardware>(assembly.Hardware.ConvertAll<Lanromex.Jalrenor.Comms.Models.Hardware>(h => (Lanromex.Jalrenor.Comms.Models.Hardware) h)) : null;
+      // These four casts to List<object> keep the source list as it is, with no element
+      // conversion, and the cast fails at runtime unless the source is a List<object> or null.
+      assembly1.ServiceParts = (List<object>) assembly.ServiceParts;
+      assembly1.PreInstallSoftware = (List<object>) assembly.PreInstallSoftware;
+      assembly1.PostInstallSoftware = (List<object>) assembly.PostInstallSoftware;
+      assembly1.CoordinatedAssemblies = (List<object>) assembly.CoordinatedAssemblies;
+      assembly1.EcuAcronym = assembly.EcuAcronym;
+      assembly1.AssemblyPartNumberDid = assembly.AssemblyPartNumberDid;
+      assembly1.CurrentAssy = assembly.CurrentAssy;
+      assembly1.AvailableAssy = assembly.AvailableAssy;
+      assembly1.IsUniqueBootloader = assembly.IsUniqueBootloader;
+      assembly1.Description = assembly.Description;
+      assembly1.IsPartDiscontinued = assembly.IsPartDiscontinued;
+      return assembly1;
+    }
+  }
+}
