@@ -1,10 +1,14 @@
+#if ANDROID
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
+#endif
 using Microsoft.Maui.Graphics.Platform;
+#if ANDROID
 using Android.Graphics.Drawables.Shapes;
 using Microsoft.Maui.Controls.Compatibility.Platform.Android;
+#endif
 using Microsoft.Maui.Graphics;
 using Graphics = Microsoft.Maui.Graphics;
 
@@ -76,10 +80,12 @@ namespace Lanromex.DiagNow.Design
             var _sender = (Input)sender;
 
             // Before a handler exists nothing is drawn; OnHandlerChanged applies the colour later.
+#if ANDROID
             if (_sender.Handler?.PlatformView is AppCompatEditText nativeView)
             {
                 nativeView.Background = _sender.CreateBackgroundDrawable((Graphics.Color)newValue);
             }
+#endif
         }
 
         public static void ActiveBorderColorPropertyChanged(BindableObject sender, object oldValue, object newValue)
@@ -94,6 +100,7 @@ namespace Lanromex.DiagNow.Design
         {
             var _sender = (Input)sender;
 
+#if ANDROID
             // Skipped before the platform view exists; OnHandlerChanged applies the padding then.
             if (_sender.Handler?.PlatformView != null && newValue != null)
             {
@@ -106,6 +113,7 @@ namespace Lanromex.DiagNow.Design
                 // Android padding is whole pixels, so fractional values are truncated.
                 nativeView.SetPadding((int)padding.Left, (int)padding.Top, (int)padding.Right, (int)padding.Bottom);
             }
+#endif
         }
 
         /********************* PUBLIC PROPERTIES **************************/
@@ -139,6 +147,7 @@ namespace Lanromex.DiagNow.Design
             set { SetValue(PaddingProperty, value); }
         }
 
+#if ANDROID
         private Drawable _background;
 
         public Drawable inputBackground
@@ -146,12 +155,14 @@ namespace Lanromex.DiagNow.Design
             get { return _background; }
             set { _background = value; }
         }
+#endif
 
         /********************* METHODS **************************/
         protected override void OnHandlerChanged()
         {
             base.OnHandlerChanged();
 
+#if ANDROID
             inputBackground = CreateBackgroundDrawable(BorderColor);
             var nativeView = Handler.PlatformView as AppCompatEditText;
             nativeView.SetPadding((int)Padding.Left, (int)Padding.Top, (int)Padding.Right, (int)Padding.Bottom);
@@ -159,8 +170,10 @@ namespace Lanromex.DiagNow.Design
             // Rebuilding the background on every focus change keeps the border in step with the
             // current properties.
             nativeView.FocusChange += NativeView_FocusChange;
+#endif
         }
 
+#if ANDROID
         private void NativeView_FocusChange(object sender, EventArgs e)
         {
             var nativeView = Handler.PlatformView as AppCompatEditText;
@@ -211,5 +224,6 @@ namespace Lanromex.DiagNow.Design
                 return backgroundDraw;
             }
         }
+#endif
     }
 }

@@ -5,6 +5,11 @@ namespace Lanromex.DiagNow.Design;
 public static class PageExtensions
 {
     /// <summary>
+    /// The FunctionModal button that closed the sheet; None when it closed without a tap.
+    /// </summary>
+    public enum MaskKeyType { None, Trigger, Cancel, Softkey01, Softkey02, Softkey03, Softkey04, Softkey05, Softkey06 }
+
+    /// <summary>
     /// Waits until the dialog closes, then drops the accept or cancel result.
     /// </summary>
     public static async Task DisplayModal(this Page page, string title, string description, string accept)

@@ -1,4 +1,6 @@
+#if ANDROID
 using Google.Android.Material.ImageView;
+#endif
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Platform;
 
@@ -54,6 +56,7 @@ public class PrimaryIconButton : ImageButton
     {
         base.OnHandlerChanged();
         
+#if ANDROID
         // The padding is pushed to the native ShapeableImageView as content padding, converted
         // from device-independent units to pixels. Post delays this until the view has been
         // attached.
@@ -68,6 +71,7 @@ public class PrimaryIconButton : ImageButton
                 (int)platformButton.Context.ToPixels(Padding.Bottom)
             );
         });   
+#endif
     }
     
     public static void SizePropertyChanged(BindableObject bindable, object oldValue, object newValue)

@@ -118,11 +118,8 @@ public class PrimaryLoadingIconButton : AbsoluteLayout
     );
     
     public object? CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
-    /// <summary>
-    /// This property is registered under the name "Command", the same name as CommandProperty.
-    /// </summary>
     public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(
-        nameof(Command), typeof(object),
+        nameof(CommandParameter), typeof(object),
         typeof(PrimaryLoadingIconButton),
         default(object),
         BindingMode.TwoWay, 
@@ -155,7 +152,7 @@ public class PrimaryLoadingIconButton : AbsoluteLayout
             Size = Size
         };
 
-        SetLayoutBounds(
+        AbsoluteLayout.SetLayoutBounds(
             _button,
             new Rect(0, 0, AutoSize, AutoSize)
         );

@@ -1,4 +1,6 @@
+#if ANDROID
 using Google.Android.Material.ImageView;
+#endif
 using Microsoft.Maui.Controls.Shapes;
 using Microsoft.Maui.Platform;
 
@@ -53,6 +55,7 @@ public class SecondaryIconButton : ImageButton
     {
         base.OnHandlerChanged();
         
+#if ANDROID
         var platformButton = Handler?.PlatformView as ShapeableImageView;
 
         platformButton?.Post(() =>
@@ -64,6 +67,7 @@ public class SecondaryIconButton : ImageButton
                 (int)platformButton.Context.ToPixels(Padding.Bottom)
             );
         });   
+#endif
     }
     
     public static void SizePropertyChanged(BindableObject bindable, object oldValue, object newValue)

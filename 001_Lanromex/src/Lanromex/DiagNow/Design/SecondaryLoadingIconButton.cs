@@ -116,11 +116,8 @@ public class SecondaryLoadingIconButton : AbsoluteLayout
     );
     
     public object? CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
-    /// <summary>
-    /// This property is registered under the name "Command", the same name as CommandProperty.
-    /// </summary>
     public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(
-        nameof(Command), typeof(object),
+        nameof(CommandParameter), typeof(object),
         typeof(SecondaryLoadingIconButton),
         default(object),
         BindingMode.TwoWay, 
@@ -153,7 +150,7 @@ public class SecondaryLoadingIconButton : AbsoluteLayout
             Size = Size
         };
 
-        SetLayoutBounds(
+        AbsoluteLayout.SetLayoutBounds(
             _button,
             new Rect(0, 0, AutoSize, AutoSize)
         );

@@ -210,7 +210,7 @@ namespace Lanromex.DiagNow.Design
             _icon.GestureRecognizers.Add(tapGestureRecognizer);
 
             _header.Add(_icon, 1, 0);
-            Add(_header, 0, 0);
+            this.Add(_header, 0, 0);
 
 
 
@@ -224,7 +224,7 @@ namespace Lanromex.DiagNow.Design
             _input.SetBinding(Input.TextProperty, nameof(Text), BindingMode.TwoWay);
             _input.SetBinding(Input.PlaceholderProperty, nameof(Placeholder));
 
-            Add(_input, 0, 1);
+            this.Add(_input, 0, 1);
 
             _helper = new()
             {
@@ -251,8 +251,8 @@ namespace Lanromex.DiagNow.Design
             _error.SetBinding(Label.TextProperty, nameof(ErrorText));
 
 
-            Add(_helper, 0, 2);
-            Add(_error, 0, 2);
+            this.Add(_helper, 0, 2);
+            this.Add(_error, 0, 2);
         }
 
         /// <summary>

@@ -316,7 +316,7 @@ public class ProgressBarModal : ContentPage
                 {
 					// This button does not close the modal. Closing it is left to whoever receives
 					// "disconnect_bluetooth".
-					MessagingCenter.Send(this, "disconnect_bluetooth");
+					CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Send(this, "disconnect_bluetooth");
 				}
 			)};
 
@@ -328,7 +328,7 @@ public class ProgressBarModal : ContentPage
 	{
 		// The value is divided by 100 before animating. For example, Progress 50 animates the bar
 		// to 0.5.
-		await graphicsView.ProgressTo(newProgress/100);
+		if (graphicsView != null) await graphicsView.ProgressTo(newProgress/100, Length);
 	}
 
 	private void OnDescriptionChanged(string newDescription)
