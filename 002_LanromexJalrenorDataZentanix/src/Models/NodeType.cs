@@ -14,12 +14,12 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
     public class NodeType
     {
 
-        private EntryType[] hMIColorField;
+        private Lanromex.Jalrenor.Data.Zentanix.EntryType[] hMIColorField;
 
         private string addressField;
 
         [System.Xml.Serialization.XmlArrayItemAttribute("Entry", IsNullable = false)]
-        public EntryType[] HMIColor
+        public Lanromex.Jalrenor.Data.Zentanix.EntryType[] HMIColor
         {
             get
             {

@@ -67,7 +67,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
         /// FlashActionType resolves to the Vehicle namespace class imported above.
         /// </summary>
         [JsonProperty("flashActionType")]
-        public FlashActionType FlashActionType { get; set; }
+        public Vehicle.FlashActionType FlashActionType { get; set; }
 
         [JsonProperty("fsaList")]
 

@@ -86,7 +86,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
 
         private string nodeAddressField;
 
-        private NodeNetworkInterfaceDetailType[] programmingNetworkInterfaceField;
+        private Lanromex.Jalrenor.Data.Zentanix.NodeNetworkInterfaceDetailType[] programmingNetworkInterfaceField;
 
         public object id
         {
@@ -534,7 +534,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
         }
 
         [System.Xml.Serialization.XmlElementAttribute("programmingNetworkInterface")]
-        public NodeNetworkInterfaceDetailType[] programmingNetworkInterface
+        public Lanromex.Jalrenor.Data.Zentanix.NodeNetworkInterfaceDetailType[] programmingNetworkInterface
         {
             get
             {

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+
+namespace Lanromex.Jalrenor.Data.Zentanix.Contracts
+{
+    public interface IVehicleModelServiceV3Client
+    {
+        Task GetSubmitVehicleModelResponse();
+        string postXMLData(string destinationUrl, string requestXml);
+    }
+}
