@@ -20,7 +20,7 @@ namespace Lanromex.Jalrenor.Comms.Models
       return new ComplianceDid()
       {
         Items = (Lanromex.Jalrenor.Comms.Models.ConditionSegment) complianceDid.Items,
-        Type = complianceDid.Type,
+        Type = (SoftwareType) complianceDid.Type,
         Xml = (ConjunctionXml) complianceDid.Xml
       };
     }

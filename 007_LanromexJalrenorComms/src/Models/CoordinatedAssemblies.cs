@@ -21,7 +21,7 @@ namespace Lanromex.Jalrenor.Comms.Models
       return new CoordinatedAssemblies()
       {
         Items = (Lanromex.Jalrenor.Comms.Models.Conjunction) assemblies.Items,
-        Type = assemblies.Type,
+        Type = (SoftwareType) assemblies.Type,
         Xml = (ConjunctionXml) assemblies.Xml
       };
     }

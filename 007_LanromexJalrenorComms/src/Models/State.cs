@@ -20,7 +20,7 @@ namespace Lanromex.Jalrenor.Comms.Models
       return new State()
       {
         Items = (Lanromex.Jalrenor.Comms.Models.ConditionSegment) state.Items,
-        Type = state.Type,
+        Type = (SoftwareType) state.Type,
         Xml = (ConjunctionXml) state.Xml
       };
     }

@@ -20,7 +20,7 @@ namespace Lanromex.Jalrenor.Comms.Models
       return new WrapperDoc()
       {
         Items = (Lanromex.Jalrenor.Comms.Models.ConditionSegment) wrapperDoc.Items,
-        Type = wrapperDoc.Type,
+        Type = (SoftwareType) wrapperDoc.Type,
         Xml = (ConjunctionXml) wrapperDoc.Xml
       };
     }

@@ -7,7 +7,6 @@ using Lanromex.Jalrenor.Data.Zentanix.Models;
 using Lanromex.Jalrenor.Comms.Domain.Contracts;
 using Lanromex.Jalrenor.Comms.Domain.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Exceptions;
-using Lanromex.Jalrenor.Comms.Domain.Helper;
 using Lanromex.Jalrenor.Comms.Exceptions;
 using Newtonsoft.Json;
 using Lanromex.Jalrenor.Data.Zentanix.Models.BaseData;
@@ -242,9 +241,9 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 }
             }
 
-            // Takes the first successful reply. With no success, this is null, so reading its code
-            // throws NullReferenceException rather than NegativeResponseException.
-            var lastMessageResponse = messageResponses.FirstOrDefault(x => x.NegativeResponseCode == Lanromex.Jalrenor.Comms.Domain.Enumerations.NegativeResponseCode.Success);
+            // Takes the last reply, the module's final answer after any pending (0x78) or busy
+            // (0x21) replies; a negative one throws NegativeResponseException with its code.
+            var lastMessageResponse = messageResponses.Last();
             switch (lastMessageResponse.NegativeResponseCode)
             {
                 case Lanromex.Jalrenor.Comms.Domain.Enumerations.NegativeResponseCode.Success:
@@ -271,12 +270,14 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             message.Bus = this.LogicalNetwork.Pins.Contains(6) ? 1 : 2;
             var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
 
-            var lastMessageResponse = messageResponses.FirstOrDefault(x => x.NegativeResponseCode == Lanromex.Jalrenor.Comms.Domain.Enumerations.NegativeResponseCode.Success);
+            // The last reply is the module's final answer; no reply at all throws
+            // InvalidOperationException here.
+            var lastMessageResponse = messageResponses.Last();
 
             try
             {
                 // Exceptions from the switch, including ones from the follow-up read, are replaced
-                // by InvalidOperationException. A null response throws again inside this handler.
+                // by InvalidOperationException.
                 switch (lastMessageResponse.NegativeResponseCode)
                 {
                     case Lanromex.Jalrenor.Comms.Domain.Enumerations.NegativeResponseCode.Success:
@@ -418,7 +419,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
         public VehicleMessage ReadDataIdentifier(IDataIdentifier dataIdentifier) => Task.Run<VehicleMessage>(async () => await this.ReadDataIdentifierAsync(dataIdentifier)).Result;
         public virtual async Task<VehicleMessage> ReadDataIdentifierAsync(IDataIdentifier dataIdentifier)
         {
-            var message = VehicleMessage.Build(this, ServiceId.ReadDataByIdentifier, dataIdentifier.Id, null);
+            var message = VehicleMessage.Build(this, (int)Service.Read, dataIdentifier.Id, null);
             var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
 
             // Replies come from the module address plus 8. Only a reply from that address with the
@@ -434,7 +435,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             {
                 // Sends one retry when the first reply is not a success. Any exception, including
                 // a null first reply, becomes a FailurePreventsExecutionOfRequestAction response.
-                var message = VehicleMessage.Build(this, ServiceId.ReadDataByIdentifier, dataIdentifier.Id, value);
+                var message = VehicleMessage.Build(this, (int)Service.Write, dataIdentifier.Id, value);
                 var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
                 var response = messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
                 if (response.NegativeResponseCode != Lanromex.Jalrenor.Comms.Domain.Enumerations.NegativeResponseCode.Success)
@@ -628,7 +629,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
             if (mmlModule != null)
             {
-                var complexTool = mmlModule.ComplexTools.ComplexTools.FirstOrDefault(x => x.Id == "G1906412");
+                var complexTool = mmlModule.ComplexTools?.ComplexTools.FirstOrDefault(x => x.Id == "G1906412");
 
                 var networkDevice = VirtualNetwork.Instance;
                 var prodSpecUid = networkDevice.VehicleInformation.ProdSpecId;

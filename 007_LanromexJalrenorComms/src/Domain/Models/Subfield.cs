@@ -102,7 +102,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 				else
 					CurrentValue = data;
 
-				if (DataIdentifier.DidType == DID_Type.Normal)
+				if (DataIdentifier.DidType == DidType.single_value)
 				{
 					// Packs the payload big-endian, so {0x12, 0x34} becomes 0x1234. An empty
 					// payload throws here.

@@ -60,14 +60,14 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 return address;
             }
             // Writes only the low two bytes big-endian into data[0..1]; higher bits are dropped.
-            // If no data exists, a 2-byte array is created.
+            // If no data exists, a 2-byte array is created; otherwise the bytes are copied first,
+            // so a copy of a static template leaves the template's bytes as they were.
             set
             {
                 address = value;
                 var addressBytes = BitConverter.GetBytes(value);
                 Array.Reverse(addressBytes);
-                if (data == null)
-                    data = new byte[2];
+                data = data == null ? new byte[2] : (byte[])data.Clone();
                 Array.Copy(addressBytes, 2, data, 0, 2);
             }
         }
@@ -116,7 +116,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     // which stays null.
                     if (payload == null && NegativeResponseCode == NegativeResponseCode.Success)
                     {
-                        if (obdModes.Contains(mode))
+                        if (obdModes.Contains(Mode))
                         {
                             payload = new byte[(Data.Length - 4)];
                             Array.Copy(Data, 4, payload, 0, payload.Length);
@@ -240,7 +240,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
         public static VehicleMessage Ping { get; private set; } = new VehicleMessage { Bus = 0, Data = new byte[] { 0x00, 0x00, 0x22, 0xD1, 0x00 } };
         public static VehicleMessage PingPCM { get; private set; } = new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xE0, 0x22, 0xD1, 0x00 } };
         public static VehicleMessage OBDMode3 { get; private set; } = new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xDF, 0x03 } };
-        public static VehicleMessage OBDMode4 { get; private set; } = new VehicleMessage { Data = new byte[] { 0x07, 0xDF, 0x04 } };
+        public static VehicleMessage OBDMode4 { get; private set; } = new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xDF, 0x04 } };
         //**************************DOMAIN MESSAGES******************************
 
 

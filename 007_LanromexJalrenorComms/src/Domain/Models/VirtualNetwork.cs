@@ -11,6 +11,7 @@ using Lanromex.Jalrenor.Comms.Domain.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Events;
 using Lanromex.Jalrenor.Comms.Domain.Exceptions;
 using Lanromex.Jalrenor.Comms.Domain.Extensions;
+using Lanromex.Jalrenor.Comms.Exceptions;
 using Lanromex.Jalrenor.Comms.Extensions;
 using Lanromex.Jalrenor.Comms.Models;
 using Lanromex.Jalrenor.Comms.Properties;
@@ -174,16 +175,15 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             SecurityTypeRepository = securityTypeRepository;
             AppPackagingRepository = appPackagingRepository;
             KeyTokenRepository = keyTokenRepository;
-            // The module build runs here, before Modules is initialised below. The line that
-            // follows then replaces the built modules with an empty list, even if a vehicle was
-            // passed in.
+            CommunicationInterface = vci;
+            Modules = new List<Module>();
+            ObdTroubleCodes = new List<DiagnosticTroubleCode>();
+
+            // The modules are built from a vehicle passed in, after the lists above exist.
             if (vehicleInformation != null)
             {
                 VehicleInformation = vehicleInformation;
             }
-
-            Modules = new List<Module>();
-            ObdTroubleCodes = new List<DiagnosticTroubleCode>();
 
             // Static event: each construction adds its handler and nothing here removes it, so
             // building several networks causes each log line to be delivered several times.
@@ -429,7 +429,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     {
                         await module.RequestContinuousMemoryTroubleCodesAsync();
                     }
-                    catch (NoResponseException) { }                    
+                    catch (NoResponseException) { }
+                    catch (NegativeResponseException) { }                    
                 }
             }
 
@@ -510,7 +511,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
         /// </summary>
         public async Task<string> PerformReadVin(VehicleMessage msg)
         {
-            var vinResponseMessages = await CommunicationInterface.RequestAsync(msg, 500, log: true);
+            var vinResponseMessages = await CommunicationInterface.RequestAsync(msg, 500, handleBusy: true);
 
             // Only a reply with the request's mode and a success code counts; negative replies are
             // ignored.
@@ -545,7 +546,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 OnNotify(NotificationType.ReadingData, "Reading PCM part number");
                 IEnumerable<VehicleMessage> ppnResponseMessages =
                     await CommunicationInterface.RequestAsync(VehicleMessage
-                        .PcmPartnumberRequest, 500, log: true);
+                        .PcmPartnumberRequest, 500, handleBusy: true);
 
                 // Any failure, including no connection, is swallowed, and the method returns null.
                 if (ppnResponseMessages.Count() > 0)
@@ -728,7 +729,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
             OnNotify(new NotifierEventArgs {Type = NotificationType.RetrievingVehicleInformation});
             var obdResponse =
-                (await CommunicationInterface.RequestAsync(VehicleMessage.OBDMode3, 500, log: true)).ToList();
+                (await CommunicationInterface.RequestAsync(VehicleMessage.OBDMode3, 500, handleBusy: true)).ToList();
             // Old codes are cleared only after the request returns, so a failed request leaves the
             // previous codes in place.
             ObdTroubleCodes.Clear();
@@ -780,7 +781,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 }
             }
 
-            await CommunicationInterface.RequestAsync(VehicleMessage.OBDMode4, 500, log: true);
+            await CommunicationInterface.RequestAsync(VehicleMessage.OBDMode4, 500, handleBusy: true);
             // The local codes are cleared whatever the vehicle answers.
             ObdTroubleCodes.Clear();
         }
