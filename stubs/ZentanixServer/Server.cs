@@ -164,7 +164,7 @@ public static class Server
         // Security access: the key for a module's seed, the incode for its outcode; both are the
         // value XOR the module's security constant, byte by byte, as the simulated module checks.
         // Aftermarket users also need a key token for the VIN.
-        async Task<IResult> Security<T>(HttpRequest r, Func<T, (string Vin, string Address)> target, Func<T, string, object> answer)
+        async Task<IResult> Security<T, TResponse>(HttpRequest r, Func<T, (string Vin, string Address)> target, Func<T, string, TResponse> answer)
         {
             var request = ReadSoap<T>(await Body(r));
             var (vin, address) = target(request);
@@ -177,9 +177,9 @@ public static class Server
             return constant == null ? Soap(new VehicleSecurityFaultType { message = $"No security data for module {address} of {vin}" }, 500)
                 : Soap(answer(request, constant));
         }
-        app.MapPost("/security/level", (HttpRequest r) => Security<GetSecurityLevelRequestType>(r, q => (q.VIN, q.ModuleAddress),
+        app.MapPost("/security/level", (HttpRequest r) => Security<GetSecurityLevelRequestType, GetSecurityLevelResponseType>(r, q => (q.VIN, q.ModuleAddress),
             (q, constant) => new GetSecurityLevelResponseType { SecurityLevelResponse = new SecurityLevelResponseType { Key = Xor(q.Seed, constant), Message = "OK" } }));
-        app.MapPost("/security/code", (HttpRequest r) => Security<GetSecurityCodeRequestType>(r, q => (q.VIN, q.ModuleAddress),
+        app.MapPost("/security/code", (HttpRequest r) => Security<GetSecurityCodeRequestType, GetSecurityCodeResponseType>(r, q => (q.VIN, q.ModuleAddress),
             (q, constant) => new GetSecurityCodeResponseType { SecurityResponse = new SecurityResponseType { Incode = Xor(q.OutCode, constant), Message = "OK", type = q.SecurityRequestType } }));
 
         // Application manifest: the applications of server.json and each module's node-to-MDX mapping.
