@@ -429,8 +429,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     {
                         await module.RequestContinuousMemoryTroubleCodesAsync();
                     }
-                    catch (NoResponseException) { }
-                    catch (NegativeResponseException) { }                    
+                    catch (NoResponseException) { }                    
+                    catch (NegativeResponseException) { }
                 }
             }
 
