@@ -20,7 +20,7 @@ namespace Lanromex.Jalrenor.Comms.Extensions
     {
         public static Module ToModuleMml(this ZentanixModule source, MasterDidList2 didList)
         {
-            return source.ToModule(source.Acronym, didList.Signals?.Signals, didList.Converters?.Converters, didList.Dids?.Dids);
+            return source.ToModule(source.Acronym, didList?.Signals?.Signals, didList?.Converters?.Converters, didList?.Dids?.Dids);
         }
 
         /// <summary>
