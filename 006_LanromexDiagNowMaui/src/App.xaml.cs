@@ -24,6 +24,7 @@ using Lanromex.Jalrenor.Data.Zentanix.Repositories;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Storage;
+using Type = System.Type;
 
 namespace Lanromex.DiagNow.Maui;
 

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Views;
 namespace Lanromex.DiagNow.Maui
 {
     public static class ViewModelExtensions

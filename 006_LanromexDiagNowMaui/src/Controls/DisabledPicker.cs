@@ -1,9 +1,11 @@
+#if ANDROID
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
+#endif
 using Microsoft.Maui.Controls;
 
 namespace Lanromex.DiagNow.Maui.Controls
@@ -22,6 +24,7 @@ namespace Lanromex.DiagNow.Maui.Controls
         protected override void OnHandlerChanged()
         {
             base.OnHandlerChanged();
+#if ANDROID
 
             // Runs after each handler change, so a recreated native view is restyled; a null
             // handler skips it.
@@ -39,6 +42,7 @@ namespace Lanromex.DiagNow.Maui.Controls
                 grad.SetColor(Android.Graphics.Color.Transparent.ToArgb());
                 editTextView.Background = grad;
             }
+#endif
         }
     }
 }

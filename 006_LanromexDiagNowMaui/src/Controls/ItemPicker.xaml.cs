@@ -91,7 +91,7 @@ public partial class ItemPicker : StackLayout
 			{
 				Picker.IsEnabled = enabled;
 				PickerFrame.BackgroundColor = Application.Current.UserAppTheme == AppTheme.Light ? Application.Current.GetResource<Color>("Surface") : Application.Current.GetResource<Color>("Surface_Dark");
-				Picker.TextColor = Application.Current.UserAppTheme == AppTheme.Light ? Application.Current.GetResource<Color>("SecondaryInfo") : Application.Current.GetResource<Color>("Secondary_Dark");
+				Picker.TextColor = Application.Current.UserAppTheme == AppTheme.Light ? Application.Current.GetResource<Color>("SecondaryInfo") : Application.Current.GetResource<Color>("SecondaryInfo_Dark");
 			}
 		});
 	}    
@@ -126,11 +126,13 @@ public partial class ItemPicker : StackLayout
 
             // Handler is null until the native view exists. PerformClick opens the native list,
             // which Focus alone may not do.
+#if ANDROID
             var handler = Picker.Handler as Microsoft.Maui.Handlers.PickerHandler;
             if (handler != null)
             {
                 handler.PlatformView.PerformClick();
             }
+#endif
         }
     }
 

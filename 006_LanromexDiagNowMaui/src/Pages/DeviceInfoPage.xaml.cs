@@ -1,8 +1,6 @@
 using Lanromex.Jalrenor.Comms.Domain.Abstractions;
 using Lanromex.DiagNow.Maui.Data.Models;
-using Lanromex.DiagNow.Maui.Data.Models.DbModels;
 using Lanromex.DiagNow.Maui.Helpers;
-using Lanromex.DiagNow.Maui.Models.DTO;
 using Lanromex.DiagNow.Maui.ViewModels;
 using MetroLog;
 using Microsoft.IdentityModel.Tokens;

@@ -303,7 +303,7 @@ namespace Lanromex.DiagNow.Maui.Pages
             detailsGrid.Children.Add(engineLabel);
 
             var driveTypeCaption = DetailLabel(4, 0, null);
-            driveTypeCaption.SetBinding(Label.TextProperty, Translate("DriveTyp"));
+            driveTypeCaption.SetBinding(Label.TextProperty, Translate("DriveType"));
             detailsGrid.Children.Add(driveTypeCaption);
 
             var driveTypeLabel = DetailLabel(4, 1, LineBreakMode.TailTruncation);

@@ -1,5 +1,4 @@
-using Lanromex.DiagNow.Maui.Models;
-using Lanromex.DiagNow.Maui.Services;
+using Lanromex.DiagNow.Design;
 using MetroLog;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -11,4 +10,19 @@ public partial class VehicleIdPage : ContentPage
     /// One logger for all instances; the literal name won't follow a class rename.
     /// </summary>
     private static readonly ILogger Log = LoggerFactory.GetLogger("VehicleIdPage");
+
+    // The named buttons that InitializeComponent makes.
+    private SecondaryLoadingIconButton ReadVinButton;
+    private SecondaryLoadingIconButton ScanVinButton;
+
+    /// <summary>
+    /// Makes each row of the previous-VIN list, from VehicleItemTemplate's builder.
+    /// </summary>
+    private class VehicleTemplateLoader
+    {
+        public object[] parentValues;
+        public object root;
+
+        public object LoadDataTemplate() => CreateVehicleItem();
+    }
 }

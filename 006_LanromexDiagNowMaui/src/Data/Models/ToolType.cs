@@ -1,16 +1,10 @@
-using Lanromex.DiagNow.Maui.AppFeedback;
 using Lanromex.DiagNow.Maui.Apps;
-using Lanromex.DiagNow.Maui.Cars;
 using Lanromex.DiagNow.Maui.Data.Enumerations;
-using Lanromex.DiagNow.Maui.filter;
 using Lanromex.DiagNow.Maui.Helpers;
-using Lanromex.DiagNow.Maui.Licensing;
-using Lanromex.DiagNow.Maui.Settings;
 using Newtonsoft.Json;
 using Lanromex.Jalrenor.Data.Zentanix.Repositories;
 using Lanromex.Jalrenor.Data.Zentanix.Services;
 using System.Text.Json;
-using Lanromex.DiagNow.Maui.Apps.Models.JALRENORManagement;
 
 namespace Lanromex.DiagNow.Maui.Data.Models
 {

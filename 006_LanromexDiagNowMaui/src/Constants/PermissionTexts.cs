@@ -1,0 +1,9 @@
+using Lanromex.DiagNow.Maui.Data.Models;
+
+namespace Lanromex.DiagNow.Maui.Constants
+{
+    public static class PermissionTexts
+    {
+        public static PermissionTextsModel StaticValues { get; } = new PermissionTextsModel();
+    }
+}
