@@ -1,10 +1,8 @@
 using Lanromex.Jalrenor.BluetoothLE.Abstractions;
 using Lanromex.Jalrenor.BluetoothLE.EventArgs;
-using Lanromex.Jalrenor.Comms.Domain.Consumers;
 using Lanromex.Jalrenor.Comms.Domain.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Exceptions;
 using Lanromex.Jalrenor.Comms.Domain.Extensions;
-using Lanromex.Jalrenor.Comms.Domain.Interfaces;
 using Lanromex.Jalrenor.Comms.Domain.Models;
 using Lanromex.Jalrenor.Comms.OpenXC.Extensions;
 using Lanromex.Jalrenor.Comms.OpenXC.Factories;
@@ -17,7 +15,6 @@ using System.Threading.Tasks;
 
 namespace Lanromex.Jalrenor.Comms.OpenXC
 {
-    using Models = global::Lanromex.Jalrenor.Comms.OpenXC.Models;
     using Domain_Abstraction = global::Lanromex.Jalrenor.Comms.Domain.Abstractions;
     using Domain_Enumerations = global::Lanromex.Jalrenor.Comms.Domain.Enumerations;
     using Comms_Enumerations = global::Lanromex.Jalrenor.Comms.Enumerations;
@@ -55,11 +52,11 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
         #region Overrides
         public override string Name => this.Device.Name;
 
-        public override Domain_Enumerations.ConnectionStatus State => this.Device.ConnectionState;
+        public override Domain_Enumerations.ConnectionStatus State => (Domain_Enumerations.ConnectionStatus)this.Device.ConnectionState;
 
         public override Domain_Enumerations.ConnectionStrength Strength => Domain_Enumerations.ConnectionStrength.Strong;
 
-        public override Comms_Enumerations.DeviceType DeviceType => Comms_Enumerations.DeviceType.BluetoothLE;
+        public override Comms_Enumerations.DeviceType DeviceType => Comms_Enumerations.DeviceType.VCMLite;
 
         public override async Task<Domain_Enumerations.ConnectionStatus> Connect()
         {
@@ -73,8 +70,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
 
                 // Accepts identifiers 0x0700 to 0x07FF and 0x0600 to 0x06FF on bus 1; the mask
                 // 0xFF00 compares only the high byte.
-                await this.Device.MessageFilter(1, OpenXCEnumeration.Action.Add, 0x0700, 0xFF00);
-                await this.Device.MessageFilter(1, OpenXCEnumeration.Action.Add, 0x0600, 0xFF00);
+                await this.Device.MessageFilter(1, OpenXCEnumeration.Action.ADD, 0x0700, 0xFF00);
+                await this.Device.MessageFilter(1, OpenXCEnumeration.Action.ADD, 0x0600, 0xFF00);
             }
             return success;
         }
@@ -212,7 +209,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
                         File.AppendAllText(CommsLogFile, LogLine);
 
                         // resend request and wait for full response
-                        await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.Add);
+                        await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.ADD);
                     }
                     else if (request.Address != 2015)
                     {
@@ -242,7 +239,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
 
             File.AppendAllText(CommsLogFile, LogLine);
 
-            await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.Add);
+            await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.ADD);
             // The timer starts only after the send completes, so the timeout counts from the
             // moment the request has gone out.
             timer.Enabled = true;
@@ -251,7 +248,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             // after the first send to make it a one-shot request.
             if (messageOut.Frequency > 0)
             {
-                await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.Remove);
+                await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.CANCEL);
             }
 
             return await result.Task;
@@ -269,16 +266,25 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             return responses;
         }
 
+        public override IEnumerable<VehicleMessage> RequestMultiple(IEnumerable<VehicleMessage> requests)
+        {
+            var responses = new List<VehicleMessage>();
+            foreach (var request in requests)
+            {
+                responses.AddRange(Request(request));
+            }
+            return responses;
+        }
+
         public override async Task<bool> SetSecondaryBusSpeed(int speed)
         {
-            OpenXCEnumeration.BusSpeed busSpeed = OpenXCEnumeration.BusSpeed.Speed500KBPS;
-            // Only 50000, 125000 and 500000 are accepted; any other speed returns false without
-            // touching the device.
+            OpenXCEnumeration.BusSpeed busSpeed = OpenXCEnumeration.BusSpeed.HIGH_SPEED;
+            // Only 125000 and 500000, the speeds the dongle's bus setting names, are accepted; any
+            // other speed returns false without touching the device.
             switch (speed)
             {
-                case 50000: busSpeed = OpenXCEnumeration.BusSpeed.Speed68BPS; break;
-                case 125000: busSpeed = OpenXCEnumeration.BusSpeed.Speed256BPS; break;
-                case 500000: busSpeed = OpenXCEnumeration.BusSpeed.Speed68BPS; break;
+                case 125000: busSpeed = OpenXCEnumeration.BusSpeed.MEDIUM_SPEED; break;
+                case 500000: busSpeed = OpenXCEnumeration.BusSpeed.HIGH_SPEED; break;
                 default: return false;  // invalid setup so return false
             }
 
@@ -288,8 +294,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             {
                 // Same 0x0700 and 0x0600 filters as bus 1, applied to bus 2 only after it
                 // configures successfully.
-                await this.Device.MessageFilter(2, OpenXCEnumeration.Action.Add, 0x0700, 0xff00);
-                await this.Device.MessageFilter(2, OpenXCEnumeration.Action.Add, 0x0600, 0xff00);
+                await this.Device.MessageFilter(2, OpenXCEnumeration.Action.ADD, 0x0700, 0xff00);
+                await this.Device.MessageFilter(2, OpenXCEnumeration.Action.ADD, 0x0600, 0xff00);
             }
 
             return response;
@@ -320,13 +326,13 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
         public async override Task StartPeriodicMessage(VehicleMessage request)
         {
             var message = request.ToDiagnosticMessage();
-            await this.Device.SendDiagnosticRequest(message, OpenXCEnumeration.Action.Add);
+            await this.Device.SendDiagnosticRequest(message, OpenXCEnumeration.Action.ADD);
         }
 
         public async override Task StopPeriodicMessage(VehicleMessage request)
         {
             var message = request.ToDiagnosticMessage();
-            await this.Device.SendDiagnosticRequest(message, OpenXCEnumeration.Action.Remove);
+            await this.Device.SendDiagnosticRequest(message, OpenXCEnumeration.Action.CANCEL);
         }
         #endregion
     }

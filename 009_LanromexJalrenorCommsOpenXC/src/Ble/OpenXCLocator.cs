@@ -18,7 +18,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
     /// </summary>
     public class OpenXCLocator : IVehicleCommunicationDeviceLocator
     {
-        public DeviceType DeviceType => DeviceType.OpenXC;
+        public DeviceType DeviceType => DeviceType.VCMLite;
 
         public Adapter adapter;
         private List<OpenXCInterface> deviceList;

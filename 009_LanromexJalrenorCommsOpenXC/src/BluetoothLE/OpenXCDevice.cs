@@ -7,8 +7,6 @@ using Lanromex.Jalrenor.BluetoothLE.EventArgs;
 using Lanromex.Jalrenor.Comms.OpenXC.Enumerations;
 using Lanromex.Jalrenor.Comms.OpenXC.Contracts;
 using Lanromex.Jalrenor.Comms.OpenXC.Factories;
-using Lanromex.Jalrenor.Comms.OpenXC.Models.Commands;
-using Lanromex.Jalrenor.Comms.OpenXC.Models.Responses;
 using Lanromex.Jalrenor.Comms.OpenXC.Extensions;
 
 namespace Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE
