@@ -3,6 +3,7 @@ using Lanromex.Jalrenor.Comms.Domain.Abstractions;
 using Lanromex.Jalrenor.Comms.Domain.Contracts;
 using Lanromex.Jalrenor.Comms.Domain.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Models;
+using Lanromex.Jalrenor.Comms.OpenXC.Ble;
 using Lanromex.Jalrenor.Data.Zentanix.Repositories;
 using Lanromex.Jalrenor.Data.Zentanix.Services.Clients;
 using MetroLog;
@@ -21,7 +22,7 @@ namespace Lanromex.DiagNow.Maui.Helpers
         /// <summary>
         /// Finds the dongles nearby.
         /// </summary>
-        public static IVehicleCommunicationDeviceLocator DeviceLocator { get; set; }
+        public static IVehicleCommunicationDeviceLocator DeviceLocator { get; set; } = new OpenXCLocator();
 
         /// <summary>
         /// The current session, made for the signed-in user when there is none.
