@@ -63,8 +63,10 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             Domain_Enumerations.ConnectionStatus success = (Domain_Enumerations.ConnectionStatus)await this.Device.ConnectAsync();
             if (success == Domain_Enumerations.ConnectionStatus.Connected)
             {
-                // setup disconnect handler
+                // setup disconnect handler, once however often the device reconnects
+                this.Device.Device.DeviceConnectionLost -= this.Device_ConnectionStateChanged;
                 this.Device.Device.DeviceConnectionLost += this.Device_ConnectionStateChanged;
+                this.Device.Device.DeviceConnectionStateChanged -= this.Device_ConnectionStateChanged;
                 this.Device.Device.DeviceConnectionStateChanged += this.Device_ConnectionStateChanged;
                 this.OnConnectionStateChanged();
 
@@ -239,7 +241,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
 
             File.AppendAllText(CommsLogFile, LogLine);
 
-            await this.Device.SendDiagnosticRequest(messageOut, OpenXCEnumeration.Action.ADD);
+            // The replies, not the dongle's ack, end the request, so it does not wait for the ack.
+            await this.Device.SendDiagnosticRequestAsync(messageOut, OpenXCEnumeration.Action.ADD);
             // The timer starts only after the send completes, so the timeout counts from the
             // moment the request has gone out.
             timer.Enabled = true;

@@ -79,7 +79,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE
                     var writer = await service.GetCharacteristicAsync(C5_OPENXC_BLE_CHARACTERISTIC_WRITE_UUID);
                     this.writer = new Writer(writer);
                     // The handler is attached before monitoring starts so no notification is
-                    // missed; connecting again attaches it a second time.
+                    // missed, and once, even when the characteristic is the one of a former connection.
+                    notifier.ValueChanged -= Notifier_ValueUpdated;
                     notifier.ValueChanged += Notifier_ValueUpdated;
                     await notifier.StartMonitoringAsync();
                     return Device.State.ToConnectionState();
