@@ -25,6 +25,9 @@ public class ServerFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
+        // The dongle's replies are handed on through PLINQ on the thread pool, within the modules'
+        // 500 ms timeouts: a pool that starts with two threads on a small host answers too late.
+        ThreadPool.SetMinThreads(16, 16);
         _server = await ZentanixServer.Server.StartAsync("http://127.0.0.1:0");
         Url = _server.Urls.First();
         var signIn = new AuthenticationRepository(Url + "/adfs/oauth2/token", Url + "/authorization/token", Url + "/authorization/entra");
