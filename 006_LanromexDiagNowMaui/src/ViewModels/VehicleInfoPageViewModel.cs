@@ -29,7 +29,7 @@ namespace Lanromex.DiagNow.Maui.ViewModels
             var network = VirtualNetworkLocator.Instance;
             var vehicle = network.VehicleInformation;
             var features = vehicle?.Features?.PrimaryFeatures;
-            FullName = vehicle == null ? null : $"{vehicle.Year} {vehicle.DisplayName}";
+            FullName = vehicle?.DisplayName;
             Vin = vehicle?.Vin;
             BodyStyle = features?.BodyCabStyle?.Description;
             Engine = features?.Engine?.Description;
