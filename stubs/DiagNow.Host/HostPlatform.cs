@@ -44,6 +44,9 @@ public static class HostPlatform
         if (Ui != null)
             return;
         Directory.CreateDirectory(appDataDirectory);
+        // The user's language and region, as a device has them; a machine without any gets en-US.
+        if (string.IsNullOrEmpty(CultureInfo.CurrentCulture.Name))
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
         Ui = new UiThread();
         DispatcherProvider.SetCurrent(new UiDispatcherProvider(Ui));
         SetInternal(typeof(MainThread), "SetCustomImplementation", (Func<bool>)(() => Ui.IsCurrent), (Action<Action>)(action => Ui.Dispatch(action)));

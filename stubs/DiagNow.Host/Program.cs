@@ -3,7 +3,7 @@
 // on 127.0.0.1 and points the app's service addresses at them, lays the base data where a download
 // would, starts the app (MauiProgram.CreateMauiApp, its window, OnStart), then shows the page on
 // top as text with its elements numbered and takes the user's commands, typed or piped:
-//   tap N | type N TEXT | pick N [K] | back | link URL | show | quit
+//   tap N | type N TEXT | pick N [K] | back | link URL | wait [S] | show | quit
 using System.Collections;
 using System.Reflection;
 using System.Windows.Input;
@@ -162,6 +162,9 @@ public static class Program
         {
             case "show":
                 return Task.CompletedTask;
+            case "wait":
+                // For work the app runs off its main thread (an app link's), which the host cannot see.
+                return Task.Delay(TimeSpan.FromSeconds(n > 0 ? n : 2));
             case "back":
                 var navigation = Shell.Current.Navigation;
                 return navigation.ModalStack.Count > 0 ? navigation.PopModalAsync() : Shell.Current.GoToAsync("..");
@@ -171,7 +174,7 @@ public static class Program
             case "tap" or "type" or "pick" when element.Act != null:
                 return element.Act(parts[0] == "tap" ? null : parts.ElementAtOrDefault(2) ?? "");
             default:
-                Console.WriteLine("[host] commands: tap N | type N TEXT | pick N [K] | back | link URL | show | quit");
+                Console.WriteLine("[host] commands: tap N | type N TEXT | pick N [K] | back | link URL | wait [S] | show | quit");
                 return Task.CompletedTask;
         }
     }
@@ -188,7 +191,7 @@ public static class Program
         var modal = shell.Navigation.ModalStack.LastOrDefault();
         var page = modal ?? shell.CurrentPage;
         var title = page != null && Shell.GetTitleView(page) is ITitleView titleView && !string.IsNullOrEmpty(titleView.Title) ? titleView.Title : page?.Title;
-        lines.Add($"==== {title}{(modal != null ? " (over the shell)" : "")} ====");
+        lines.Add($"==== {title}{(modal != null ? " (over the shell)" : "")} ==== [{Application.Current.UserAppTheme} theme]");
         if (modal == null)
         {
             var tabs = shell.Items.Where(i => i.FlyoutItemIsVisible && i is FlyoutItem).ToList();

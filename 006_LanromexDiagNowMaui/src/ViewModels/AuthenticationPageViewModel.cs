@@ -85,8 +85,7 @@ namespace Lanromex.DiagNow.Maui.ViewModels
 
                 if (Shell.Current.Navigation.ModalStack.LastOrDefault() is AuthenticationPage)
                     await Shell.Current.Navigation.PopModalAsync();
-                else
-                    await Shell.Current.GoToAsync("//VehicleId");
+                await Shell.Current.GoToAsync("//VehicleId");
             }
             catch (Exception ex)
             {
