@@ -10,6 +10,7 @@ using System.Reflection;
 using System.Text.Json;
 using System.Web;
 using Lanromex.DiagNow.Maui;
+using Lanromex.Jalrenor.Data.Zentanix.Constants;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Authentication;
 using Microsoft.Maui.Controls.Internals;
@@ -23,6 +24,8 @@ public static class HostPlatform
     /// The app's main thread.
     /// </summary>
     public static UiThread Ui { get; private set; }
+
+    private static Page _shown;
 
     /// <summary>
     /// Asks the user a question and gives the answer typed; the console host reads it from its
@@ -56,6 +59,15 @@ public static class HostPlatform
         SetInternal(typeof(WebAuthenticator), "SetDefault", new SignInAuthenticator());
         SetInternal(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
         SetInternal(typeof(AppInfo), "SetCurrent", new HostAppInfo());
+        // The platform's rendering loop.
+        _ = Task.Run(async () =>
+        {
+            while (true)
+            {
+                await Task.Delay(100);
+                Ui.Dispatch(() => Tick());
+            }
+        });
         App.displayAndPlatform.width = 1280;
         App.displayAndPlatform.height = 800;
     }
@@ -69,22 +81,73 @@ public static class HostPlatform
         var mauiApp = MauiProgram.CreateMauiApp();
         var application = mauiApp.Services.GetRequiredService<IApplication>();
         var window = (Window)application.CreateWindow(new ActivationState(new MauiContext(mauiApp.Services)));
-        // The window's platform side: the app's services and the dialogs. MAUI subscribes the
-        // dialogs once the window's page has a platform view, which pages here never get, so the
-        // subscription is made directly.
+        // The window's platform side: the app's services and the dialogs.
         window.Handler = new WindowHandler(new WindowContext(new WindowServices(DialogServices(), mauiApp.Services)), window);
-        var alerts = typeof(Window).GetProperty("AlertManager", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(window);
-        alerts.GetType().GetMethod("Subscribe", Type.EmptyTypes)!.Invoke(alerts, null);
+        SubscribeDialogs(window);
         ((IWindow)window).Created();
         ((IWindow)window).Activated();
         return window;
     }
 
     /// <summary>
+    /// Does the platform's part for the page on top: makes the shell's current page from its
+    /// template, tells the pages that appear and disappear, gives the page the window's size, and
+    /// shows the dialogs the pages hold.
+    /// </summary>
+    public static int Tick()
+    {
+        var shell = Shell.Current;
+        if (shell == null)
+            return 0;
+        SubscribeDialogs(shell.Window);
+        if (shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
+            content.GetOrCreateContent();
+        var page = shell.Navigation.ModalStack.LastOrDefault() ?? shell.CurrentPage;
+        if (page != _shown)
+        {
+            // Each page tells itself once; a page already shown ignores another call.
+            if (_shown != null)
+                Invoke(_shown, "SendDisappearing");
+            _shown = page;
+            if (page != null)
+                Invoke(page, "SendAppearing");
+        }
+        page?.Layout(new Rect(0, 0, App.Width, App.Height));
+        ShowDialogs();
+        return 0;
+    }
+
+    /// <summary>
+    /// MAUI subscribes the window's dialogs once its page has a platform view, which pages here
+    /// never get, and drops them when the page changes; so they are subscribed here.
+    /// </summary>
+    private static void SubscribeDialogs(Window window)
+    {
+        var alerts = typeof(Window).GetProperty("AlertManager", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(window);
+        if (alerts.GetType().GetProperty("Subscription")!.GetValue(alerts) == null)
+            alerts.GetType().GetMethod("Subscribe", Type.EmptyTypes)!.Invoke(alerts, null);
+    }
+
+    private static void Invoke(Page page, string method) =>
+        typeof(Page).GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)!.Invoke(page, null);
+
+    /// <summary>
+    /// Copies the base data that ships beside this program to Settings.BaseDataLocation, as the
+    /// base-data download would. After the app has set that location.
+    /// </summary>
+    public static void LayBaseData()
+    {
+        var source = Path.Combine(AppContext.BaseDirectory, "data", "base");
+        Directory.CreateDirectory(Settings.BaseDataLocation);
+        foreach (var file in Directory.GetFiles(source))
+            File.Copy(file, Path.Combine(Settings.BaseDataLocation, Path.GetFileName(file)), true);
+    }
+
+    /// <summary>
     /// Shows the dialogs that the shell and the pages on its stacks hold back: MAUI keeps a page's
     /// dialogs until the page has a platform view, which pages here never get.
     /// </summary>
-    public static void ShowDialogs()
+    private static void ShowDialogs()
     {
         var shell = Shell.Current;
         if (shell == null)

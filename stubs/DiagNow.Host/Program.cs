@@ -10,7 +10,6 @@ using System.Windows.Input;
 using Lanromex.DiagNow.Design;
 using Lanromex.DiagNow.Maui;
 using Lanromex.DiagNow.Maui.Views;
-using Lanromex.Jalrenor.Data.Zentanix.Constants;
 
 namespace DiagNow.Host;
 
@@ -19,7 +18,6 @@ public static class Program
     private static readonly object Gate = new();
     private static TaskCompletionSource<string> _question;
     private static string _questionText;
-    private static Page _shown;
     private static List<(string Text, Element Element, Func<string, Task> Act)> _elements = new();
 
     public static async Task<int> Main(string[] args)
@@ -46,7 +44,7 @@ public static class Program
         await HostPlatform.Ui.RunAsync(() =>
         {
             HostPlatform.StartApp();
-            LayBaseData();
+            HostPlatform.LayBaseData();
             return 0;
         });
         await SettleAsync(echo);
@@ -88,18 +86,6 @@ public static class Program
     }
 
     /// <summary>
-    /// Copies the base data that ships beside this program to Settings.BaseDataLocation, as the
-    /// base-data download would.
-    /// </summary>
-    private static void LayBaseData()
-    {
-        var source = Path.Combine(AppContext.BaseDirectory, "data", "base");
-        Directory.CreateDirectory(Settings.BaseDataLocation);
-        foreach (var file in Directory.GetFiles(source))
-            File.Copy(file, Path.Combine(Settings.BaseDataLocation, Path.GetFileName(file)), true);
-    }
-
-    /// <summary>
     /// Waits until the app has settled (nothing queued, no async handler running) or asks a
     /// question, then shows the question or the page.
     /// </summary>
@@ -109,7 +95,7 @@ public static class Program
         var idle = 0;
         while (DateTime.UtcNow < deadline)
         {
-            await HostPlatform.Ui.RunAsync(LayOut);
+            await HostPlatform.Ui.RunAsync(HostPlatform.Tick);
             lock (Gate)
                 if (_question != null)
                 {
@@ -123,36 +109,6 @@ public static class Program
         }
         Console.WriteLine(await HostPlatform.Ui.RunAsync(Render));
     }
-
-    /// <summary>
-    /// Does the platform's part for the page on top: makes the shell's current page from its
-    /// template, tells the pages that appear and disappear, gives the page the window's size, and
-    /// shows the dialogs the pages hold.
-    /// </summary>
-    private static int LayOut()
-    {
-        var shell = Shell.Current;
-        if (shell == null)
-            return 0;
-        if (shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
-            content.GetOrCreateContent();
-        var page = shell.Navigation.ModalStack.LastOrDefault() ?? shell.CurrentPage;
-        if (page != _shown)
-        {
-            // Each page tells itself once; a page already shown ignores another call.
-            if (_shown != null)
-                Invoke(_shown, "SendDisappearing");
-            _shown = page;
-            if (page != null)
-                Invoke(page, "SendAppearing");
-        }
-        page?.Layout(new Rect(0, 0, App.Width, App.Height));
-        HostPlatform.ShowDialogs();
-        return 0;
-    }
-
-    private static void Invoke(Page page, string method) =>
-        typeof(Page).GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)!.Invoke(page, null);
 
     private static Task RunCommand(string[] parts)
     {
