@@ -171,7 +171,7 @@ public partial class App : Application
         {
             var jwtFromUri = new JwtSecurityToken(securedToken);
             var expireDate = jwtFromUri?.ValidTo;
-            if (expireDate < DateTime.Now)
+            if (expireDate < DateTime.UtcNow)
             {
                 Log.Error("Expired jwt token");
                 showUnauthorizedPopup();

@@ -88,12 +88,13 @@ public class AppJobTests
     }
 
     [Fact]
-    public async Task DongleConnectsIsRenamedMadeFavouriteAndReadsTheVin()
+    public async Task DongleConnectsIsRenamedMadeFavouriteAndReadsTheVinOnItsOwn()
     {
         await SignInAsync();
         var vm = await Ui(VehicleId);
         await Ui(() => VirtualNetworkLocator.Device = null);
         await Ui(() => { vm.ReadVinCommand.Execute(null); return 0; });
+        await Until(() => vm.ErrorDescription != null);
         Assert.StartsWith("No VCM connected", await Ui(() => vm.ErrorDescription));
 
         await ConnectDongleAsync();
@@ -103,10 +104,13 @@ public class AppJobTests
         Assert.Equal("My van", await Ui(() => App.GetSavedVCM(info.ID).Name));
         Assert.Equal(info.ID, await Ui(() => App.GetFavoriteVCM().ID));
 
-        await Ui(() => { vm.Vin = ""; vm.ReadVinCommand.Execute(null); return 0; });
-        await Until(() => !vm.IsReadingVin && !vm.IsLoading && vm.Vin != "");
+        // With the dongle dropped, Read VIN connects the favourite on its own.
+        await Ui(() => { VirtualNetworkLocator.Device = null; vm.Vin = ""; vm.ReadVinCommand.Execute(null); return 0; });
+        await Until(() => vm.Vin != "" && !vm.IsLoading);
         Assert.Equal("1SMPL2BX5M0000001", await Ui(() => vm.Vin));
+        Assert.Equal(info.ID, await Ui(() => VirtualNetworkLocator.Device?.Name));
         Assert.True(VehicleIdPageViewModel.IsTabsEnabled);
+        await Ui(() => App.RemoveFavoriteVCM(App.GetFavoriteVCM()));
     }
 
     [Fact]

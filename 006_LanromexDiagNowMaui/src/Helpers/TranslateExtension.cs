@@ -5,7 +5,7 @@ namespace Lanromex.DiagNow.Maui.Helpers
     /// <summary>
     /// {helpers:Translate Text=Key}: a binding to the key's text in the current culture.
     /// </summary>
-    [ContentProperty(nameof(Text))]
+    [ContentProperty(nameof(Text)), AcceptEmptyServiceProvider]
     public class TranslateExtension : IMarkupExtension<BindingBase>
     {
         public string Text { get; set; }

@@ -201,12 +201,13 @@ namespace Lanromex.DiagNow.Maui.ViewModels
         }
 
         /// <summary>
-        /// Reads the VIN from the vehicle through the connected dongle, then loads the vehicle.
+        /// Reads the VIN from the vehicle through the connected dongle, or the favourite dongle
+        /// connected on its own, then loads the vehicle.
         /// </summary>
         private async Task ReadVinAsync(string securedToken)
         {
             var network = VirtualNetworkLocator.Instance;
-            if (network.CommunicationInterface == null)
+            if (network.CommunicationInterface == null && await VirtualNetworkLocator.ConnectFavoriteAsync() == null)
             {
                 ShowError("No VCM connected. Connect one under VCM Lite first.");
                 return;
