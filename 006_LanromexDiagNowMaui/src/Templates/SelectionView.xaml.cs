@@ -15,14 +15,15 @@ public partial class SelectionView : ContentPage
     }
 
     /// <summary>
-    /// Adds one button per entry in SelectionItems, so SelectionItems must be set before the page
-    /// appears. Each button is App.Width - 40 wide to fit inside the grid's 20-unit padding on each
+    /// Shows one button per entry in SelectionItems, anew at each appearance, so SelectionItems
+    /// must be set before the page appears. Each button is App.Width - 40 wide to fit inside the grid's 20-unit padding on each
     /// side.
     /// </summary>
     protected override void OnAppearing()
     {
         base.OnAppearing();
 
+        SelectionLayout.Children.Clear();
         foreach (var item in _viewModel.SelectionItems)
         {
             PrimaryButton button = new PrimaryButton();
