@@ -127,6 +127,9 @@ public static class Program
             case "link":
                 ((App)Application.Current).HandleAppUriRequest(new Uri(parts[1]));
                 return Task.CompletedTask;
+            case "type" when element.Element is not (InputView or StandardInput):
+                Console.WriteLine($"[host] {n} is not an entry");
+                return Task.CompletedTask;
             case "tap" or "type" or "pick" when element.Act != null:
                 return element.Act(parts[0] == "tap" ? null : parts.ElementAtOrDefault(2) ?? "");
             default:
