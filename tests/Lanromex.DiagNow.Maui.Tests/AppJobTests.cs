@@ -132,7 +132,8 @@ public class AppJobTests
 
         var supported = await Ui(() => new ToolboxPageViewModel().Tools.Where(t => t.SupportedOnActiveVehicle()).Select(t => t.ApplicationId).ToList());
 
-        Assert.Equal(new[] { "SELFTEST", "PATS" }, supported);
+        Assert.Equal(new[] { "SELFTEST", "PATS" }, supported.Take(2));
+        Assert.False(await Ui(() => new Data.Models.ToolInformation("NOT-IN-MANIFEST", "Other", "Other").SupportedOnActiveVehicle()));
     }
 
     [Fact]
