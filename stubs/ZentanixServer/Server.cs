@@ -268,6 +268,7 @@ public static class Server
             });
         });
 
+        Events.Map(app, Signed);
         await app.StartAsync();
         return app;
     }

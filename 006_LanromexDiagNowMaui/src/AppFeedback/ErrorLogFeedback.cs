@@ -2,7 +2,6 @@ using System.Diagnostics;
 using MetroLog;
 using MetroLog.Targets;
 using Newtonsoft.Json;
-using Lanromex.DiagNow.Maui.Apps.Models.JALRENORManagement;
 using Lanromex.DiagNow.Maui.Helpers;
 
 namespace Lanromex.DiagNow.Maui.AppFeedback

@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using Lanromex.Jalrenor.Comms.Domain.Models;
 using Lanromex.Jalrenor.Data.Zentanix.Services;
@@ -94,7 +93,7 @@ public partial class ModuleStatus : StackLayout
                     newMileage = newMileage.KilometersToMiles();
                     newUnits = "mi";
                 }
-                else if ((App.UserSettings.Distance == UnitDistance.Kilometers) && (newUnits == "mi"))
+                else if ((App.UserSettings.Distance == UnitDistance.Kilometres) && (newUnits == "mi"))
                 {
                     newMileage = newMileage.MilesToKilometers(); ;
                     newUnits = "km";

@@ -41,11 +41,12 @@ namespace Lanromex.DiagNow.Maui.Apps.SelfTest.ViewModels
         {
             Log.Info("Initializing SelfTest Main Page");
 
-            // The phase-start event is sent only while firstAppearance is true; this method never
-            // clears it.
+            // The phase-start event is sent at the first appearance only, not on the way back
+            // from a results page.
             if (firstAppearance)
             {
                 ZentanixEventHelper.Instance.SendEvent("1", tacticType.PHASE_START, applicationStateType.ObdMain, APP_ID, Translations.SelfTest.Translate());
+                firstAppearance = false;
             }
 
             // If no network is returned, the page alerts and navigates back to vehicle
