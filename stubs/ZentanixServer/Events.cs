@@ -1,6 +1,6 @@
 // Stand-in for the Zentanix usage-event and error-log feedback services: each event and each
 // error report the app posts is checked, kept in memory and echoed on the console; the GET
-// endpoints list what was kept. Server.StartAsync maps them.
+// endpoints list what the signed-in user sent. Server.StartAsync maps them.
 using System.Collections.Concurrent;
 using System.Text.Json.Nodes;
 
@@ -14,12 +14,12 @@ public static class Events
     /// POST /events (signed in): an event of a tool {eventType, tactic, state, appId, title, vin,
     /// timestamp}; answers its number. GET /events: the signed-in user's events.
     /// POST /feedback/errorlog: an error report {errorId (a GUID), text}; answers the id and the
-    /// report's size in lines. GET /feedback/errorlog/{id}: that report.
+    /// report's size in lines. GET /feedback/errorlog: the signed-in user's reports.
     /// </summary>
     public static void Map(WebApplication app, Func<HttpRequest, JsonNode> signed)
     {
         var events = new ConcurrentQueue<JsonObject>();
-        var reports = new ConcurrentDictionary<string, JsonObject>();
+        var reports = new ConcurrentQueue<JsonObject>();
 
         app.MapPost("/events", async (HttpRequest r) =>
         {
@@ -38,9 +38,7 @@ public static class Events
             Console.WriteLine($"[zentanix] event {e["number"]}: {e["tactic"]} {e["state"]} {e["appId"]} {e["title"]} vin {e["vin"]} user {e["userId"]}");
             return Results.Text(new JsonObject { ["number"] = (int)e["number"] }.ToJsonString(), "application/json");
         });
-        app.MapGet("/events", (HttpRequest r) => signed(r) is { } user
-            ? Results.Text(new JsonArray(events.Where(e => (string)e["userId"] == (string)user["sub"]).Select(e => e.DeepClone()).ToArray()).ToJsonString(), "application/json")
-            : Results.Text("Missing, invalid or expired token", statusCode: 401));
+        app.MapGet("/events", (HttpRequest r) => List(events, signed(r)));
 
         app.MapPost("/feedback/errorlog", async (HttpRequest r) =>
         {
@@ -51,12 +49,14 @@ public static class Events
             var lines = ((string)report["text"]).Split('\n').Length;
             report["userId"] = (string)signed(r)?["sub"];
             report["lines"] = lines;
-            reports[id] = report;
+            reports.Enqueue(report);
             Console.WriteLine($"[zentanix] error log {id}: {lines} lines, user {report["userId"]}");
             return Results.Text(new JsonObject { ["errorId"] = id, ["lines"] = lines }.ToJsonString(), "application/json");
         });
-        app.MapGet("/feedback/errorlog/{id}", (string id) => reports.TryGetValue(id, out var report)
-            ? Results.Text(report.ToJsonString(), "application/json")
-            : Results.Text($"No error report {id}", statusCode: 404));
+        app.MapGet("/feedback/errorlog", (HttpRequest r) => List(reports, signed(r)));
     }
+
+    private static IResult List(IEnumerable<JsonObject> records, JsonNode user) => user == null
+        ? Results.Text("Missing, invalid or expired token", statusCode: 401)
+        : Results.Text(new JsonArray(records.Where(e => (string)e["userId"] == (string)user["sub"]).Select(e => e.DeepClone()).ToArray()).ToJsonString(), "application/json");
 }

@@ -1,3 +1,4 @@
+using Lanromex.DiagNow.Maui.AppFeedback;
 using Lanromex.DiagNow.Maui.Apps.Contracts;
 using Lanromex.DiagNow.Maui.Data.Models;
 using Lanromex.DiagNow.Maui.Localizations;
@@ -117,12 +118,13 @@ namespace Lanromex.DiagNow.Maui.Apps.Abstractions
         }
 
         /// <summary>
-        /// Stops the flow on an error: logs it, drops the queued steps, tells the user the reason
-        /// and returns to the toolbox.
+        /// Stops the flow on an error: logs it, sends it with the trace as error-log feedback,
+        /// drops the queued steps, tells the user the reason and returns to the toolbox.
         /// </summary>
         public void ApplicationError(string reason, string stackTrace, string innerException)
         {
-            Log.Error($"{TITLE}: {reason} (stack trace: {stackTrace}; inner exception: {innerException})");
+            var errorId = ErrorLogFeedback.CallErrorLogAPI(reason, stackTrace, innerException);
+            Log.Error($"{TITLE}: {reason} (stack trace: {stackTrace}; inner exception: {innerException}; error log {errorId})");
             lock (_steps)
                 _steps.Clear();
             MainThread.BeginInvokeOnMainThread(async () =>
