@@ -40,6 +40,7 @@ namespace Lanromex.Jalrenor.Comms.Extensions
                 Acronym = source.Acronym,
                 Address = source.Address,
                 Specification = Enum.TryParse(source.Specification, true, out Specification specification) ? specification : Specification.UNKNOWN,
+                Equipped = source.Present,
                 LogicalNetwork = (Network)source.LogicalNetwork,
                 PhysicalNetwork = (Network)source.PhysicalNetwork
             };
