@@ -287,7 +287,19 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
                 return Encoding.ASCII.GetBytes(Vehicle.Vin);
             if (did == 0xF188 && module.PartNumber != null)
                 return Encoding.ASCII.GetBytes(module.PartNumber);
-            return null;
+            if (module.KeysProgrammed == null)
+                return null;
+            // Key programming, read from the module that holds the keys: DE01 ignition (00 off,
+            // 01 accessory, 02 run), DE02 security type (00 coded, 01 timed), DE03 minimum number
+            // of keys, DE04 number of keys programmed. DE00, the delivery mode, is a DID of the data.
+            switch (did)
+            {
+                case 0xDE01: return new[] { (byte)Array.IndexOf(new[] { "off", "accessory", "run" }, Vehicle.Ignition) };
+                case 0xDE02: return new[] { (byte)(module.SecurityType == "timed" ? 1 : 0) };
+                case 0xDE03: return new[] { (byte)(module.MinimumKeys ?? 0) };
+                case 0xDE04: return new[] { (byte)module.KeysProgrammed };
+                default: return null;
+            }
         }
 
         /// <summary>
@@ -335,6 +347,8 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
             if (s.Length < 4)
                 return Negative(0x13);
             var id = Convert.ToHexString(s, 2, 2);
+            if (module.KeysProgrammed != null && id is "DE10" or "DE11")
+                return KeyRoutine(module, s, id == "DE10");
             if (!module.Routines.TryGetValue(id, out var result))
                 return Negative(0x31);
             if (module.Session != 3)
@@ -354,6 +368,22 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
                 default:
                     return Negative(0x12);
             }
+        }
+
+        /// <summary>
+        /// 31 01 DE10 erases all keys, 31 01 DE11 programs one more key, in the module that holds
+        /// the keys; in the extended session, with security access unlocked where it has any.
+        /// </summary>
+        private (byte, byte[]) KeyRoutine(ModuleData module, byte[] s, bool erase)
+        {
+            if (s[1] != 0x01)
+                return Negative(0x12);
+            if (module.Session != 3)
+                return Negative(0x7F);
+            if (module.SecurityConstant != null && !module.Unlocked)
+                return Negative(0x33);
+            module.KeysProgrammed = erase ? 0 : module.KeysProgrammed + 1;
+            return Positive(new byte[] { 0x31, s[1], s[2], s[3] });
         }
 
         /// <summary>

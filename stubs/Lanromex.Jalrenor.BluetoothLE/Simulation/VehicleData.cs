@@ -81,8 +81,17 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
         /// security access.
         /// </summary>
         public string SecurityConstant { get; set; }
+        /// <summary>
+        /// Set in the module that holds the keys (key programming: DIDs DE01-DE04, routines DE10
+        /// and DE11).
+        /// </summary>
         public int? KeysProgrammed { get; set; }
         public int? MinimumKeys { get; set; }
+
+        /// <summary>
+        /// Key programming's security access: timed or coded.
+        /// </summary>
+        public string SecurityType { get; set; }
         public List<DtcData> Dtcs { get; set; } = new List<DtcData>();
 
         /// <summary>

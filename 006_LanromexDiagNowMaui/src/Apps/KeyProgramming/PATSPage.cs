@@ -13,7 +13,6 @@ using Lanromex.DiagNow.Maui.TemplatesViewModels;
 using MetroLog;
 using Lanromex.Jalrenor.Comms.Enumerations;
 using System.Linq.Expressions;
-using Lanromex.DiagNow.Maui.Exceptions;
 using System.Threading;
 
 namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming

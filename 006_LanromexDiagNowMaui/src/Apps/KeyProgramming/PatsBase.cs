@@ -15,8 +15,8 @@ using Microsoft.Maui.Controls;
 using Lanromex.Jalrenor.Comms.Utilities;
 using Lanromex.DiagNow.Maui.Helpers;
 using Lanromex.Jalrenor.Comms.Domain.Models;
-using Lanromex.Jalrenor.Comms.Tools.Services.VCM;
 using System.Threading;
+using Lanromex.DiagNow.Maui.Data.Enumerations;
 
 namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 {
@@ -43,10 +43,15 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
         public String AccessReason;
         public KeyProgrammingUtils _utils;
         /// <summary>
-        /// Nothing here sets this to true, so the access step is queued on every erase or program
-        /// selection unless another class sets it.
+        /// Set once the access step has unlocked the modules (GrantAccess), so later erase or
+        /// program selections of the same run skip that step.
         /// </summary>
         public Boolean _securityAccessGranted;
+
+        /// <summary>
+        /// The NASTF key token of a user who is not a dealer, asked once per run.
+        /// </summary>
+        protected string KeyToken;
 
         /// <summary>
         /// Menu labels are translated once. OnExecuteSelectClicked matches the chosen item against
@@ -136,6 +141,8 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                 case var selected when selected == Exit:
                     {
                         ApplicationExit();
+                        // With no step queued, the flow ends at the toolbox.
+                        DisplayFlow();
                     }
                     break;
 
@@ -299,8 +306,8 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             + LocalizationExtensions.Translate(Translations.KeyEraseProgramOne), NEXT);
             var keyProgramInst = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.KeylessEraseProgramTwo) + " \n\n" + LocalizationExtensions.Translate(Translations.KeyEraseProgramTwo), OK);
 
-            // With one key required, only the first instruction is shown. Any value other than 1
-            // or 2 leaves the list empty, and Last() then throws.
+            // With one key required, only the first instruction is shown; each key past the second
+            // gets the second key's instruction again.
             switch (_keysRequired)
             {
                 case 1:
@@ -310,12 +317,17 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                     flowObjects = new List<FlowObject>() { keylessInst, keyProgramInst };
                     break;
                 default:
+                    flowObjects = new List<FlowObject>() { keylessInst, keyProgramInst };
+                    for (int key = 3; key <= _keysRequired; key++)
+                        flowObjects.Add(new FlowInstructions(TITLE, keyProgramInst.Text, OK));
                     break;
             }
 
-            // Only the last instruction does the recount, so the check runs after every required
-            // key has been presented.
-            flowObjects.Last().SetTask(EraseKeysProgrammedFinished);
+            // Each key is programmed as the user confirms its instruction. Only the last instruction
+            // does the recount, so the check runs after every required key has been presented.
+            foreach (var keyInst in flowObjects)
+                keyInst.SetTask(async () => { await _utils.ProgramKey(); DisplayFlow(); });
+            flowObjects.Last().SetTask(async () => { await _utils.ProgramKey(); await EraseKeysProgrammedFinished(); });
             AddList(flowObjects);
         }
 
@@ -370,6 +382,68 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             };
             await Navigate(new SelectionView(selectionViewModel));
         }
+
+        /// <summary>
+        /// The access step: for a user who is not a dealer the NASTF key token first, then each
+        /// module unlocked in turn. A module that refuses, or a security service that fails, ends
+        /// the tool with the reason.
+        /// </summary>
+        protected async Task GrantAccess(Func<Module, Task<bool>> unlock, params Module[] modules)
+        {
+            try
+            {
+                if (!await RequestKeyToken())
+                    return;
+                foreach (var module in modules)
+                {
+                    if (!await unlock(module))
+                    {
+                        Log.Error("Security access denied by " + module.Name);
+                        ApplicationErrorAndExit(LocalizationExtensions.Translate(Translations.SecurityAccessDenied));
+                        return;
+                    }
+                }
+                _securityAccessGranted = true;
+            }
+            catch (Exception ex) when (ex is not OperationCanceledException)
+            {
+                ApplicationErrorAndExit(ex.Message, ex.StackTrace);
+            }
+        }
+
+        /// <summary>
+        /// Dealers need no key token. Others log in to NASTF over the current step; cancelling the
+        /// login leaves the tool. False when the user cancelled.
+        /// </summary>
+        private async Task<bool> RequestKeyToken()
+        {
+            if (App.User.UserType == UserType.DEALER || KeyToken != null)
+                return true;
+
+            var login = new TaskCompletionSource<string>();
+            var viewModel = new NASTFLoginViewModel(VirtualNetworkLocator.Instance.VehicleInformation.Vin)
+            {
+                // A login leaves its progress page over the login page.
+                LoginCompleted = new Command(async token => { await Pop(2); login.TrySetResult((string)token); }),
+                UserCanceled = new Command(async () => { await Pop(1); login.TrySetResult(null); })
+            };
+            await Navigate(new NASTFLoginView(viewModel));
+            KeyToken = await login.Task;
+
+            if (KeyToken == null)
+            {
+                Log.Info("User cancelled the NASTF login in PATS");
+                ApplicationExit();
+                await MainThread.InvokeOnMainThreadAsync(() => Shell.Current.Navigation.PopToRootAsync());
+            }
+            return KeyToken != null;
+        }
+
+        private static Task Pop(int pages) => MainThread.InvokeOnMainThreadAsync(async () =>
+        {
+            for (int i = 0; i < pages; i++)
+                await Shell.Current.Navigation.PopAsync();
+        });
 
         public void ApplicationErrorAndExit(string reason = "Unknown", string StackTrace = "null", string InnerException = "null")
         {
