@@ -20,7 +20,7 @@ namespace Lanromex.Jalrenor.Comms.Utilities
         /// <summary>
         /// The value a count request gives when the module does not tell it.
         /// </summary>
-        public const byte Unknown = 255;
+        private const byte Unknown = 255;
 
         public KeyProgrammingUtils(Module pcm, Module bcm, Module rfa, Module ipc)
         {
