@@ -25,7 +25,7 @@ public class KeyProgrammingTests
     {
         await StartAsync();
         await Select("Count Keys");
-        await Steps("Counting the keys", "Number of keys programmed:: " + await Keys());
+        await Steps("Counting the keys", "Number of keys programmed: " + await Keys());
         await Until(() => Shell.Current.CurrentPage.BindingContext is SelectionViewModel);
 
         await Select("Exit");

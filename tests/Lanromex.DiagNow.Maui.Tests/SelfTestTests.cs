@@ -33,7 +33,7 @@ public class SelfTestTests
         await SignInAsync();
         var before = (await ServerAsync("/events")).Count;
         var page = await OpenSelfTestAsync();
-        Assert.Equal(new[] { "ABS", "BCM", "PCM", "IPC" }, await Ui(() => ModuleButtons(page).Select(b => b.Text).ToArray()));
+        Assert.Equal(new[] { "ABS", "BCM", "PCM", "IPC", "RFA" }, await Ui(() => ModuleButtons(page).Select(b => b.Text).ToArray()));
 
         await Ui(() => { ModuleButtons(page).Single(b => b.Text == "PCM").Command.Execute("PCM"); return 0; });
         await Until(() => Shell.Current.CurrentPage is OnDemandResultsPage results && Cards(results).Any());
@@ -67,7 +67,7 @@ public class SelfTestTests
         {
             Assert.Equal(Resource("WarningText"), ModuleButtons(page).Single(b => b.Text == "PCM").BackgroundColor);
             Assert.Equal(Resource("Success"), ModuleButtons(page).Single(b => b.Text == "IPC").BackgroundColor);
-            Assert.Equal(Resource("Divider"), VirtualNetworkLocator.Instance.Module("RFA").Color());
+            Assert.Equal(Resource("Divider"), ModuleButtons(page).Single(b => b.Text == "RFA").BackgroundColor);
             return 0;
         });
     }
