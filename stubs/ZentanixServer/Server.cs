@@ -294,6 +294,7 @@ public static class Server
             Make = (string)vehicle["make"],
             Model = (string)vehicle["model"],
             DisplayName = (string)vehicle["displayName"],
+            Features = JsonConvert.DeserializeObject<Features>(vehicle["features"]?.ToJsonString() ?? "null"),
             ResponseInfo = new ResponseInfo { Success = true, Message = "OK" },
             LogicalNetworks = buses.Select(Logical).ToList(),
             PhysicalNetworks = buses.Select(Physical).ToList(),
