@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -269,15 +270,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             return responses;
         }
 
-        public override IEnumerable<VehicleMessage> RequestMultiple(IEnumerable<VehicleMessage> requests)
-        {
-            var responses = new List<VehicleMessage>();
-            foreach (var request in requests)
-            {
-                responses.AddRange(Request(request));
-            }
-            return responses;
-        }
+        public override IEnumerable<VehicleMessage> RequestMultiple(IEnumerable<VehicleMessage> requests) => requests.SelectMany(Request).ToList();
 
         public override async Task<bool> SetSecondaryBusSpeed(int speed)
         {
