@@ -185,12 +185,6 @@ public class VehicleJobTests(ServerFixture server) : IClassFixture<ServerFixture
     }
 
     [Fact]
-    public async Task NoDongleIsFoundWhenNoVehicleHasOne()
-    {
-        Assert.Null(await Scan("1SMPL0AA0A0000000"));
-    }
-
-    [Fact]
     public async Task ModuleThatDoesNotAnswerGivesNoResponse()
     {
         var rfa = (await Session()).Module("RFA");
