@@ -270,7 +270,6 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
                     var setting = (byte)(s[1] & 0x7F);
                     if (setting != 1 && setting != 2)
                         return Negative(0x12);
-                    module.DtcSettingOn = setting == 1;
                     return suppress ? None() : Positive(new byte[] { 0x85, setting });
                 default:
                     return Negative(0x11);

@@ -22,16 +22,11 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
     internal class VehicleData
     {
         public string Vin { get; set; }
-        public int Year { get; set; }
-        public string Make { get; set; }
-        public string Model { get; set; }
-        public string DisplayName { get; set; }
 
         /// <summary>
         /// The dongle's battery reading; raw × 51.7 = millivolts (244 ≈ 12.6 V).
         /// </summary>
         public int BatteryRaw { get; set; }
-        public int OdometerKm { get; set; }
 
         /// <summary>
         /// off, accessory or run.
@@ -52,8 +47,6 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
 
     internal class ModuleData
     {
-        public string Acronym { get; set; }
-
         /// <summary>
         /// Request address in hex, like "7E0"; the module answers from this address + 8.
         /// </summary>
@@ -110,7 +103,6 @@ namespace Lanromex.Jalrenor.BluetoothLE.Simulation
         [JsonIgnore] public bool Unlocked { get; set; }
         [JsonIgnore] public byte[] Seed { get; set; }
         [JsonIgnore] public int SeedLevel { get; set; }
-        [JsonIgnore] public bool DtcSettingOn { get; set; } = true;
         [JsonIgnore] public HashSet<string> StartedRoutines { get; } = new HashSet<string>();
     }
 
