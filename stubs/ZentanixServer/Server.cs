@@ -80,8 +80,7 @@ public static class Server
             var user = User(form["username"]);
             if (form["grant_type"] != "password" || (string)user?["type"] != "DEALER" || (string)user["password"] != form["password"])
                 return Json(new { error = "invalid_grant", error_description = "Invalid user name or password" }, 400);
-            var id = (string)user["userId"];
-            return Json(new AdfsTokenResponse { AccessToken = tokens.Issue("adfs", id, "DEALER"), IdToken = tokens.Issue("id", id, "DEALER"), TokenType = "Bearer", ExpiresIn = tokens.Seconds });
+            return Json(new AdfsTokenResponse { IdToken = tokens.Issue("id", (string)user["userId"], "DEALER") });
         });
 
         // Zentanix token: for a dealer's identity token, an aftermarket CAT token, or user ID and password.
@@ -243,7 +242,7 @@ public static class Server
             if (form["grant_type"] != "authorization_code" || !codes.TryRemove(form["code"].ToString(), out var grant)
                 || grant.Challenge != challenge || grant.ClientId != form["client_id"] || grant.RedirectUri != form["redirect_uri"])
                 return Json(new { error = "invalid_grant" }, 403);
-            return Json(new { access_token = tokens.Issue("access", grant.UserId, "AFTERMARKET"), id_token = tokens.Issue("fma-id", grant.UserId, "AFTERMARKET"), token_type = "Bearer", expires_in = tokens.Seconds });
+            return Json(new { access_token = tokens.Issue("access", grant.UserId, "AFTERMARKET") });
         });
 
         // MPS: the CAT token for an access token, and the profile of a CAT token's user.
@@ -252,7 +251,7 @@ public static class Server
             var access = tokens.Check((string)JsonNode.Parse(await Body(r))?["idpToken"], "access");
             if (string.IsNullOrEmpty(r.Headers["Application-Id"]) || access == null)
                 return Unauthorized(r, "Missing Application-Id or invalid access token");
-            return Json(new { catToken = tokens.Issue("cat", (string)access["sub"], "AFTERMARKET"), expiresIn = tokens.Seconds });
+            return Json(new { catToken = tokens.Issue("cat", (string)access["sub"], "AFTERMARKET") });
         });
         app.MapGet("/mps/api/user-profile-lookup/v1/users/me", (HttpRequest r) =>
         {
@@ -346,8 +345,6 @@ public static class Server
     private sealed class Tokens(int minutes)
     {
         private readonly byte[] _key = RandomNumberGenerator.GetBytes(32);
-
-        public int Seconds => minutes * 60;
 
         public string Issue(string use, string subject, string userType, string vin = null)
         {

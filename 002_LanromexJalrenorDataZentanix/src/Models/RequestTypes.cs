@@ -36,17 +36,8 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
     /// </summary>
     public class AdfsTokenResponse
     {
-        [JsonProperty("access_token")]
-        public string AccessToken { get; set; }
-
         [JsonProperty("id_token")]
         public string IdToken { get; set; }
-
-        [JsonProperty("token_type")]
-        public string TokenType { get; set; }
-
-        [JsonProperty("expires_in")]
-        public int ExpiresIn { get; set; }
     }
 
     /// <summary>
@@ -57,8 +48,6 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
     public class GetApplicationManifestRequestType
     {
         public string VIN { get; set; }
-
-        public string ApplicationID { get; set; }
 
         public string UserID { get; set; }
 

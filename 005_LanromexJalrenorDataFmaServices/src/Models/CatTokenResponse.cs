@@ -10,8 +10,5 @@ namespace Lanromex.Jalrenor.Data.Fma.Services.Models
     {
         [JsonProperty("catToken")]
         public string CatToken { get; set; }
-
-        [JsonProperty("expiresIn")]
-        public int ExpiresIn { get; set; }
     }
 }

@@ -10,14 +10,5 @@ namespace Lanromex.Jalrenor.Data.Fma.Services.Models
     {
         [JsonProperty("access_token")]
         public string AccessToken { get; set; }
-
-        [JsonProperty("id_token")]
-        public string IdToken { get; set; }
-
-        [JsonProperty("token_type")]
-        public string TokenType { get; set; }
-
-        [JsonProperty("expires_in")]
-        public int ExpiresIn { get; set; }
     }
 }
