@@ -26,7 +26,7 @@ public static class Events
             var user = signed(r);
             if (user == null)
                 return Results.Text("Missing, invalid or expired token", statusCode: 401);
-            var e = JsonNode.Parse(await new StreamReader(r.Body).ReadToEndAsync())?.AsObject();
+            var e = JsonNode.Parse(await Server.Body(r))?.AsObject();
             if (e == null || !Tactics.Contains((string)e["tactic"]) || string.IsNullOrEmpty((string)e["appId"]) || string.IsNullOrEmpty((string)e["state"]))
                 return Results.Text("An event needs a tactic (PHASE_START or PHASE_EXIT), a state and an appId", statusCode: 400);
             e["userId"] = (string)user["sub"];
@@ -42,7 +42,7 @@ public static class Events
 
         app.MapPost("/feedback/errorlog", async (HttpRequest r) =>
         {
-            var report = JsonNode.Parse(await new StreamReader(r.Body).ReadToEndAsync())?.AsObject();
+            var report = JsonNode.Parse(await Server.Body(r))?.AsObject();
             var id = (string)report?["errorId"];
             if (!Guid.TryParse(id, out _) || string.IsNullOrEmpty((string)report["text"]))
                 return Results.Text("An error report needs an errorId (a GUID) and a text", statusCode: 400);

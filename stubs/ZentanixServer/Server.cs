@@ -332,7 +332,7 @@ public static class Server
         return header.StartsWith("Bearer ") ? header.Substring(7) : null;
     }
 
-    private static async Task<string> Body(HttpRequest r)
+    internal static async Task<string> Body(HttpRequest r)
     {
         using var reader = new StreamReader(r.Body);
         return await reader.ReadToEndAsync();
