@@ -38,7 +38,7 @@ namespace MetroLog.Targets
     {
         private static readonly object Gate = new();
 
-        public static string Path { get; set; } = System.IO.Path.Combine(
+        public static string Path { get; } = System.IO.Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MetroLogs", "Log.log");
 
         internal static void Write(string level, string logger, string message, Exception? exception)
