@@ -34,8 +34,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
         /// </summary>
         public Func<CancellationToken, Task> Request;
         /// <summary>
-        /// Minimum number of keys the vehicle needs after an erase. The erase follow-up only
-        /// handles 1 or 2.
+        /// Minimum number of keys the vehicle needs after an erase.
         /// </summary>
         public int _keysRequired;
 
