@@ -56,7 +56,7 @@ public static class Events
         app.MapGet("/feedback/errorlog", (HttpRequest r) => List(reports, signed(r)));
     }
 
-    private static IResult List(IEnumerable<JsonObject> records, JsonNode user) => user == null
+    internal static IResult List(IEnumerable<JsonObject> records, JsonNode user) => user == null
         ? Results.Text("Missing, invalid or expired token", statusCode: 401)
         : Results.Text(new JsonArray(records.Where(e => (string)e["userId"] == (string)user["sub"]).Select(e => e.DeepClone()).ToArray()).ToJsonString(), "application/json");
 }

@@ -156,9 +156,7 @@ public static class Server
             consents.Enqueue(consent);
             return Results.Ok();
         });
-        app.MapGet("/consent", (HttpRequest r) => Signed(r) is { } user
-            ? Results.Text(new JsonArray(consents.Where(c => (string)c["userId"] == (string)user["sub"]).Select(c => c.DeepClone()).ToArray()).ToJsonString(), "application/json")
-            : Unauthorized(r));
+        app.MapGet("/consent", (HttpRequest r) => Events.List(consents, Signed(r)));
 
         // Security access: the key for a module's seed, the incode for its outcode; both are the
         // value XOR the module's security constant, byte by byte, as the simulated module checks.
