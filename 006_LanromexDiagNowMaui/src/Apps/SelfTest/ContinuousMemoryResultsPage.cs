@@ -22,16 +22,10 @@ namespace Lanromex.DiagNow.Maui.Apps.SelfTest
         public ContinuousMemoryResultsPage(List<Module> modules, string appId)
         {
             _modules = modules;
-            AppId = appId;
             Title = Translations.ContinuousMemoryDtcs.Translate();
             _list.Add(new Body1 { Text = Translations.ReadingTroubleCodes.Translate() });
             Content = new ScrollView { Content = _list };
         }
-
-        /// <summary>
-        /// The tool the results belong to.
-        /// </summary>
-        public string AppId { get; }
 
         protected override async void OnAppearing()
         {

@@ -27,16 +27,10 @@ namespace Lanromex.DiagNow.Maui.Apps.SelfTest
         {
             _module = module;
             _isSelfTest = isSelfTest;
-            AppId = appId;
             Title = module?.Acronym;
             _cards.Add(new Body1 { Text = Translations.ReadingTroubleCodes.Translate() });
             Content = new ScrollView { Content = _cards };
         }
-
-        /// <summary>
-        /// The tool the results belong to.
-        /// </summary>
-        public string AppId { get; }
 
         protected override async void OnAppearing()
         {

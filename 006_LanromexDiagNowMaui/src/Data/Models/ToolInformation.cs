@@ -24,8 +24,6 @@ namespace Lanromex.DiagNow.Maui.Data.Models
         /// </summary>
         public string ToolClass { get; }
 
-        public ToolType Type { get; set; } = ToolType.Native;
-
         /// <summary>
         /// True when a vehicle is loaded and its tool manifest (App.appPackagingResponse) lists this
         /// tool's application.
