@@ -20,12 +20,6 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             SetTask(ct => GrantAccess(Unlock, KeyProgrammingUtils.ToolsModule));
         }
 
-        public override void Run()
-        {
-            base.Run();
-            _ = DisplayOptions();
-        }
-
         private async Task<bool> Unlock(Module module)
         {
             var outcode = await _utils.RequestOutcode(module);

@@ -76,6 +76,15 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
         }
 
         /// <summary>
+        /// Starts the tool at the key operations menu.
+        /// </summary>
+        public override void Run()
+        {
+            base.Run();
+            _ = DisplayOptions();
+        }
+
+        /// <summary>
         /// Executes when the 'Execute' button is clicked.
         /// </summary>
         private async void OnExecuteSelectClicked()

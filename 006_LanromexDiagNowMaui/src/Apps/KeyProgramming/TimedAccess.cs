@@ -19,12 +19,6 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             SetTask(ct => GrantAccess(Unlock, _utils.Pcm, _utils.Bcm));
         }
 
-        public override void Run()
-        {
-            base.Run();
-            _ = DisplayOptions();
-        }
-
         private async Task<bool> Unlock(Module module)
         {
             var seed = await _utils.RequestTimedSecurityCode(module);
