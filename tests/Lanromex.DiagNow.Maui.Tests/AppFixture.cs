@@ -103,7 +103,7 @@ public static class AppFixture
     public static async Task ConnectDongleAsync()
     {
         var manager = new DeviceManagerPageViewModel();
-        await Ui(() => manager.ScanAsync(false)).Unwrap();
+        await Ui(() => manager.ScanAsync()).Unwrap();
         if (await Ui(() => manager.ConnectedDevice == null))
             Assert.NotNull(await Ui(() => manager.ConnectAsync(manager.Devices.Single())).Unwrap());
     }

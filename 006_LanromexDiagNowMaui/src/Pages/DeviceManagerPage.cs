@@ -9,16 +9,14 @@ namespace Lanromex.DiagNow.Maui.Pages
     /// </summary>
     public class DeviceManagerPage : ContentPage
     {
-        private readonly bool _autoConnect;
         private readonly DeviceManagerPageViewModel _viewModel = new DeviceManagerPageViewModel();
         private readonly VerticalStackLayout _list = new VerticalStackLayout { Spacing = 5 };
 
         /// <summary>
-        /// With autoConnect, the favourite dongle connects without a tap when it is found.
+        /// Every caller passes autoConnect false: a dongle connects when it is tapped.
         /// </summary>
         public DeviceManagerPage(bool autoConnect)
         {
-            _autoConnect = autoConnect;
             Title = "VCM Lite";
             BindingContext = _viewModel;
             var status = new Body1();
@@ -26,19 +24,19 @@ namespace Lanromex.DiagNow.Maui.Pages
             var close = new TertiaryButton { Text = "Close" };
             close.Clicked += async (s, e) => await Navigation.PopModalAsync();
             var rescan = new SecondaryButton { Text = "Search again" };
-            rescan.Clicked += async (s, e) => await ScanAsync(false);
+            rescan.Clicked += async (s, e) => await ScanAsync();
             Content = new VerticalStackLayout { Padding = 20, Spacing = 10, Children = { new Title2 { Text = "VCM Lite" }, _list, status, rescan, close } };
         }
 
         protected override async void OnAppearing()
         {
             base.OnAppearing();
-            await ScanAsync(_autoConnect);
+            await ScanAsync();
         }
 
-        private async Task ScanAsync(bool autoConnect)
+        private async Task ScanAsync()
         {
-            await _viewModel.ScanAsync(autoConnect);
+            await _viewModel.ScanAsync();
             _list.Children.Clear();
             if (_viewModel.ConnectedDevice != null)
                 _list.Children.Add(DeviceButton(_viewModel.ConnectedDevice, "Connected: "));

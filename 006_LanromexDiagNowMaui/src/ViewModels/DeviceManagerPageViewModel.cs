@@ -28,17 +28,15 @@ namespace Lanromex.DiagNow.Maui.ViewModels
         }
 
         /// <summary>
-        /// Lists the dongles nearby; with autoConnect, the favourite among them connects at once.
+        /// Lists the dongles nearby.
         /// </summary>
-        public async Task ScanAsync(bool autoConnect)
+        public async Task ScanAsync()
         {
             SetStatus(true);
             Status = "Searching for VCMs...";
             Devices.Clear();
             try
             {
-                if (autoConnect && ConnectedDevice == null)
-                    await VirtualNetworkLocator.ConnectFavoriteAsync();
                 var found = VirtualNetworkLocator.DeviceLocator == null ? Enumerable.Empty<VehicleCommunicationInterfaceBase>()
                     : await VirtualNetworkLocator.DeviceLocator.GetAvailableDevices(3000);
                 foreach (var device in found.Where(d => d.Name != ConnectedDevice?.Name))
