@@ -74,7 +74,7 @@ public static class HostPlatform
 
     /// <summary>
     /// Builds the app as its platform entry point would, creates its window and starts it
-    /// (App.OnStart). Runs on the main thread.
+    /// (App.OnStart), then lays the base data. Runs on the main thread.
     /// </summary>
     public static Window StartApp()
     {
@@ -86,6 +86,7 @@ public static class HostPlatform
         SubscribeDialogs(window);
         ((IWindow)window).Created();
         ((IWindow)window).Activated();
+        LayBaseData();
         return window;
     }
 
@@ -135,7 +136,7 @@ public static class HostPlatform
     /// Copies the base data that ships beside this program to Settings.BaseDataLocation, as the
     /// base-data download would. After the app has set that location.
     /// </summary>
-    public static void LayBaseData()
+    private static void LayBaseData()
     {
         var source = Path.Combine(AppContext.BaseDirectory, "data", "base");
         Directory.CreateDirectory(Settings.BaseDataLocation);

@@ -41,12 +41,7 @@ public static class Program
         var server = await ServiceHost.StartAsync();
         Console.WriteLine($"[host] services on {server}; app data in {appData}");
 
-        await HostPlatform.Ui.RunAsync(() =>
-        {
-            HostPlatform.StartApp();
-            HostPlatform.LayBaseData();
-            return 0;
-        });
+        await HostPlatform.Ui.RunAsync(HostPlatform.StartApp);
         await SettleAsync(echo);
 
         string line;

@@ -45,12 +45,7 @@ public static class AppFixture
         var settings = new UserSettings().ToDefault();
         settings.Theme = AppTheme.Dark;
         Preferences.Set("UserSettings", JsonConvert.SerializeObject(settings));
-        await HostPlatform.Ui.RunAsync(() =>
-        {
-            HostPlatform.StartApp();
-            HostPlatform.LayBaseData();
-            return 0;
-        });
+        await HostPlatform.Ui.RunAsync(HostPlatform.StartApp);
         await Until(() => Shell.Current.Navigation.ModalStack.Count > 0);
         FirstModal = await Ui(() => Shell.Current.Navigation.ModalStack.Last());
     });
