@@ -3,6 +3,7 @@ using Lanromex.DiagNow.Maui;
 using Lanromex.DiagNow.Maui.Data.Enumerations;
 using Lanromex.DiagNow.Maui.Data.Models;
 using Lanromex.DiagNow.Maui.Pages;
+using Lanromex.DiagNow.Maui.TemplatesViewModels;
 using Lanromex.DiagNow.Maui.ViewModels;
 using Newtonsoft.Json;
 using Xunit;
@@ -29,6 +30,8 @@ public static class AppFixture
 
     private static readonly Lazy<Task> Started = new(async () =>
     {
+        // Enough threads for the dongle's replies to arrive within the modules' timeouts on two cores.
+        ThreadPool.SetMinThreads(16, 16);
         HostPlatform.Install(Path.Combine(Path.GetTempPath(), "DiagNow.Tests." + Guid.NewGuid().ToString("N")));
         HostPlatform.Ask = question =>
         {
@@ -102,6 +105,16 @@ public static class AppFixture
         if (await Ui(() => manager.ConnectedDevice == null))
             Assert.NotNull(await Ui(() => manager.ConnectAsync(manager.Devices.Single())).Unwrap());
     }
+
+    /// <summary>
+    /// Confirms the step on top: Yes, or the instruction's button.
+    /// </summary>
+    public static Task<int> Confirm() => Ui(() =>
+    {
+        var context = Shell.Current.CurrentPage.BindingContext;
+        ((context as QuestionViewModel)?.YesClicked ?? ((InstructionViewModel)context).ContinueClicked).Execute(null);
+        return 0;
+    });
 
     public static async Task LoadVehicleAsync(string vin = "1SMPL2BX5M0000001")
     {

@@ -104,14 +104,4 @@ public class FlowTests
         { BindingContext: ProgressViewModel p } => p.Text,
         _ => ""
     };
-
-    /// <summary>
-    /// Yes or the instruction's button.
-    /// </summary>
-    private static Task<int> Confirm() => Ui(() =>
-    {
-        var context = Shell.Current.CurrentPage.BindingContext;
-        ((context as QuestionViewModel)?.YesClicked ?? ((InstructionViewModel)context).ContinueClicked).Execute(null);
-        return 0;
-    });
 }

@@ -17,9 +17,6 @@ namespace Lanromex.DiagNow.Maui.Tests;
 /// </summary>
 public class KeyProgrammingTests
 {
-    // Enough threads for the dongle's replies to arrive within the modules' timeouts on two cores.
-    static KeyProgrammingTests() => ThreadPool.SetMinThreads(16, 16);
-
     [Fact]
     public async Task CountShowsTheKeysAndExitReturnsTheModulesToTheDefaultSession()
     {
@@ -165,12 +162,7 @@ public class KeyProgrammingTests
                 InstructionViewModel i => i.Instruction.Contains(text),
                 _ => false
             });
-            await Ui(() =>
-            {
-                var context = Shell.Current.CurrentPage.BindingContext;
-                ((context as QuestionViewModel)?.YesClicked ?? ((InstructionViewModel)context).ContinueClicked).Execute(null);
-                return 0;
-            });
+            await Confirm();
         }
     }
 }

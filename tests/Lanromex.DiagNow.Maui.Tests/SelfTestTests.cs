@@ -24,9 +24,6 @@ namespace Lanromex.DiagNow.Maui.Tests;
 /// </summary>
 public class SelfTestTests
 {
-    // Enough threads for the dongle's replies to arrive within the modules' timeouts on two cores.
-    static SelfTestTests() => ThreadPool.SetMinThreads(16, 16);
-
     [Fact]
     public async Task SelfTestShowsTheModulesACodesDescriptionsAndArticlesReadsAllCodesAndSendsItsEvents()
     {
