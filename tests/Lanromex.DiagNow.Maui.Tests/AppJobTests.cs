@@ -27,10 +27,11 @@ public class AppJobTests
     {
         await StartAsync();
         await Ui(() => App.User = null);
+        var asked = Asked.Count;
         Answers.Enqueue("dealer1");
         Answers.Enqueue("wrong");
         await Ui(() => { new AuthenticationPageViewModel().LoginCommand.Execute("DEALER"); return 0; });
-        await Until(() => Asked.Any(q => q.Contains("Invalid username or password")));
+        await Until(() => Asked.Skip(asked).Any(q => q.Contains("Invalid username or password")));
         Assert.Null(await Ui(() => App.User));
 
         await SignInAsync();

@@ -75,9 +75,6 @@ public class KeyProgrammingTests
             await NastfLogin("wrong");
 
             await Until(() => Asked.Skip(asked).Any(q => q.Contains("Invalid username or password")) && Shell.Current.CurrentPage is NASTFLoginView);
-            // The dealer's wrong-password test looks for this alert in Asked.
-            lock (Asked)
-                Asked.RemoveRange(asked, Asked.Count - asked);
             await Ui(() => { ((NASTFLoginViewModel)Shell.Current.CurrentPage.BindingContext).UserCanceled.Execute(null); return 0; });
             await Until(() => Shell.Current.CurrentPage is ToolboxPage && Bcm().Session == Session.DefaultSession);
         }
