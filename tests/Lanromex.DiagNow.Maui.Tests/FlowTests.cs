@@ -57,7 +57,7 @@ public class FlowTests
     }
 
     [Fact]
-    public async Task CancelledProgressOrFailingWorkStopsTheFlowAtTheToolbox()
+    public async Task CancelledProgressStopsTheFlowAtTheToolbox()
     {
         await OpenToolboxAsync();
         var completed = false;
@@ -71,10 +71,6 @@ public class FlowTests
         await Task.Delay(300);
         Assert.Equal("toolbox", await Ui(Shown));
         Assert.False(completed);
-
-        var failing = new TestFlow(new FlowProgress("T", ProgressType.Automatic, 100, ct => throw new InvalidOperationException("Sensor not found")), new FlowInstructions("T", "after", "OK"));
-        await Ui(() => { failing.Run(); return 0; });
-        await Until(() => Asked.Any(q => q.Contains("Error: Sensor not found")) && Shown() == "toolbox");
     }
 
     private sealed class TestFlow(params FlowObject[] steps) : BaseFlow(new ToolInformation("TEST", "T", null))

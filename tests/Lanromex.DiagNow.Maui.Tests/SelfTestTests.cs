@@ -102,11 +102,11 @@ public class SelfTestTests
     }
 
     [Fact]
-    public async Task AFailingToolSendsTheErrorLogWithTheTraceUnderItsId()
+    public async Task AFailingToolStopsAtTheToolboxAndSendsTheErrorLogWithTheTraceUnderItsId()
     {
         await OpenSelfTestAsync();
         await Ui(() => { new FailingFlow().Run(); return 0; });
-        await Until(() => Asked.Any(q => q.Contains("Trace check")));
+        await Until(() => Asked.Any(q => q.Contains("Error: Trace check")) && Shell.Current.CurrentPage is ToolboxPage);
 
         JsonNode report = null;
         for (var i = 0; i < 50 && report == null; i++, await Task.Delay(100))
@@ -121,7 +121,7 @@ public class SelfTestTests
         public override void Run()
         {
             base.Run();
-            AddFlowObject(new FlowProgress("T", ProgressType.Automatic, 0, ct => throw new InvalidOperationException("Trace check")));
+            AddList(new List<FlowObject> { new FlowProgress("T", ProgressType.Automatic, 0, ct => throw new InvalidOperationException("Trace check")), new FlowInstructions("T", "after", "OK") });
         }
     }
 
