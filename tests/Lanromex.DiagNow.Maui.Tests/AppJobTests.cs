@@ -70,6 +70,10 @@ public class AppJobTests
         Assert.Null(vm.ErrorDescription);
         Assert.Equal("2021 Sample Pickup", vm.SelectedVehicle.DisplayName);
         Assert.Equal("1SMPL2BX5M0000001", vm.VehicleList.First().Vin);
+
+        // A VIN scanned after the load stays in the entry when the page shows again.
+        await Ui(() => { vm.Vin = "1SMPL4CY7N0000002"; vm.OnViewAppearing(); return 0; });
+        Assert.Equal("1SMPL4CY7N0000002", await Ui(() => vm.Vin));
     }
 
     [Fact]
@@ -149,14 +153,16 @@ public class AppJobTests
     }
 
     [Fact]
-    public async Task SigningOutReturnsToTheLogin()
+    public async Task SigningOutReturnsToTheLoginAndClosesTheVehiclesTabs()
     {
-        await SignInAsync();
+        await LoadVehicleAsync();
 
         await Ui(() => { new UserDetailsPageViewModel().SignOutCommand.Execute(null); return 0; });
 
         await Until(() => Shell.Current.CurrentState.Location.OriginalString.Contains("Authentication"));
         Assert.Null(await Ui(() => App.User));
+        await Ui(() => Shell.Current.GoToAsync("//Toolbox")).Unwrap();
+        Assert.DoesNotContain("Toolbox", await Ui(() => Shell.Current.CurrentState.Location.OriginalString));
     }
 
     [Fact]

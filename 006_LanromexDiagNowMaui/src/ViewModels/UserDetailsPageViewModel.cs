@@ -18,14 +18,15 @@ namespace Lanromex.DiagNow.Maui.ViewModels
         public ICommand SignOutCommand { get; }
 
         /// <summary>
-        /// Forgets the user, and the user type remembered at the login, and starts the app again
-        /// at the login.
+        /// Forgets the user, and the user type remembered at the login, closes the vehicle's tabs
+        /// and starts the app again at the login.
         /// </summary>
         private async Task SignOutAsync()
         {
             if (Shell.Current.Navigation.ModalStack.Count > 0)
                 await Shell.Current.Navigation.PopModalAsync();
             App.User = null;
+            VehicleIdPageViewModel.IsTabsEnabled = false;
             App.UserSettings.RememberedUserType = Data.Enumerations.UserType.UNKNOWN;
             App.SaveUserSettings();
             ((App)Application.Current).InitilizeApp();

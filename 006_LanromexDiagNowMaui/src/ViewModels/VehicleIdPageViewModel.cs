@@ -41,7 +41,7 @@ namespace Lanromex.DiagNow.Maui.ViewModels
         /// <summary>
         /// True once a vehicle has loaded; the Vehicle Info, Toolbox and PTS tabs open only then.
         /// </summary>
-        public static bool IsTabsEnabled { get; private set; }
+        public static bool IsTabsEnabled { get; internal set; }
 
         public VehicleIdPageViewModel()
         {
@@ -159,7 +159,8 @@ namespace Lanromex.DiagNow.Maui.ViewModels
 
         /// <summary>
         /// Shows the loaded vehicle and the list as they are now, which another view model (an
-        /// app link's) may have changed.
+        /// app link's) may have changed; a VIN typed or scanned since stays while the shown vehicle
+        /// is still the loaded one.
         /// </summary>
         public void OnViewAppearing()
         {
@@ -167,7 +168,7 @@ namespace Lanromex.DiagNow.Maui.ViewModels
             foreach (var vehicle in LoadPreviousVehicles())
                 VehicleList.Add(vehicle);
             var loaded = VirtualNetworkLocator.Instance.VehicleInformation;
-            if (IsTabsEnabled && loaded != null)
+            if (IsTabsEnabled && loaded != null && SelectedVehicle?.Vin != loaded.Vin)
                 GetPreviousVehicleDetails(VehicleList.FirstOrDefault(v => v.Vin == loaded.Vin));
             SetCanExecute();
         }
