@@ -123,7 +123,7 @@ public partial class DeviceInfoPage : ContentPage
         {
             // Turning the switch on only asks for confirmation when another device is the
             // favorite; declining runs NoButtonCheck, which clears the switch again.
-            if (App.GetFavoriteVCM().ID != _viewModel.ID)
+            if (App.GetFavoriteVCM().ID is { } favoriteId && favoriteId != _viewModel.ID)
             {
                 await LaunchAlert(AlertType.ALERT_NO_YES, new Func<Task>(_viewModel.SaveCheck), "You already have a favorite device.",
                     "Would you like to change it to this one?", new Func<Task>(this.NoButtonCheck));
