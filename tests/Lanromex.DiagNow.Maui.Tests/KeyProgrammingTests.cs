@@ -34,7 +34,7 @@ public class KeyProgrammingTests
     {
         await StartAsync();
         await Select("Erase Keys");
-        await Steps("All keys will be erased", "Keys erased: 2 Keys", "first key", "second key", "erased and programmed successfully", "Turn the ignition off");
+        await Steps("All keys will be erased", "All keys were erased. Now program 2 Keys", "first key", "second key", "erased and programmed successfully", "Turn the ignition off");
 
         await Until(() => Shell.Current.CurrentPage is ToolboxPage);
         Assert.Equal(2, await Keys());
