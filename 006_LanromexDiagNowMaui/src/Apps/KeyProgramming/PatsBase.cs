@@ -344,9 +344,13 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             byte numOfProgrammedKeys;
             numOfProgrammedKeys = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
 
-            // A failed read returns 255, which is never below the required count here. A failed
-            // read is therefore treated as enough keys.
-            if (numOfProgrammedKeys < _keysRequired)
+            // A failed read returns 255: the key count is unknown, so the error is shown and the
+            // tool exits rather than reporting success.
+            if (numOfProgrammedKeys == 255)
+            {
+                ApplicationErrorAndExit(LocalizationExtensions.Translate(Translations.KeyNumReadError), "null", "null");
+            }
+            else if (numOfProgrammedKeys < _keysRequired)
             {
                 // The alert is raised on the main thread, and this method returns without waiting
                 // for the answer.
