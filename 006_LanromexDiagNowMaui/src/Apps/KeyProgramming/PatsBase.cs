@@ -252,12 +252,8 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
         {
             Boolean erased = false;
 
-            // As with programming, the erase is sent before the cancellation check, so a cancel
-            // here can still leave the keys erased.
-            Boolean key = await _utils.EraseKeys();
-
-            erased = key;
-
+            // Cancellation is checked before the erase is sent. Once the keys are erased, a cancel
+            // no longer stops delivery mode from being written.
             if (ct.IsCancellationRequested)
             {
                 Log.Info("User cancelled the PATS operation at Erasing Keys");
@@ -267,6 +263,9 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                 return;
             }
 
+            Boolean key = await _utils.EraseKeys();
+
+            erased = key;
 
             if (erased)
             {
