@@ -75,7 +75,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 
             Boolean bcmResp = await keyprogrammingUtils.Bcm.EnterDiagnosticSessionControlAsync();
             // The PCM session is only requested when the BCM session opened. If either fails,
-            // nothing else in this method runs and no error is shown.
+            // tester present is stopped, both return to the default session and the error is shown.
             Boolean pcmResp = bcmResp;
 
             if (pcmResp)
@@ -184,6 +184,13 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                         new CodedAccess(information, keyprogrammingUtils, minimumNumberOfKeyRequired).Run();
                     }
                 }
+            }
+            else
+            {
+                keyprogrammingUtils.Bcm.Network.StopFunctionalTesterPresent();
+                await keyprogrammingUtils.Bcm.ReturnToDefaultSession();
+                await keyprogrammingUtils.Pcm.ReturnToDefaultSession();
+                ApplicationError("Cannot enter the diagnostic session of the BCM and PCM", "null", "null");
             }
         }
 
