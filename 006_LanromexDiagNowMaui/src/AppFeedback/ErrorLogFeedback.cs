@@ -67,14 +67,13 @@ namespace Lanromex.DiagNow.Maui.AppFeedback
                 string appDataLocalFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                 string path = Path.Combine(appDataLocalFolderPath, "AppCanTrace.txt");
 
-                // Length throws if the trace file does not exist yet, and the catch then returns
-                // null with nothing sent.
+                // Before the trace file exists the report is sent with no trace.
                 FileInfo fileInfo = new FileInfo(path);
                 // 8388608 = 8192 * 1024 bytes, which is 8 MB.
                 long maxFileSize = 8388608L;        // Type in no of KB(1024) * 8 = 8 MB
 
                 // Clear ZENTANIX log File content if it reached defined limit
-                if (fileInfo.Length >= maxFileSize)
+                if (fileInfo.Exists && fileInfo.Length >= maxFileSize)
                 {
                     // Emptying the file instead of deleting it keeps the path valid for the read
                     // below. A file just under the limit is still sent whole.
@@ -84,7 +83,7 @@ namespace Lanromex.DiagNow.Maui.AppFeedback
                 string ErrorID = GenerateUniqueErrorId();
                 string ErrorDetails = GetErrorDetails(ErrorMsg, StackTrace, InnerException);
                 // The report is the device and error details, a newline, then the full trace log.
-                ZentanixEventHelper.Instance.SendApplicationErrorLogFeedback(ErrorDetails + "\n" + System.IO.File.ReadAllText(path), ErrorID);
+                ZentanixEventHelper.Instance.SendApplicationErrorLogFeedback(ErrorDetails + "\n" + (fileInfo.Exists ? System.IO.File.ReadAllText(path) : ""), ErrorID);
                 return ErrorID;
             }
             catch (Exception e)
