@@ -306,7 +306,7 @@ public partial class App : Application
             }
             else
             {
-                IEnumerable<Page> navStack = Shell.Current.Navigation.NavigationStack.Where(i => i != null);
+                IEnumerable<Page> navStack = Shell.Current.Navigation.ModalStack.Where(i => i != null);
                 foreach (var page in navStack)
                 {
                     if (page is UserDetailsPage)
