@@ -29,10 +29,10 @@ public partial class DeviceInfoPage : ContentPage
 
     }
 
-    protected override void OnAppearing()
+    protected override async void OnAppearing()
     {
         base.OnAppearing();
-        Task.Delay(500);
+        await Task.Delay(500);
         _vcm = App.GetSavedVCM(_device.Name);
         // A saved name that is null or empty falls back to the device name, which also serves as
         // the ID.
