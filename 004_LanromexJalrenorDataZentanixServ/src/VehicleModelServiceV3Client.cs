@@ -85,9 +85,9 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
                     }
                 }
 
-                // The file stream opened here is owned by the content and is never disposed
-                // explicitly in this method.
-                var stream = new StreamContent(File.OpenRead(filePath));
+                // The file stream opened here is owned by the content, which is disposed when this
+                // block ends, so the next call can recreate the file.
+                using var stream = new StreamContent(File.OpenRead(filePath));
                 stream.Headers.ContentType = new MediaTypeHeaderValue("application/gzip");
 
                 var httpClient = new HttpClient();
@@ -301,12 +301,12 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
         }
 
         /// <summary>
-        /// Encodes with ASCII, so any non-ASCII character in the XML is replaced before sending,
-        /// even though the content type declares utf-8.
+        /// Encodes with UTF-8, as the content type declares, so non-ASCII characters in the XML are
+        /// sent as they are.
         /// </summary>
         public string postXMLData(string destinationUrl, string requestXml)
         {
-            byte[] bytes = Encoding.ASCII.GetBytes(requestXml);
+            byte[] bytes = Encoding.UTF8.GetBytes(requestXml);
 
             HttpWebRequest request = WebRequest.Create(destinationUrl) as HttpWebRequest;
 

@@ -9,6 +9,7 @@ using Lanromex.Jalrenor.Data.Zentanix.Models;
 using Lanromex.Jalrenor.Data.Zentanix.Repositories;
 using Lanromex.Jalrenor.Data.Zentanix.Services.Clients;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Xunit;
 
 namespace Lanromex.Jalrenor.Data.Zentanix.Services.Tests;
@@ -121,6 +122,27 @@ public class ServiceClientTests(ServerFixture server) : IClassFixture<ServerFixt
         var http = new HttpClient { DefaultRequestHeaders = { { "Authorization", "Bearer " + token } } };
         var record = JsonNode.Parse(await http.GetStringAsync(server.Url + "/consent"))[0];
         Assert.Equal(("privacy", 1.5, "US"), ((string)record["consentType"], (double)record["consentTypeVersion"], (string)record["country"]));
+    }
+
+    [Fact]
+    public async Task VehicleModelSubmissionReleasesItsFileAndXmlIsPostedAsUtf8()
+    {
+        var feature = new Feature { Code = "X" };
+        var features = new Features { MinorFeatures = new(), PrimaryFeatures = new PrimaryFeatures { VehicleLine = feature, BodyCabStyle = feature, VersionSeries = feature,
+            Engine = feature, Transmission = feature, DriveType = feature, AxleRatio = feature, Emissions = feature, MobileAirConditioning = feature, TireSize = feature } };
+        var client = new VehicleModelServiceV3Client(server.Vin, "token", "dealer1", "diagnow", "US", "en", features, DateTime.Today, 2021);
+        var app = WebApplication.CreateSlimBuilder().Build();
+        app.Urls.Add("http://127.0.0.1:0");
+        app.MapPost("/", (HttpRequest r) => new StreamReader(r.Body).ReadToEndAsync());
+        await app.StartAsync();
+
+        await client.GetSubmitVehicleModelResponse();
+        var reply = await Task.Run(() => client.postXMLData(app.Urls.First(), "<name>Zoë Müller</name>"));
+        await app.StopAsync();
+
+        // The file opens for this test alone only once the submission has closed it.
+        new FileStream(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EVIS_FILE.gz"), FileMode.Open, FileAccess.ReadWrite, FileShare.None, 1, FileOptions.DeleteOnClose).Dispose();
+        Assert.Equal("<name>Zoë Müller</name>", reply);
     }
 
     [Fact]
