@@ -31,8 +31,8 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
         {
             if (_vin != vin)
             {
-                _vin = vin;
                 _articles = await tsbSsmClient.GetArticles(vin, securedToken);
+                _vin = vin;
             }
             return _articles;
         }
