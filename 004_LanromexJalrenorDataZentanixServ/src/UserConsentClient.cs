@@ -23,8 +23,8 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
         }
 
         /// <summary>
-        /// Completes normally even when the server rejects the consent, because every exception is
-        /// swallowed; the caller cannot tell success from failure.
+        /// Completes normally only when the server accepts the consent; a rejection or a failed
+        /// request reaches the caller as an exception.
         /// </summary>
         public async Task SubmitUserConsent(string consentType, double versionNumber, string securedToken)
         {
@@ -60,7 +60,8 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
             }
             catch
             {
-                // ignored
+                // The caller must not take an unrecorded consent for a recorded one.
+                throw;
             }
         }
     }
