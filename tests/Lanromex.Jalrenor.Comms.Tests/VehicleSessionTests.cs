@@ -69,6 +69,7 @@ public class VehicleSessionTests
         var session = ipc.Did(0xD100);
         _vci.Replies["072022DD01"] = new[] { Reply("072822DD0100BC7A") };
         _vci.Replies["072022D100"] = new[] { Reply("072822", NRC.RequestOutOfRange) };
+        _vci.Replies["07E022D100"] = new[] { Reply("07E822", (NRC)0x8D) };
 
         await odometer.ReadAsync();
 
@@ -77,6 +78,7 @@ public class VehicleSessionTests
         Assert.Equal("km", odometer.SubFields[0].Units);
         Assert.Null(session.SubFields[0].CurrentValue);
         Assert.Equal(nameof(NRC.RequestOutOfRange), await session.ReadAsync());
+        Assert.Equal(nameof(NRC.TransmissionRangeNotInGear), await _network.Module("PCM").Did(0xD100).ReadAsync());
     }
 
     [Fact]

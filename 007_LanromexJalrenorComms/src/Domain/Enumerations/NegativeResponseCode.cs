@@ -58,11 +58,11 @@ namespace Lanromex.Jalrenor.Comms.Domain.Enumerations
         ThrottlePedalTooHigh,
         ThrottlePedalTooLow,
         TransmissionRangeNotInNeutral,
-        TransmissionRangeNotInGear = 0x8E,
+        TransmissionRangeNotInGear,
         /// <summary>
         /// Members from here run on from 0x8F to 0x93.
         /// </summary>
-        BrakeSwitchNotClosed,
+        BrakeSwitchNotClosed = 0x8F,
         ShifterLeverNotInPark,
         TorqueConverterClutchLocked,
         VoltageTooHigh,
