@@ -81,6 +81,24 @@ public class VehicleSessionTests
         Assert.Equal(nameof(NRC.TransmissionRangeNotInGear), await _network.Module("PCM").Did(0xD100).ReadAsync());
     }
 
+    [Theory]
+    [InlineData(DidType.bitmapped, "[ AB,CD ]")]
+    [InlineData(DidType.single_value, "[ 12,34,AB,CD,F5 ]")]
+    public async Task FieldsDecodeAtTheirWidthAndType(DidType didType, string bytes)
+    {
+        var did = new DataIdentifier { Id = 0xDD10, DidType = didType };
+        foreach (var (type, lsb, msb) in new[] { (DataType.bytes, 8, 23), (DataType.signed, 4, 7), (DataType.bcd, 24, 39), (DataType.unsigned, 0, 3) })
+            did.SubFields.Add(new Subfield { DataIdentifier = did, DataType = type, LeastSigBit = lsb, MostSigBit = msb, Numerator = 1, Denominator = 1 });
+        did.SubFields[3].Maps = new() { new() { X = 0, Y = 0 }, new() { X = 2, Y = 20 } };
+        _network.Module("IPC").AddDataIdentifier(did);
+        _vci.Replies["072022DD10"] = new[] { Reply("072822DD101234ABCDF5") };
+
+        await did.ReadAsync();
+
+        var fields = did.SubFields;
+        Assert.Equal((bytes, -1.0, 1234.0, "Unknown"), (fields[0].CurrentStringValue, fields[1].CurrentDoubleValue, fields[2].CurrentDoubleValue, fields[3].CurrentStringValue));
+    }
+
     [Fact]
     public async Task TroubleCodesAreParsedWithTheirStatusAndDescriptions()
     {

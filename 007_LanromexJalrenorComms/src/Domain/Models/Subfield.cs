@@ -149,13 +149,10 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 							break;
 						case DataType.signed:
 							long data64 = (long)currentdata;
-							// A field up to 8 bits wide is read as sbyte, up to 16 bits as short.
-							// Wider fields keep their unsigned value. For example, 0xFF over bits
-							// 0..7 becomes -1.
-							if ((MostSigBit - LeastSigBit) < 8)
-								data64 = (sbyte)data64;
-							else if ((MostSigBit - LeastSigBit) < 16)
-								data64 = (short)data64;
+							// The field's top bit is its sign, whatever its width. For example, 0xF
+							// over bits 4..7 and 0xFF over bits 0..7 both become -1.
+							var signShift = 63 - (MostSigBit - LeastSigBit);
+							data64 = (data64 << signShift) >> signShift;
 							// With RdsService the offset is added before scaling. For raw 100,
 							// Offset 10, Numerator 1 and Denominator 2, RDS gives 55 and the other
 							// formula gives 60.
@@ -269,7 +266,11 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 					{
 						val = DoMapInterpolation(val, true);
 						if (MapErr)
+						{
 							CurrentStringValue = "Unknown";
+							NotifyPropertyChanged("RangeEnumOrMapErr");
+							return;
+						}
 					}
 					else if (Ranges != null)
 					{
@@ -286,9 +287,9 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 					ConvertAscii();
 					break;
 				case DataType.bytes:
-					// BigInteger.ToByteArray is little-endian two's complement and may add a 0x00
-					// sign byte, so 0x80 shows as [ 80,00 ].
-					ConvertBytes(currentdata.ToByteArray());
+					// The field's bytes high byte first, with no sign byte: 0xABCD shows as
+					// [ AB,CD ].
+					ConvertBytes(currentdata.ToByteArray(isUnsigned: true, isBigEndian: true));
 					break;
 				case DataType.bcd:
 					ConvertBcd(currentdata);
@@ -317,10 +318,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 		private void ConvertSigned(BigInteger data)
 		{
 			long data64 = (long)data;
-			if ((MostSigBit - LeastSigBit) < 8)
-				data64 = (sbyte)data64;
-			else if ((MostSigBit - LeastSigBit) < 16)
-				data64 = (short)data64;
+			var signShift = 63 - (MostSigBit - LeastSigBit);
+			data64 = (data64 << signShift) >> signShift;
 
 			if (VirtualNetwork.Instance.VehicleInformation.ResponseInfo.RdsService)
 				CurrentDoubleValue = ((data64 + Offset) / Denominator) * Numerator;
@@ -367,7 +366,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 		private void ConvertBcd(BigInteger data)
 		{
 			int val = 0;
-			foreach (var dataByte in data.ToByteArray())
+			foreach (var dataByte in data.ToByteArray(isUnsigned: true, isBigEndian: true))
 			{
 				val *= 100;
 				val += 10 * (dataByte >> 4);
@@ -375,9 +374,9 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
 			}
 			if (VirtualNetwork.Instance.VehicleInformation.ResponseInfo.RdsService)
-				CurrentDoubleValue = (((double)data + Offset) / Denominator) * Numerator;
+				CurrentDoubleValue = ((val + Offset) / Denominator) * Numerator;
 			else
-				CurrentDoubleValue = (((double)data / Denominator) * Numerator) + Offset;
+				CurrentDoubleValue = ((val / Denominator) * Numerator) + Offset;
 			CurrentStringValue = Convert.ToString(CurrentDoubleValue).Replace("\0", "");
 		}
 
