@@ -59,6 +59,9 @@ public class VehicleSessionTests
 
         Assert.Equal(new[] { (1, "07E022D100"), (2, "07202EDD0100BC7A"), (1, "07DF04") }, _vci.Sent);
         Assert.Equal("000022D100", VehicleMessage.Ping.Data.ConvertToHexString());
+        var lowDid = VehicleMessage.Build(ipc, 0x22, 0x42, new byte[] { 0x01 });
+        Assert.Equal(("072022004201", 0x42, "01"), (lowDid.Data.ConvertToHexString(), lowDid.Pid, lowDid.PayloadAsString));
+        Assert.Equal(2, VehicleMessage.PrimaryFunctionalVinRequest.Pid);
     }
 
     [Fact]

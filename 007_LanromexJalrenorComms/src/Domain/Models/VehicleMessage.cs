@@ -8,7 +8,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 {
     /// <summary>
     /// Data layout: a 2-byte big-endian target address, a mode byte, the pid (1 byte for OBD modes,
-    /// otherwise 1 or 2), then the payload. Copying the struct copies the array reference, not the
+    /// otherwise 2), then the payload. Copying the struct copies the array reference, not the
     /// bytes.
     /// </summary>
     public struct VehicleMessage : IVehicleMessage
@@ -88,15 +88,14 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
         {
             get
             {
-                // This needs at least 5 bytes even for OBD modes, so a 4-byte OBD message reports
-                // pid 0.
-                if (pid == 0 && Data != null && Data.Length >= 5)
+                // OBD modes need 4 bytes, the others 5.
+                if (pid == 0 && Data != null && Data.Length >= 4)
                 {
                     if (obdModes.Contains(Mode))
                     {
                         pid = Data[3];
                     }
-                    else
+                    else if (Data.Length >= 5)
                     {
                         pid = Data[3] * 256 + Data[4];
                     }
@@ -185,23 +184,12 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 if (payload.Length != 0)
                     Array.Copy(payload, 0, data, 4, payload.Length);
             }
-            else //Proprietary modes have extended pids
+            else //Proprietary modes have extended pids, two bytes even below 256
             {
-                //If pid is single byte
-                if (pidBytes[2] == 0)
-                {
-                    data = new byte[4 + payload.Length];
-                    Array.Copy(pidBytes, 3, data, 3, 1);
-                    if (payload.Length != 0)
-                        Array.Copy(payload, 0, data, 4, payload.Length);
-                }
-                else
-                {
-                    data = new byte[5 + payload.Length];
-                    Array.Copy(pidBytes, 2, data, 3, 2);
-                    if (payload.Length != 0)
-                        Array.Copy(payload, 0, data, 5, payload.Length);
-                }
+                data = new byte[5 + payload.Length];
+                Array.Copy(pidBytes, 2, data, 3, 2);
+                if (payload.Length != 0)
+                    Array.Copy(payload, 0, data, 5, payload.Length);
             }
 
             var targetAddress = BitConverter.GetBytes(module.Address);
