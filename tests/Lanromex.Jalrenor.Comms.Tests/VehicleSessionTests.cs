@@ -1,5 +1,6 @@
 using System.Text;
 using Lanromex.Jalrenor.Comms.Domain.Enumerations;
+using Lanromex.Jalrenor.Comms.Domain.Exceptions;
 using Lanromex.Jalrenor.Comms.Domain.Extensions;
 using Lanromex.Jalrenor.Comms.Domain.Models;
 using Lanromex.Jalrenor.Comms.Exceptions;
@@ -146,6 +147,7 @@ public class VehicleSessionTests
     [Fact]
     public async Task VinIsReadFromTheFunctionalMode09Reply()
     {
+        await Assert.ThrowsAsync<UnableToReadVinException>(() => _network.DiscoverNetwork(null));
         _vci.Replies["07DF0902"] = new[] { Reply("07E8090201" + Convert.ToHexString(Encoding.ASCII.GetBytes(Vin))) };
 
         Assert.Equal(Vin, await _network.ReadVin());

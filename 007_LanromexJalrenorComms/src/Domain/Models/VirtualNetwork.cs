@@ -335,7 +335,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
             if (string.IsNullOrEmpty(vin))
             {
-                vin = carVin;
+                vin = carVin ?? throw new UnableToReadVinException("No VIN was supplied and the vehicle's VIN could not be read.");
             }
 
             // If the car VIN cannot be read, it is null, so a supplied VIN is always reported as a
