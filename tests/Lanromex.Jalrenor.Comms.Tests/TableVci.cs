@@ -12,12 +12,14 @@ namespace Lanromex.Jalrenor.Comms.Tests;
 /// Test stand-in for the dongle interface: records each request (bus, bytes) and answers it from
 /// a table keyed by its bytes, as the interface hands replies back: to the caller and to the
 /// session (Consumer). A busy (0x21) reply ends the answer unless the request handles busy; then
-/// the interface resends and collects on.
+/// the interface resends and collects on. Firmware commands are recorded and each answered with 21
+/// zero bytes.
 /// </summary>
 internal sealed class TableVci : VehicleCommunicationInterfaceBase
 {
     public Dictionary<string, VehicleMessage[]> Replies { get; } = new();
     public List<(int Bus, string Data)> Sent { get; } = new();
+    public List<(int Command, byte[] Buffer)> FirmwareCommands { get; } = new();
 
     public static VehicleMessage Reply(string hex, NegativeResponseCode code = NegativeResponseCode.Success) =>
         new() { Data = hex.ConvertToByteArray(), NegativeResponseCode = code };
@@ -47,7 +49,11 @@ internal sealed class TableVci : VehicleCommunicationInterfaceBase
     public override IEnumerable<VehicleMessage> RequestMultiple(IEnumerable<VehicleMessage> requests) => throw new NotSupportedException();
     public override Task<IEnumerable<VehicleMessage>> RequestMultipleAsync(IEnumerable<VehicleMessage> requests) => throw new NotSupportedException();
     public override Task<string> GetFirmwareVersionAsync() => throw new NotSupportedException();
-    public override Task<byte[]> SendFirmwareUpdateAsync(int command, byte[] buffer) => throw new NotSupportedException();
+    public override Task<byte[]> SendFirmwareUpdateAsync(int command, byte[] buffer)
+    {
+        FirmwareCommands.Add((command, buffer));
+        return Task.FromResult(new byte[21]);
+    }
 }
 
 /// <summary>

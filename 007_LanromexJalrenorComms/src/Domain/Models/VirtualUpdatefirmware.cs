@@ -297,6 +297,12 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 {
                     firmware=ReadFirmwareFromResource();
                 }
+                else
+                {
+                    // Rounded up to whole kilobytes with zeros, so a trailing partial kilobyte is
+                    // written too.
+                    Array.Resize<byte>(ref firmware, (firmware.Length + 1023) / 1024 * 1024);
+                }
                 if (firmware == null)
                 {
                     OnProgressHandler?.Invoke(false, TYPEMESSAGE_ERR, "FIRMWARE NOT FOUND", "", 0);
@@ -315,9 +321,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 do
                 {
                   
-                    // Percentage is blocks sent over whole kilobytes of the image. An image under
-                    // 1024 bytes gives a divisor of zero, and the DivideByZeroException is caught
-                    // below as a programming error.
+                    // Percentage is blocks sent over whole kilobytes of the image, which holds at
+                    // least one by now.
                     OnProgressHandler?.Invoke(true, TYPEMESSAGE_BAR, "status:" + status.ToString(), " " + progress.ToString(), ((int)((progress * 100) / (firmwaresize / 1024))));
                    
 
@@ -369,8 +374,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
                             }
                             // Start at the last full kilobyte and write downwards, e.g. size 3072
-                            // gives offsets 2048, 1024, 0; a trailing partial kilobyte is not
-                            // written.
+                            // gives offsets 2048, 1024, 0; either image was lengthened above so
+                            // that its last bytes fall in a full kilobyte.
                             indexaddress = (firmwaresize / 1024); indexaddress *= 1024; indexaddress -= 1024;
                             if (commandresult)
                             {
@@ -420,10 +425,11 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     
                 }while ((status != EStatusProgram.spEnd)&&(!forceStopped));
                 // A stop request ends the loop between steps without sending the jump command, and
-                // is cleared so the next run starts clean.
+                // is cleared so the next run starts clean; a run that did not reach the end reports
+                // false.
                 forceStopped = false;
 
-                return commandresult;
+                return commandresult && status == EStatusProgram.spEnd;
             }
             catch (Exception ex)
             {
