@@ -371,9 +371,11 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             message.Bus = this.LogicalNetwork.Pins.Contains(6) ? 1 : 2;
             var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
 
-            // The start request is judged by its last reply. On success, the status request picks
-            // a success, then any non-busy reply, then the last reply. An empty status reply
-            // leaves OnDemandTroubleCodes unchanged.
+            // The start request is judged by its last reply; no reply throws NoResponseException.
+            // On success, the status request picks a success, then any non-busy reply, then the
+            // last reply. An empty status reply leaves OnDemandTroubleCodes unchanged.
+            if (messageResponses.Count() <= 0)
+                throw new NoResponseException();
             var lastMessageResponse = messageResponses.Last();
             switch (lastMessageResponse.NegativeResponseCode)
             {
