@@ -124,10 +124,13 @@ public class VehicleSessionTests
     public async Task NegativeTroubleCodeReplyThrowsWithItsCode()
     {
         _vci.Replies["07E019028F"] = new[] { Reply("07E819", NRC.ConditionsNotCorrect) };
+        _vci.Replies["07E014FFFFFF"] = new[] { Reply("07E814", NRC.ConditionsNotCorrect) };
 
         var error = await Assert.ThrowsAsync<NegativeResponseException>(() => _network.Module("PCM").RequestContinuousMemoryTroubleCodesAsync());
+        var clear = await Assert.ThrowsAsync<InvalidOperationException>(() => _network.Module("PCM").ClearContinuousMemoryTroubleCodesAsync());
 
         Assert.Equal(NRC.ConditionsNotCorrect, error.NegativeResponseCode);
+        Assert.Contains(nameof(NRC.ConditionsNotCorrect), clear.Message);
     }
 
     [Theory]
