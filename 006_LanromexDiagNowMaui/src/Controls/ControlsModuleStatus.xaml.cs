@@ -114,6 +114,7 @@ public partial class ModuleStatus : StackLayout
 			// Cleared first so that UpateModules rebuilds the network sections instead of
 			// appending to them.
 			mainGrid.Children.Clear();
+			mainGrid.RowDefinitions.Clear();
 
 			foreach (var bus in networkNames)
 			{
