@@ -88,6 +88,24 @@ public class SelfTestTests
     }
 
     [Fact]
+    public async Task EachNetworkWithModulesTakesTheNextRowWhenAnEarlierNetworkHasNone()
+    {
+        await OpenSelfTestAsync();
+        var networks = VirtualNetworkLocator.Instance.VehicleInformation.PhysicalNetworks;
+        networks.Add(new Jalrenor.Data.Zentanix.Models.Network { Name = "ACAN" });
+        try
+        {
+            var rows = await Ui(() => ModuleButtons(new ModuleStatus(new ModuleStatusViewModel(VirtualNetworkLocator.Instance.VehicleInformation), false))
+                .Select(b => Grid.GetRow(b.Parent.Parent)).Distinct().ToArray());
+            Assert.Equal(new[] { 0, 1 }, rows);
+        }
+        finally
+        {
+            networks.RemoveAt(networks.Count - 1);
+        }
+    }
+
+    [Fact]
     public async Task AModuleWithNoCodesShowsOnePassingCardAndOneNoneRow()
     {
         var page = await OpenSelfTestAsync();
@@ -140,7 +158,7 @@ public class SelfTestTests
         return await Ui(() => (SelfTestMainPage)Shell.Current.CurrentPage);
     }
 
-    private static List<Button> ModuleButtons(Page page) => page.GetVisualTreeDescendants().OfType<Button>().Where(b => b.CommandParameter is string).ToList();
+    private static List<Button> ModuleButtons(Element page) => page.GetVisualTreeDescendants().OfType<Button>().Where(b => b.CommandParameter is string).ToList();
 
     private static IEnumerable<DiagnosticTroubleCodeCardViewModel> Cards(Page page) =>
         page.GetVisualTreeDescendants().OfType<DiagnosticTroubleCodeCard>().Select(c => (DiagnosticTroubleCodeCardViewModel)c.BindingContext);

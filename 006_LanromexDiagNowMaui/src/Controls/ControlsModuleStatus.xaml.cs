@@ -126,10 +126,10 @@ public partial class ModuleStatus : StackLayout
 
 				if (modules.Length > 0)
 				{			
-					// The index is the network's place in the sorted name list. Each network keeps
-					// its alphabetical row in mainGrid, even when an earlier network was skipped
-					// for having no modules.
-					AddModules(bus, modules, Array.IndexOf(networkNames, bus));
+					// The index is the number of sections already shown, so each shown network
+					// takes the next row of mainGrid, the one AddModules adds for it, even when an
+					// earlier network was skipped for having no modules.
+					AddModules(bus, modules, mainGrid.Children.Count);
 				}
 			}
         }
