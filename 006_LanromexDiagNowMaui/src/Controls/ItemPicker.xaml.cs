@@ -39,7 +39,7 @@ public partial class ItemPicker : StackLayout
 	typeof(ItemPicker),
 	string.Empty, BindingMode.TwoWay, propertyChanged: TextPropertyChanged);
 
-	public string Text { get; set; }
+	public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
 
 	private static void TextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
     {
