@@ -77,6 +77,18 @@ public class AppJobTests
     }
 
     [Fact]
+    public async Task VehicleIdPageMadeWithTheMainViewModelAppearsWithTheAppsViewModel()
+    {
+        await SignInAsync();
+
+        var page = await Ui(() => new VehicleIdPage(new MainViewModel()));
+        await Ui(() => Shell.Current.Navigation.PushAsync(page)).Unwrap();
+
+        Assert.Same(await Ui(VehicleId), await Ui(() => page.BindingContext));
+        await Ui(() => Shell.Current.Navigation.PopAsync()).Unwrap();
+    }
+
+    [Fact]
     public async Task EmptyOrUnknownVinShowsTheErrorAndTheTabsStayClosed()
     {
         await SignInAsync();

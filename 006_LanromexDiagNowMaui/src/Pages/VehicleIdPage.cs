@@ -9,10 +9,8 @@ namespace Lanromex.DiagNow.Maui.Pages;
 
 public partial class VehicleIdPage : ContentPage
 {
-    public VehicleIdPage(MainViewModel viewModel)
+    public VehicleIdPage(MainViewModel viewModel) : this()
     {
-        BindingContext = viewModel;
-        InitializeComponent();
     }
 
     private static DataTemplate VehicleItemTemplate => new DataTemplate(CreateVehicleItem);
