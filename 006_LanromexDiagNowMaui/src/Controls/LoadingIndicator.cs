@@ -26,8 +26,8 @@ namespace Lanromex.DiagNow.Maui.Controls
 
         private static void TextPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            // Failures, such as a null newValue at ToString, are swallowed inside the posted
-            // delegate only if thrown before it runs.
+            // Only failures thrown before the posted delegate runs are swallowed; a null newValue
+            // empties the label.
             try
             {
                 LoadingIndicator control = (LoadingIndicator)bindable;
@@ -35,7 +35,7 @@ namespace Lanromex.DiagNow.Maui.Controls
                 // the main thread.
                 MainThread.BeginInvokeOnMainThread(() =>
                 {
-                    control.StatusLabel.Text = newValue.ToString();
+                    control.StatusLabel.Text = newValue?.ToString();
                 });
             }
             catch
