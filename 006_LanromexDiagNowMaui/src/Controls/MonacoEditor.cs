@@ -15,7 +15,8 @@ namespace Lanromex.DiagNow.Maui.Controls
         public MonacoEditor()
         {
             Navigated += MonacoEditor_Navigated;
-            Source = "/Users/user1/Projects/web/monaco/index.html";
+            // The editor page, a package asset of the app (Resources/Raw/monaco/index.html).
+            Source = "monaco/index.html";
             Margin = 0;
             Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Default.ClipboardContentChanged += Default_ClipboardContentChanged;
             
