@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Controls;
@@ -72,7 +71,7 @@ namespace Lanromex.DiagNow.Maui.Controls
                 string text = await EvaluateJavaScriptAsync("btoa(editor.getValue());");
                 var result = Base64Decode(text);
                 if (!string.IsNullOrEmpty(result))
-                    return Regex.Unescape(result);
+                    return result;
                 return string.Empty;
             }
             return string.Empty;
@@ -86,9 +85,6 @@ namespace Lanromex.DiagNow.Maui.Controls
                 return;
             }
 
-            // Escape sequences such as \n become real characters before encoding; a backslash not
-            // followed by a valid escape makes Regex.Unescape throw.
-            text = Regex.Unescape(text);
             string encodedText = Base64Encode(text);
             // The text crosses into script as base64 inside a single-quoted literal, so quotes,
             // backslashes and newlines in it cannot break the call; atob yields Latin-1
