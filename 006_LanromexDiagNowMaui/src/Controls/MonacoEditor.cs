@@ -26,9 +26,9 @@ namespace Lanromex.DiagNow.Maui.Controls
             string x = await EvaluateJavaScriptAsync("editor.hasTextFocus();");
             if (x == "true")
             {
-                // btoa throws on characters above U+00FF, so selections holding them may not come
-                // back as base64.
-                string selection = await EvaluateJavaScriptAsync("btoa(editor.getModel().getValueInRange(window.editor.getSelection()));");
+                // btoa takes characters up to U+00FF only, so the selection goes as its UTF-8 bytes,
+                // which Base64Decode reads back.
+                string selection = await EvaluateJavaScriptAsync("btoa(Array.from(new TextEncoder().encode(editor.getModel().getValueInRange(window.editor.getSelection())), b => String.fromCharCode(b)).join(''));");
                 string selectionText = Base64Decode(selection);
                 var txt = await Clipboard.Default.GetTextAsync();
                 // Writing only when the text differs avoids an endless loop, since setting the
@@ -68,7 +68,7 @@ namespace Lanromex.DiagNow.Maui.Controls
             if (_loaded)
             {
                 // Returns empty until the page has loaded, even if text is waiting in _text.
-                string text = await EvaluateJavaScriptAsync("btoa(editor.getValue());");
+                string text = await EvaluateJavaScriptAsync("btoa(Array.from(new TextEncoder().encode(editor.getValue()), b => String.fromCharCode(b)).join(''));");
                 var result = Base64Decode(text);
                 if (!string.IsNullOrEmpty(result))
                     return result;
@@ -87,9 +87,9 @@ namespace Lanromex.DiagNow.Maui.Controls
 
             string encodedText = Base64Encode(text);
             // The text crosses into script as base64 inside a single-quoted literal, so quotes,
-            // backslashes and newlines in it cannot break the call; atob yields Latin-1
-            // characters, so non-ASCII text arrives as its UTF-8 bytes.
-            await EvaluateJavaScriptAsync("editor.setValue(atob('" + encodedText + "'));");
+            // backslashes and newlines in it cannot break the call; atob yields its UTF-8 bytes,
+            // which TextDecoder turns back into the text.
+            await EvaluateJavaScriptAsync("editor.setValue(new TextDecoder().decode(Uint8Array.from(atob('" + encodedText + "'), c => c.charCodeAt(0))));");
         }
         private static string Base64Encode(string plainText)
         {
