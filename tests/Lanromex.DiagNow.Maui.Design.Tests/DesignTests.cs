@@ -1,9 +1,11 @@
 using Lanromex.DiagNow.Design;
 using Lanromex.DiagNow.Design.Components.Notifications;
+using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Graphics;
+using System.Reflection;
 using Xunit;
 
 namespace Lanromex.DiagNow.Maui.Design.Tests;
@@ -13,9 +15,15 @@ public class DesignTests
     // The app merges the library's styles by this path (006 App.xaml); Application.Current is shared.
     static readonly Application App = CreateApp();
 
+    // Each test reads it first, so it is made before whichever test runs first.
+    public DesignTests() => _ = App;
+
     static Application CreateApp()
     {
         DispatcherProvider.SetCurrent(new InlineDispatcher());
+        // The main thread is whichever thread asks: work sent to it runs at once.
+        typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.Static | BindingFlags.NonPublic)
+            .Invoke(null, [(Func<bool>)(() => true), (Action<Action>)(action => action())]);
         return new Application().LoadFromXaml(
             "<Application xmlns=\"http://schemas.microsoft.com/dotnet/2021/maui\"><Application.Resources><ResourceDictionary>" +
             "<ResourceDictionary.MergedDictionaries><ResourceDictionary Source=\"Resources/Styles/Styles.xaml;assembly=Lanromex.DiagNow.Maui.Design\" />" +
@@ -74,6 +82,22 @@ public class DesignTests
             button.CommandParameter = "VIN";
             Assert.Equal(["CommandParameter"], changed);
         }
+    }
+
+    // What the window does when a page comes on top; here the page is in no window.
+    static void Appear(Page page) => typeof(Page).GetMethod("OnAppearing", BindingFlags.Instance | BindingFlags.NonPublic, Type.EmptyTypes).Invoke(page, null);
+
+    [Fact]
+    public async Task ProgressBarModalDrawsOnceAndFillsToItsProgress()
+    {
+        var modal = new ProgressBarModal(0, "Flashing", 300, "OK", cancellationToken: new CancellationTokenSource());
+        Appear(modal);
+        Assert.Single(modal.GetVisualTreeDescendants().OfType<Title3>());
+        var bar = Assert.Single(modal.GetVisualTreeDescendants().OfType<ProgressBarLoader>());
+        modal.Progress = 0.5f;
+        for (int i = 0; i < 50 && bar.Progress < 0.5f; i++)
+            await Task.Delay(100);
+        Assert.Equal(0.5f, bar.Progress);
     }
 
     // Stands in for the platform's UI dispatcher: runs each action at once on the calling thread.

@@ -260,6 +260,10 @@ public class ProgressBarModal : ContentPage
 
 	private void DrawView()
 	{
+		// Each draw replaces the views of an earlier one, so a queued redraw or a later appearing
+		// shows them once.
+		_layout.Clear();
+
 		TitleContainer = new()
 		{
 			Text = "Flash Status",
@@ -326,9 +330,9 @@ public class ProgressBarModal : ContentPage
 
 	private async Task OnProgressChangedAsync(float newProgress)
 	{
-		// The value is divided by 100 before animating. For example, Progress 50 animates the bar
-		// to 0.5.
-		if (graphicsView != null) await graphicsView.ProgressTo(newProgress/100, Length);
+		// The value is a fraction, as the bar takes it. For example, Progress 0.5 animates the bar
+		// to half.
+		if (graphicsView != null) await graphicsView.ProgressTo(newProgress, Length);
 	}
 
 	private void OnDescriptionChanged(string newDescription)
