@@ -88,6 +88,18 @@ public class DesignTests
     static void Appear(Page page) => typeof(Page).GetMethod("OnAppearing", BindingFlags.Instance | BindingFlags.NonPublic, Type.EmptyTypes).Invoke(page, null);
 
     [Fact]
+    public void FunctionModalPlacesEachSoftkeyBesideItsPair()
+    {
+        var modal = new FunctionModal("Keys", "Pick one", buttonOne: "One", buttonTwo: "Two");
+        Appear(modal);
+        var softkeys = modal.GetVisualTreeDescendants().OfType<SecondaryButton>().ToList();
+        var layout = (Grid)softkeys[0].Parent;
+        Assert.All(softkeys, softkey => Assert.True(layout.ColumnDefinitions[Grid.GetColumn(softkey)].Width.IsStar));
+        Assert.Equal(Grid.GetRow(softkeys[0]), Grid.GetRow(softkeys[1]));
+        Assert.Equal(Grid.GetColumn(softkeys[0]) + 1, Grid.GetColumn(softkeys[1]));
+    }
+
+    [Fact]
     public async Task ProgressBarModalDrawsOnceAndFillsToItsProgress()
     {
         var modal = new ProgressBarModal(0, "Flashing", 300, "OK", cancellationToken: new CancellationTokenSource());

@@ -124,6 +124,7 @@ public class FunctionModal : ContentPage
             {
                 new ColumnDefinition(new GridLength(20)),
                 new ColumnDefinition(GridLength.Star),
+                new ColumnDefinition(GridLength.Star),
                 new ColumnDefinition(new GridLength(20))
             },
             RowDefinitions =
@@ -151,41 +152,44 @@ public class FunctionModal : ContentPage
 
     /// <summary>
     /// Fills the eight auto rows of _layout: icon (0), title (1), description (2), accept (3),
-    /// cancel (4), then softkeys in pairs, one/two in row 5, three/four in row 6, five/six in row
-    /// 7. A button whose text is null is not added, and its auto row collapses to nothing.
+    /// cancel (4), each across both middle columns, then softkeys in pairs side by side, one/two
+    /// in row 5, three/four in row 6, five/six in row 7. A button whose text is null is not added,
+    /// and its auto row collapses to nothing. What an earlier appearing added is cleared first.
     /// </summary>
     protected override void OnAppearing()
 	{
 		base.OnAppearing();
 
-        _layout.Add(new Image
+        _layout.Clear();
+
+        _layout.AddWithSpan(new Image
         {
             Source = ImageSource.FromFile(_icon),
             HorizontalOptions = LayoutOptions.Center,
             Margin = 24,
             WidthRequest = 48,
             HeightRequest = 48,
-        }, 1, 0);
+        }, row: 0, column: 1, columnSpan: 2);
 
-		_layout.Add(new Title3
+		_layout.AddWithSpan(new Title3
 		{
 			Text = _title,
 			Margin = new(0, 0, 0, 24),
 			HorizontalTextAlignment = TextAlignment.Center,
-		}, 1, 1);
+		}, row: 1, column: 1, columnSpan: 2);
 
-		_layout.Add(new Body1
+		_layout.AddWithSpan(new Body1
         {
 			Text = _description,
 			Margin = new (0, 0, 0, 32),
 			HorizontalTextAlignment = TextAlignment.Center
-        }, 1, 2);
+        }, row: 2, column: 1, columnSpan: 2);
 
         // A null text leaves the button out. An empty string still shows it, with the default "OK"
         // label.
         if (_accept is not null)
         {
-            _layout.Add(new PrimaryButton
+            _layout.AddWithSpan(new PrimaryButton
             {
                 Text = string.IsNullOrEmpty(_accept) ? "OK" : _accept,
                 Margin = new(0, 0, 0, 16),
@@ -198,13 +202,13 @@ public class FunctionModal : ContentPage
                     await Navigation.PopModalAsync();
                 })
             }, 
-            1, 3);
+            row: 3, column: 1, columnSpan: 2);
         }
 
         // As with accept: null hides the button, while an empty string shows "Cancel".
         if (_cancel is not null)
         {
-            _layout.Add(new SecondaryButton
+            _layout.AddWithSpan(new SecondaryButton
             {
                 Text = string.IsNullOrEmpty(_cancel) ? "Cancel" : _cancel,
                 Margin = new(0, 0, 0, 24),
@@ -214,7 +218,7 @@ public class FunctionModal : ContentPage
                     await Navigation.PopModalAsync();
                 })
             }, 
-            1, 4);
+            row: 4, column: 1, columnSpan: 2);
         }
         // Softkeys have no default label, so an empty string gives a button with no text.
         if (_buttonOne is not null)
