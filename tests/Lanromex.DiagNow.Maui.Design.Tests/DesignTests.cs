@@ -112,6 +112,18 @@ public class DesignTests
         Assert.Equal(0.5f, bar.Progress);
     }
 
+    [Fact]
+    public void HorizontalSelectorShowsAssignedOptionsAndSelectsAnyIndex()
+    {
+        var selector = new HorizontalSelector { SelectedIndex = 1 };
+        selector.Options = [new Option(), new Option()];
+        Assert.Equal(3, ((Grid)selector.Content).Count);
+        Assert.True(selector.Options[1].Selected);
+        selector.Options.RemoveAt(1);
+        selector.SelectedIndex = 0;
+        Assert.True(selector.Options[0].Selected);
+    }
+
     // Stands in for the platform's UI dispatcher: runs each action at once on the calling thread.
     class InlineDispatcher : IDispatcher, IDispatcherProvider
     {

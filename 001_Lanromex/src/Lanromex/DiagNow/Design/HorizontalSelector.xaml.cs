@@ -17,8 +17,8 @@ namespace Lanromex.DiagNow.Design
         public event System.ComponentModel.PropertyChangedEventHandler SelectedIndexChanged;
         ObservableCollection<Option> _options;
         /// <summary>
-        /// Created lazily; a collection assigned through the setter does not get the
-        /// CollectionChanged handler attached in the constructor.
+        /// Created lazily; a collection assigned through the setter takes over the
+        /// CollectionChanged handler from the old one, and the grid is rebuilt from it.
         /// </summary>
         public ObservableCollection<Option> Options
         {
@@ -28,7 +28,13 @@ namespace Lanromex.DiagNow.Design
                     _options = new ObservableCollection<Option>();
                 return _options;
             }
-            set => _options = value;
+            set
+            {
+                Options.CollectionChanged -= Options_CollectionChanged!;
+                _options = value;
+                Options.CollectionChanged += Options_CollectionChanged!;
+                Options_CollectionChanged(this, new System.Collections.Specialized.NotifyCollectionChangedEventArgs(System.Collections.Specialized.NotifyCollectionChangedAction.Reset));
+            }
         }
 
         public static readonly BindableProperty SelectedIndexProperty = BindableProperty.Create(nameof(SelectedIndex), typeof(int), typeof(HorizontalSelector), null, propertyChanged: OnSelectedIndexChanged);
@@ -51,14 +57,15 @@ namespace Lanromex.DiagNow.Design
         static void OnSelectedIndexChanged(BindableObject bindable, object oldValue, object newValue)
         {
             // Selection flags are updated on the main thread, while the event below fires right
-            // away, before those flags change.
+            // away, before those flags change. An index with no option there (none added yet, or
+            // removed) has no flag to change; a rebuild selects it once the option is there.
             MainThread.BeginInvokeOnMainThread(() =>
             {
                 HorizontalSelector control = (HorizontalSelector)bindable;
-                if (oldValue != null)
-                    control.Options[(int)oldValue].Selected = false;
-                if (newValue != null)
-                    control.Options[(int)newValue].Selected = true;
+                if (oldValue != null && control.Options.ElementAtOrDefault((int)oldValue) is Option oldOption)
+                    oldOption.Selected = false;
+                if (newValue != null && control.Options.ElementAtOrDefault((int)newValue) is Option newOption)
+                    newOption.Selected = true;
             });
             ((HorizontalSelector)bindable).SelectedIndexChanged?.Invoke(bindable, new System.ComponentModel.PropertyChangedEventArgs(nameof(SelectedIndex)));
         }
