@@ -163,6 +163,9 @@ namespace Lanromex.DiagNow.Design
             base.OnHandlerChanged();
 
 #if ANDROID
+            // A disconnected view (e.g. its page was left) has no handler and nothing to draw on.
+            if (Handler == null)
+                return;
             inputBackground = CreateBackgroundDrawable(BorderColor);
             var nativeView = Handler.PlatformView as AppCompatEditText;
             nativeView.SetPadding((int)Padding.Left, (int)Padding.Top, (int)Padding.Right, (int)Padding.Bottom);
@@ -174,6 +177,16 @@ namespace Lanromex.DiagNow.Design
         }
 
 #if ANDROID
+        /// <summary>
+        /// The native view being let go no longer rebuilds the background on its focus changes.
+        /// </summary>
+        protected override void OnHandlerChanging(HandlerChangingEventArgs args)
+        {
+            base.OnHandlerChanging(args);
+            if (args.OldHandler?.PlatformView is AppCompatEditText oldView)
+                oldView.FocusChange -= NativeView_FocusChange;
+        }
+
         private void NativeView_FocusChange(object sender, EventArgs e)
         {
             var nativeView = Handler.PlatformView as AppCompatEditText;
@@ -183,7 +196,7 @@ namespace Lanromex.DiagNow.Design
 
         /// <summary>
         /// Builds the border background and, as a side effect, resets HeightRequest to vertical
-        /// padding plus font size.
+        /// padding plus font size. A border colour that is not set draws a transparent border.
         /// </summary>
         private Drawable CreateBackgroundDrawable(Graphics.Color borderColor)
         {
@@ -200,7 +213,7 @@ namespace Lanromex.DiagNow.Design
                 GradientDrawable border = new GradientDrawable();
                 border.SetShape(ShapeType.Rectangle);
                 border.SetCornerRadius(CornerRadius);
-                border.SetStroke((int)BorderWidth, borderColor.ToAndroid());
+                border.SetStroke((int)BorderWidth, borderColor.ToAndroid(Graphics.Colors.Transparent));
                 LayerDrawable backgroundLayer = new LayerDrawable(new Drawable[] { backgroundDraw, border });
                 // Insets the bottom layer by the padding on each side.
                 backgroundLayer.SetLayerInset(0, (int)Padding.Left, (int)Padding.Top, (int)Padding.Right, (int)Padding.Bottom);
@@ -216,9 +229,10 @@ namespace Lanromex.DiagNow.Design
                 backgroundDraw.SetShape(ShapeType.Rectangle);
                 backgroundDraw.SetCornerRadius(CornerRadius);
                 backgroundDraw.SetPadding((int)Padding.Left, (int)Padding.Top, (int)Padding.Right, (int)Padding.Bottom);
-                backgroundDraw.SetStroke((int)BorderWidth, borderColor.ToAndroid());
-                // Fills with the view's background colour so the new drawable keeps it.
-                backgroundDraw.SetColor(BackgroundColor.ToAndroid());
+                backgroundDraw.SetStroke((int)BorderWidth, borderColor.ToAndroid(Graphics.Colors.Transparent));
+                // Fills with the view's background colour so the new drawable keeps it; with none
+                // set, the fill is transparent.
+                backgroundDraw.SetColor(BackgroundColor.ToAndroid(Graphics.Colors.Transparent));
 
                 this.HeightRequest = calculatedHeightRequest;
                 return backgroundDraw;
