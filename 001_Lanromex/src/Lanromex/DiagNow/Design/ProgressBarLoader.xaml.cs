@@ -69,15 +69,15 @@ namespace Lanromex.DiagNow.Design
             await Task.Run(async () =>
             {
                 int interval = 30;
-                // A length under 30 gives zero steps, and the per-step increase becomes infinity.
+                // A length under 30 gives zero steps, and the per-step increase becomes infinity,
+                // so the first step reaches value.
                 long steps = length / (uint)interval;
                 float increase = 1f / (float)steps;
                 float progress = 0f;
-                // Progress can overshoot value by up to one step, since the check happens before
-                // the increment.
+                // The last step stops at value, so Progress ends there and never passes it.
                 while (progress < value)
                 {
-                    progress += increase;
+                    progress = Math.Min(progress + increase, (float)value);
                     await Task.Delay(interval);
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
