@@ -42,7 +42,7 @@ namespace Lanromex.DiagNow.Design
 
         /// <summary>
         /// Also called from SizePropertyChanged, so it clears the old children first and creates a
-        /// new drawable; the Progress already set is not reapplied to that new drawable.
+        /// new drawable, which is given the Progress already set.
         /// </summary>
         void InitializeComponent()
         {
@@ -60,6 +60,7 @@ namespace Lanromex.DiagNow.Design
             };
             _drawable = new ProgressLoaderDrawable(_graphicsView);
             _graphicsView.Drawable = _drawable;
+            _drawable.SetProgress(Progress);
             AbsoluteLayout.SetLayoutBounds(_graphicsView, new Rect(0, 0, _size, _size));
             Children.Add(_graphicsView);
         }
@@ -138,11 +139,12 @@ namespace Lanromex.DiagNow.Design
                 }
 
                 // Uses the requested size rather than dirtyRect, so the circle follows the
-                // diameter chosen from Size.
+                // diameter chosen from Size. It is inset by half the stroke, so the whole ring
+                // stays inside the view.
                 float width = (float)_view.WidthRequest - strokeSize;
                 float height = (float)_view.HeightRequest - strokeSize;
-                float r_x = 1.5f;
-                float r_y = 1.5f;
+                float r_x = strokeSize / 2f;
+                float r_y = strokeSize / 2f;
                 var rect = new RectF(r_x, r_y, width, height);
                 canvas.SetFillPaint(bgPaint, rect);
                 canvas.FillEllipse(r_x, r_y, width, height);
