@@ -299,14 +299,14 @@ namespace Lanromex.DiagNow.Design
         }
 
         /// <summary>
-        /// Only Description is checked, so clearing Description hides the icon even when
-        /// ErrorDescription is still set.
+        /// As at construction, the icon shows while either Description or ErrorDescription is
+        /// set, so clearing one keeps the other's tooltip reachable.
         /// </summary>
         static void OnDescriptionChanged(BindableObject bindable, object oldValue, object newValue)
         {
             StandardInput standardInput = (StandardInput)bindable;
 
-            standardInput._icon.IsVisible = !string.IsNullOrEmpty(standardInput.Description);
+            standardInput._icon.IsVisible = !string.IsNullOrEmpty(standardInput.Description) || !string.IsNullOrEmpty(standardInput.ErrorDescription);
         }
 
         /// <summary>
@@ -327,14 +327,13 @@ namespace Lanromex.DiagNow.Design
         }
 
         /// <summary>
-        /// Mirror of OnDescriptionChanged: only ErrorDescription is checked, so whichever of the
-        /// two changed last decides the icon's visibility.
+        /// Mirror of OnDescriptionChanged: the icon shows while either of the two is set.
         /// </summary>
         static void OnErrorDescriptionChanged(BindableObject bindable, object oldValue, object newValue)
         {
             StandardInput standardInput = (StandardInput)bindable;
 
-            standardInput._icon.IsVisible = !string.IsNullOrEmpty(standardInput.ErrorDescription);
+            standardInput._icon.IsVisible = !string.IsNullOrEmpty(standardInput.Description) || !string.IsNullOrEmpty(standardInput.ErrorDescription);
         }
 
         /// <summary>
