@@ -69,8 +69,8 @@ namespace Lanromex.DiagNow.Design
         }
 
         /// <summary>
-        /// Always shrinks from the full 5 even if the press ended early, so a short tap can briefly
-        /// jump the shadow to full size.
+        /// Shrinks from the size the press reached, so a short tap does not jump the shadow to
+        /// full size first.
         /// </summary>
         private async void SecondaryButton_Released(object sender, System.EventArgs e)
         {
@@ -82,7 +82,7 @@ namespace Lanromex.DiagNow.Design
                     async () =>
                     {
                         //Decrement Shadow offset to SecondaryButton while isPressed is false and stop after reaching 0
-                        float i = _offset;
+                        float i = Shadow.Radius;
                         // A new press sets the flag again and ends this loop, letting the grow
                         // animation take over.
                         while (i > 0 && _isPressed == false)
