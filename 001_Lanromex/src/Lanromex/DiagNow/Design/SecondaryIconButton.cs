@@ -147,8 +147,8 @@ public class SecondaryIconButton : ImageButton
         
         await Task.Run(async () =>
         {
-            // The shrink always starts from the full offset of 5, whatever size the press reached.
-            var offset = _offset;
+            // The shrink starts from the size the press reached.
+            var offset = Shadow.Radius;
 
             while (offset > 0 && !_isPressed)
             {
@@ -164,11 +164,12 @@ public class SecondaryIconButton : ImageButton
             }
         });
         
-        // Runs after the shrink loop finishes or is cut short, so the shadow becomes transparent
-        // even if a new press ended the loop.
+        // Runs after the shrink loop finishes or is cut short; a new press that ended the loop
+        // keeps the black brush it set.
         MainThread.BeginInvokeOnMainThread(() =>
         {
-            Shadow.Brush = new SolidColorBrush(Color.FromArgb("#00000000"));
+            if (!_isPressed)
+                Shadow.Brush = new SolidColorBrush(Color.FromArgb("#00000000"));
         });
     }
 }
