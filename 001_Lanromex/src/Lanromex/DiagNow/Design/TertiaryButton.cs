@@ -15,12 +15,12 @@ namespace Lanromex.DiagNow.Design
         {
             // Maximum shadow offset and radius reached while held.
             _offset = 5;
-            // Opacity 0 and the smallest float radius keep the resting button looking flat.
+            // Opacity 0 and the smallest positive radius keep the resting button looking flat.
             Shadow = new Shadow
             {
                 Brush = new SolidColorBrush(Color.FromArgb("#FF000000")),
                 Offset = new Point(0, 0),
-                Radius = float.MinValue,
+                Radius = float.Epsilon,
                 Opacity = 0
             };
 
@@ -94,8 +94,8 @@ namespace Lanromex.DiagNow.Design
                             await Task.Delay(3);
                         }
 
-                        // Reset Shadow Radius to its minimum value to create the effect of View being "in" original bounds
-                        MainThread.BeginInvokeOnMainThread(() => Shadow.Radius = float.MinValue);
+                        // Reset Shadow Radius to its smallest positive value to create the effect of View being "in" original bounds
+                        MainThread.BeginInvokeOnMainThread(() => Shadow.Radius = float.Epsilon);
                     });
             }
         }
