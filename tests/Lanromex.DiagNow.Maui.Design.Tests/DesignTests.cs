@@ -113,6 +113,17 @@ public class DesignTests
     }
 
     [Fact]
+    public void ModalsShownAgainShowTheirContentOnce()
+    {
+        foreach (var modal in new Page[] { new Modal("Vehicle", "Not loaded"), new LoaderModal("Reading", "VIN", cancel: "Cancel", cancellationToken: new CancellationTokenSource()) })
+        {
+            Appear(modal);
+            Appear(modal);
+            Assert.Single(modal.GetVisualTreeDescendants().OfType<Title3>());
+        }
+    }
+
+    [Fact]
     public void HorizontalSelectorShowsAssignedOptionsAndSelectsAnyIndex()
     {
         var selector = new HorizontalSelector { SelectedIndex = 1 };

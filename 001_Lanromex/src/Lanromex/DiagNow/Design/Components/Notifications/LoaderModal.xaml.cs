@@ -103,12 +103,15 @@ namespace Lanromex.DiagNow.Design.Components.Notifications
         }
 
         /// <summary>
-        /// Children are added on every appearance, so a page shown again gets a second set of
-        /// title, message and loader stacked in the same cells.
+        /// Children are added on the first appearance only, so a page shown again keeps one set of
+        /// title, message and loader, and its cancel button as the user left it.
         /// </summary>
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
+            if (_layout.Count > 0)
+                return;
 
             // Add title
             _layout.Add(new Title3()

@@ -108,12 +108,14 @@ namespace Lanromex.DiagNow.Design.Components.Notifications
         }
 
         /// <summary>
-        /// Children are added on every appearance, so the page should not be shown twice without
-        /// rebuilding it.
+        /// Children are added on every appearance, after clearing those of an earlier one, so a
+        /// page shown again shows them once.
         /// </summary>
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
+            _layout.Clear();
 
             // Add icon
             _layout.Add(new Image()
