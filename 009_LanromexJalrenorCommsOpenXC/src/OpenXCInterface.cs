@@ -150,8 +150,11 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             diagnosticMessageHandler = new EventHandler<Models.DiagnosticMessage>(async (object sender, Models.DiagnosticMessage response) =>
             {
                 // Strips the first two bytes of the payload before the prefix checks; a payload
-                // shorter than two bytes makes the array length negative and throws inside this
-                // async void handler.
+                // shorter than two bytes holds no reply address, so it is passed over here.
+                if (response == null || response.Data.Length < 2)
+                {
+                    return;
+                }
                 byte[] ResponseByte = new byte[response.Data.Length - 2];
                 Array.Copy(response.Data, 2, ResponseByte, 0, response.Data.Length - 2);
                 String ResponseStr = ResponseByte.ConvertToHexString();

@@ -185,6 +185,18 @@ public class VehicleJobTests(ServerFixture server) : IClassFixture<ServerFixture
     }
 
     [Fact]
+    public async Task ReplyTooShortForAnAddressIsPassedOverWhileTheBroadcastCollects()
+    {
+        await Session(select: false);
+
+        var replies = _vci.RequestAsync(new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xDF, 0x3E, 0x00 } });
+        await Task.Delay(100);
+        await Task.Run(() => _vci.Device.ResponseBuilder.AddResponse(LoopbackDevice.Frame(0x0C, 0, 1, 0x11)));
+
+        Assert.NotEmpty(await replies);
+    }
+
+    [Fact]
     public async Task ModuleThatDoesNotAnswerGivesNoResponse()
     {
         var rfa = (await Session()).Module("RFA");
