@@ -97,9 +97,10 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
             lock (this.locker)
             {
                 // Runs the async request synchronously under the lock so only one blocking request
-                // is in flight at a time; Wait rethrows any fault, so the empty list branch only
-                // covers a task that is not complete.
-                var task = this.RequestAsync(request);
+                // is in flight at a time; it runs on the thread pool, so its awaits do not wait for
+                // the caller's blocked context. Wait rethrows any fault, so the empty list branch
+                // only covers a task that is not complete.
+                var task = Task.Run(() => this.RequestAsync(request));
                 task.Wait();
                 if (task.IsCompleted)
                 {

@@ -197,6 +197,29 @@ public class VehicleJobTests(ServerFixture server) : IClassFixture<ServerFixture
     }
 
     [Fact]
+    public async Task BlockingRequestFromAThreadWithABusyContextIsAnswered()
+    {
+        await Session(select: false);
+
+        var replies = Task.Run(() =>
+        {
+            SynchronizationContext.SetSynchronizationContext(new BusyContext());
+            return _vci.Request(new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xE0, 0x3E, 0x00 } });
+        });
+
+        Assert.Same(replies, await Task.WhenAny(replies, Task.Delay(5000)));
+        Assert.Single(await replies);
+    }
+
+    /// <summary>
+    /// A UI thread that is blocked: what is posted to it never runs.
+    /// </summary>
+    private sealed class BusyContext : SynchronizationContext
+    {
+        public override void Post(SendOrPostCallback callback, object state) { }
+    }
+
+    [Fact]
     public async Task ModuleThatDoesNotAnswerGivesNoResponse()
     {
         var rfa = (await Session()).Module("RFA");
