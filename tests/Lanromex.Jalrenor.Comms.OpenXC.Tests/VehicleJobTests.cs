@@ -1,8 +1,11 @@
 using System.Diagnostics;
+using Lanromex.Jalrenor.BluetoothLE;
+using Lanromex.Jalrenor.BluetoothLE.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Enumerations;
 using Lanromex.Jalrenor.Comms.Domain.Exceptions;
 using Lanromex.Jalrenor.Comms.Domain.Models;
 using Lanromex.Jalrenor.Comms.OpenXC.Ble;
+using Lanromex.Jalrenor.Comms.OpenXC.Exceptions;
 using Lanromex.Jalrenor.Data.Zentanix.Constants;
 using Lanromex.Jalrenor.Data.Zentanix.Models;
 using Lanromex.Jalrenor.Data.Zentanix.Repositories;
@@ -97,6 +100,19 @@ public class VehicleJobTests(ServerFixture server) : IClassFixture<ServerFixture
         Assert.Equal(ConnectionStatus.Disconnected, _vci.State);
         Assert.Equal(ConnectionStatus.Connected, await _vci.Connect());
         Assert.Equal(ConnectionStatus.Connected, _vci.State);
+    }
+
+    [Fact]
+    public async Task ScanEndsAtItsTimeoutWhenTheAdapterStateStaysUnknown()
+    {
+        var locator = new OpenXCLocator { adapter = new UnknownAdapter() };
+
+        await Assert.ThrowsAsync<BluetoothNotEnabledException>(() => locator.GetAvailableDevices(100).WaitAsync(TimeSpan.FromSeconds(5)));
+    }
+
+    private sealed class UnknownAdapter : Adapter
+    {
+        public override AdapterState State => AdapterState.Unknown;
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Threading.Tasks;
 using Lanromex.Jalrenor.BluetoothLE;
 using Lanromex.Jalrenor.BluetoothLE.Abstractions;
@@ -43,9 +44,10 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
         public async Task<IEnumerable<VehicleCommunicationInterfaceBase>> GetAvailableDevices(int timeoutInMilliSeconds)
         {
 
-            // Waits without a time limit until the adapter reports a known state; an adapter stuck
-            // in Unknown keeps this call waiting forever.
-            while (this.adapter.State == AdapterState.Unknown)
+            // Waits at most the scan's timeout for the adapter to report a known state; an adapter
+            // still in Unknown then counts as not enabled.
+            Stopwatch stopWatch = Stopwatch.StartNew();
+            while (this.adapter.State == AdapterState.Unknown && stopWatch.ElapsedMilliseconds < timeoutInMilliSeconds)
             {
                 await Task.Delay(10);
             }
