@@ -119,11 +119,12 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
 
             var result = new TaskCompletionSource<IEnumerable<VehicleMessage>>();
 
-            // Setting the exception does not return; the send below still runs, and the caller
-            // sees ConnectionLostException only when awaiting the result.
+            // A request while not connected ends here with ConnectionLostException; nothing is
+            // subscribed, logged or sent.
             if (this.State != Domain_Enumerations.ConnectionStatus.Connected)
             {
                 result.TrySetException(new ConnectionLostException());
+                return await result.Task;
             }
 
             Models.DiagnosticMessage messageOut = request.ToDiagnosticMessage();
