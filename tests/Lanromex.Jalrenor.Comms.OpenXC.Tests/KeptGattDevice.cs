@@ -6,7 +6,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Tests;
 /// <summary>
 /// The simulated dongle as a Bluetooth stack that keeps its GATT objects hands it out: the same
 /// service and characteristics on every connection, over the dongle's own. Each write is recorded
-/// as hex; with DropAcks the dongle's acks of diagnostic requests ([03, 01]) are not passed on.
+/// as hex; with DropAcks the dongle's acks of diagnostic requests ([03, 01]) are not passed on;
+/// with Connecting it reads as still connecting.
 /// </summary>
 internal sealed class KeptGattDevice(DeviceBase inner) : DeviceBase
 {
@@ -19,7 +20,9 @@ internal sealed class KeptGattDevice(DeviceBase inner) : DeviceBase
 
     public override string Name => inner.Name;
 
-    public override DeviceState State => inner.State;
+    public bool Connecting { get; set; }
+
+    public override DeviceState State => Connecting ? DeviceState.Connecting : inner.State;
 
     public override Task<bool> ConnectAsync() => inner.ConnectAsync();
 

@@ -236,6 +236,14 @@ public class VehicleJobTests(ServerFixture server) : IClassFixture<ServerFixture
     }
 
     [Fact]
+    public async Task RequestWhileTheDongleIsStillConnectingFailsAsNotConnected()
+    {
+        _vci = new OpenXCInterface(new KeptGattDevice((await Scan(Vin)).Device.Device) { Connecting = true });
+
+        await Assert.ThrowsAsync<ConnectionLostException>(() => _vci.RequestAsync(new VehicleMessage { Bus = 1, Data = new byte[] { 0x07, 0xE0, 0x3E, 0x00 } }));
+    }
+
+    [Fact]
     public async Task ModuleThatDoesNotAnswerGivesNoResponse()
     {
         var rfa = (await Session()).Module("RFA");

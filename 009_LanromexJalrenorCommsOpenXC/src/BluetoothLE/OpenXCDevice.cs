@@ -31,13 +31,14 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE
 
         public Lanromex.Jalrenor.BluetoothLE.Abstractions.DeviceBase Device { get; private set; }
         /// <summary>
-        /// Connecting counts as Connected, so IsOpen can be true before the services are ready.
+        /// Connected only once the device is connected and its writer is there, so IsOpen is not
+        /// true while the device is still connecting.
         /// </summary>
         public override ConnectionState ConnectionState
         {
             get
             {
-                if (Device.State == DeviceState.Connected || Device.State == DeviceState.Connecting)
+                if (Device.State == DeviceState.Connected && writer != null)
                     return ConnectionState.Connected;
                 else
                     return ConnectionState.Disconnected;

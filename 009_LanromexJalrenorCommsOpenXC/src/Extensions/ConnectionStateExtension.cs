@@ -6,8 +6,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Extensions
     public static class ConnectionStateExtension
     {
         /// <summary>
-        /// Connecting is reported as Disconnected here, unlike OpenXCDevice.ConnectionState, which
-        /// treats Connecting as Connected.
+        /// Connecting is reported as Disconnected here, as in OpenXCDevice.ConnectionState.
         /// </summary>
         public static ConnectionState ToConnectionState(this DeviceState state)
         {
