@@ -75,8 +75,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
 
                 if (this.adapter.State == AdapterState.PoweredOn)
                 {
-                    // The handler is removed after the scan, but if discovery throws, the catch
-                    // skips the removal and the handler stays attached.
+                    // The handler is removed after the scan, and by the catch if discovery throws.
                     this.adapter.DeviceDiscovered += eventHandler;
                     await adapter.StartDiscoveringAsync(
                     new System.Threading.CancellationToken(), null, predicate, timeoutInMilliSeconds);
@@ -86,6 +85,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
             }
             catch (Exception e)
             {
+                this.adapter.DeviceDiscovered -= eventHandler;
             }
         }
 
