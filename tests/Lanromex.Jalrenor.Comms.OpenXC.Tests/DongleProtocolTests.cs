@@ -70,6 +70,20 @@ public class DongleProtocolTests
     }
 
     [Fact]
+    public async Task FileRequestWaitsForItsOwnReply()
+    {
+        var device = new LoopbackDevice();
+        device.Answer = request => new[] { new byte[] { 0x12, 1, 0xAA } };
+        Assert.Equal(new byte[] { 1, 0xAA }, await device.FileRequest(FileOperation.Read, 1, null));
+
+        device.Answer = _ => Array.Empty<byte[]>();
+        var second = device.FileRequest(FileOperation.Read, 1, null);
+        device.ResponseBuilder.AddResponse(LoopbackDevice.Frame(0x12, 1, 0xBB));
+
+        Assert.Equal(new byte[] { 1, 0xBB }, await second);
+    }
+
+    [Fact]
     public void FirmwareUpdateFrameCarriesLengthAndChecksum()
     {
         byte[] bytes = CommandConverter.Serialize(new Commands.FirmwareUpdate(0x21, new byte[] { 250, 10 }));

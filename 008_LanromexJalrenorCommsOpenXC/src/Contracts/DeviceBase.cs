@@ -233,13 +233,12 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Contracts
             fileMessage.Data[2] = (byte)(size >> 8);
             fileMessage.Data[3] = (byte)size;
 
-            
+            // FileCmd is reset before sending, so only this request's reply ends the wait.
+            this.FileCmd = null;
             if (await Write(new FileCmd(fileMessage)))
             {
                 Stopwatch stopWatch = new Stopwatch();
                 stopWatch.Start();
-                // FileCmd is not reset before sending, so a reply left over from an earlier
-                // request ends the wait at once.
                 while (this.FileCmd == null)
                 {
                     if (stopWatch.ElapsedMilliseconds > (2 * METHOD_TIMEOUT))
