@@ -181,7 +181,8 @@ public static class Program
                 return;
             case StandardInput input:
                 var error = string.IsNullOrEmpty(input.ErrorDescription) ? "" : $"  ERROR {input.ErrorText}: {input.ErrorDescription}";
-                lines.Add(indent + Add($"entry {(string.IsNullOrEmpty(input.Title) ? input.Placeholder : input.Title)}: \"{input.Text}\" ({input.Description}){error}", input, text => Set(() => input.Text = text)));
+                lines.Add(indent + Add($"entry {(string.IsNullOrEmpty(input.Title) ? input.Placeholder : input.Title)}: \"{input.Text}\" ({input.Description}){error}", input,
+                    text => Set(() => input.Children.OfType<Entry>().First().Text = text))); // typed into its entry, as a user types
                 return;
             case Entry entry:
                 lines.Add(indent + Add($"entry \"{entry.Text}\" ({entry.Placeholder})", entry, text => Set(() => entry.Text = text)));
