@@ -179,7 +179,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
                 // A reply matches when its second byte is the request's second byte plus 8, as in
                 // 0x7E0 answered by 0x7E8; address 2015 (0x7DF) skips the match and collects every
                 // reply.
-                if (response != null && (messageOut.Data[1] == (response.Data[1] - 8) || request.Address == 2015)) // excludes bus messages unless broadcast
+                if (messageOut.Data[1] == (response.Data[1] - 8) || request.Address == 2015) // excludes bus messages unless broadcast
                 {
                     responses.Add(response.ToVehicleMessage());
                     // 0x78 means the reply is still pending, so the wait is stretched to 20
