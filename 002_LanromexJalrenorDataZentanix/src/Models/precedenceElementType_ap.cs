@@ -16,7 +16,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
 
         private firstConditionType firstConditionField;
 
-        private additionalConditionsType[] additionalConditionsField_ap;
+        private additionalConditionsType[] additionalConditionsField;
 
         public firstConditionType firstCondition
         {
@@ -35,11 +35,11 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Models
         {
             get
             {
-                return this.additionalConditionsField_ap;
+                return this.additionalConditionsField;
             }
             set
             {
-                this.additionalConditionsField_ap = value;
+                this.additionalConditionsField = value;
             }
         }
     }
