@@ -211,18 +211,17 @@ public partial class ModuleStatus : StackLayout
                 WidthRequest = (App.Width / (cols + 0.3)), // for to give some space after last button
             };
 
-			// Grid.Add takes the column before the row, so "row" steps across the cols columns and
-			// "column" counts grid rows. With 3 columns, the fourth module lands in column 0 of
-			// row 1.
-			btn_grid.Add(btn, row++, column);
+			// Grid.Add takes the column before the row. With 3 columns, the fourth module lands in
+			// column 0 of row 1.
+			btn_grid.Add(btn, column++, row);
 
             // Once a line holds cols buttons, a new row definition is added and the column
             // position starts again at 0.
-            if (row >= cols)
+            if (column >= cols)
 			{
 				btn_grid.AddRowDefinition(new RowDefinition(GridLength.Star));
-                column++;
-				row = 0;
+                row++;
+				column = 0;
             }
         }
 
