@@ -203,9 +203,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
         {
             Byte numOfKeys = 255;
 
-            Byte keyNum = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Bcm);
-
-            numOfKeys = keyNum;
+            numOfKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Bcm);
             // ToolsModule is set before the count is checked, so if every module fails it is left
             // pointing at the last module tried.
             KeyProgrammingUtils.ToolsModule = keyprogrammingUtils.Bcm;
@@ -223,8 +221,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                     return false;
                 }
 
-                var rfaKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Rfa);
-                numOfKeys = rfaKeys;
+                numOfKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Rfa);
                 KeyProgrammingUtils.ToolsModule = keyprogrammingUtils.Rfa;
             }
 
@@ -241,8 +238,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                     return false;
                 }
 
-                var ipcKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Ipc);
-                numOfKeys = ipcKeys;
+                numOfKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Ipc);
                 KeyProgrammingUtils.ToolsModule = keyprogrammingUtils.Ipc;
             }
 
@@ -257,8 +253,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                     ct.ThrowIfCancellationRequested();
                     return false;
                 }
-                var pcmKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Pcm);
-                numOfKeys = pcmKeys;
+                numOfKeys = await keyprogrammingUtils.RequestNumberOfKeysProgrammed(keyprogrammingUtils.Pcm);
                 KeyProgrammingUtils.ToolsModule = keyprogrammingUtils.Pcm;
             }
 
@@ -276,10 +271,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 
         private async Task CheckIgnitionStatus()
         {
-            Boolean ignition = false;
-
-            Boolean ignitionCheck = await keyprogrammingUtils.CheckIgnitionStatus();
-            ignition = ignitionCheck;
+            Boolean ignition = await keyprogrammingUtils.CheckIgnitionStatus();
 
             // The flow continues only when the ignition check succeeds. Otherwise the error is
             // reported and the flow goes no further.

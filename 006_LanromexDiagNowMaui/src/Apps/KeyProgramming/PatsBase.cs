@@ -181,9 +181,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                 return;
             }
 
-            Byte keyNum = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
-
-            numOfKeys = keyNum;
+            numOfKeys = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
 
             // On a failed read the error is shown and the menu is shown again, rather than
             // exiting.
@@ -198,20 +196,15 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             {
                 Log.Info("The number of keys programmed to " + KeyProgrammingUtils.ToolsModule.Name + " is " + numOfKeys.ToString());
 
-                var toolPositionNum = numOfKeys;
-                AddFlowObject(new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.NumberOfKeysProgrammed) + ": " + toolPositionNum, CONTINUE, DisplayOptions));
+                AddFlowObject(new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.NumberOfKeysProgrammed) + ": " + numOfKeys, CONTINUE, DisplayOptions));
             }
         }
 
         private async Task CompleteProgramKey(CancellationToken ct)
         {
-            Boolean programCheck = false;
-
             // The programming request runs before the cancellation check, so a cancel during this
             // step still leaves the request sent.
-            Boolean programKey = await _utils.ProgramKey();
-
-            programCheck = programKey;
+            Boolean programCheck = await _utils.ProgramKey();
 
             if (ct.IsCancellationRequested)
             {
@@ -250,8 +243,6 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 
         private async Task EraseIgnitionKeys(CancellationToken ct)
         {
-            Boolean erased = false;
-
             // Cancellation is checked before the erase is sent. Once the keys are erased, a cancel
             // no longer stops delivery mode from being written.
             if (ct.IsCancellationRequested)
@@ -263,9 +254,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                 return;
             }
 
-            Boolean key = await _utils.EraseKeys();
-
-            erased = key;
+            Boolean erased = await _utils.EraseKeys();
 
             if (erased)
             {
@@ -340,8 +329,7 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 
         private async Task EraseKeysProgrammedFinished()
         {
-            byte numOfProgrammedKeys;
-            numOfProgrammedKeys = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
+            byte numOfProgrammedKeys = await _utils.RequestNumberOfKeysProgrammed(KeyProgrammingUtils.ToolsModule);
 
             // A failed read returns 255: the key count is unknown, so the error is shown and the
             // tool exits rather than reporting success.
