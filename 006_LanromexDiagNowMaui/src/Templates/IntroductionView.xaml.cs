@@ -10,11 +10,11 @@ public partial class IntroductionView : ContentPage
     /// The view model arrives through the constructor, so this page must be resolved from the
     /// container.
     /// </summary>
-    public IntroductionView(IntroductionViewModel obj)
+    public IntroductionView(IntroductionViewModel viewModel)
     {
         InitializeComponent();
         // Set after InitializeComponent so bindings for Title, ProcedureText and commands resolve
         // against this view model.
-        BindingContext = obj;
+        BindingContext = viewModel;
     }
 }

@@ -5,10 +5,10 @@ namespace Lanromex.DiagNow.Maui.Templates;
 
 public partial class QuestionView : ContentPage
 {
-    public QuestionView(QuestionViewModel obj)
+    public QuestionView(QuestionViewModel viewModel)
     {
         InitializeComponent();
         // Title, Question, YesClicked and NoClicked all bind to this view model.
-        BindingContext = obj;
+        BindingContext = viewModel;
     }
 }

@@ -165,9 +165,9 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                     if (securityType == SecurityType.Timed)
                     {
                         var pcmCode = await keyprogrammingUtils.RequestTimedSecurityCode(keyprogrammingUtils.Pcm);
-                        var add = await keyprogrammingUtils.RequestTimedSecurityCode(keyprogrammingUtils.Bcm);
+                        var bcmCode = await keyprogrammingUtils.RequestTimedSecurityCode(keyprogrammingUtils.Bcm);
 
-                        if ((pcmCode == null) || (add == null))
+                        if ((pcmCode == null) || (bcmCode == null))
                         {
                             Log.Info("Entering the Gsevin Coded Access Flow as there is no Pcm & Bcm Codes detected in Timed Access Flow");
                             new CodedAccess(information, keyprogrammingUtils, minimumNumberOfKeyRequired).Run();

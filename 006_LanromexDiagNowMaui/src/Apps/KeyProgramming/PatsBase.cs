@@ -116,8 +116,8 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
                         {
                             // Access is requested before the confirmation question, so the erase
                             // question only appears after the access step.
-                            var progress1 = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
-                            newFlowObjects = new List<FlowObject>() { progress1, questionFlow, progress };
+                            var accessProgress = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
+                            newFlowObjects = new List<FlowObject>() { accessProgress, questionFlow, progress };
                         }
                         else
                         {
@@ -136,8 +136,8 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
 
                         if (!_securityAccessGranted)
                         {
-                            var progress1 = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
-                            newFlowObjects = new List<FlowObject>() { progress1, instructions, progress };
+                            var accessProgress = new FlowProgress(LocalizationExtensions.Translate(Translations.RequestingSecurityAccess), ProgressType.Automatic, 10000, Request);
+                            newFlowObjects = new List<FlowObject>() { accessProgress, instructions, progress };
                         }
                         else
                         {
@@ -361,10 +361,10 @@ namespace Lanromex.DiagNow.Maui.Apps.KeyProgramming
             }
             else
             {
-                var instructions1 = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.EraseProgramKeySuccess), OK);
-                var instructions = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.IgnitionStatus) + ": " + LocalizationExtensions.Translate(Translations.IgnitionOff), OK);
+                var successInstruction = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.EraseProgramKeySuccess), OK);
+                var ignitionOffInstruction = new FlowInstructions(TITLE, LocalizationExtensions.Translate(Translations.IgnitionStatus) + ": " + LocalizationExtensions.Translate(Translations.IgnitionOff), OK);
 
-                AddList(new List<FlowObject>() { instructions1, instructions });
+                AddList(new List<FlowObject>() { successInstruction, ignitionOffInstruction });
             }
         }
 

@@ -20,31 +20,31 @@ namespace Lanromex.Jalrenor.Diagnostics.Mobile.Apps
         {
             base.Run();
 
-            string message1 = $"{WillAlignComponents.Translate()}\r\n\r\n" +
+            string questionText = $"{WillAlignComponents.Translate()}\r\n\r\n" +
                 $"{DriveOnPublicRoad.Translate()}\r\n\r\n" +
                 $"{OriginalSettingInitialize.Translate()}\r\n\r\n" +
                 $"{WishToContinue.Translate()}";
 
-            string message2 = $"{MustDriveOnPublicRoad.Translate()}\r\n\r\n" +
+            string instructionsText = $"{MustDriveOnPublicRoad.Translate()}\r\n\r\n" +
                 $"{TimeTaken.Translate()}\r\n\r\n" +
                 $"{BargraphWillIncrement.Translate()}\r\n\r\n" +
                 $"{TestMayAbort.Translate()}\r\n\r\n" +
                 $"{SystemMustBeDisabled.Translate()}\r\n\r\n" +
                 $"{StartEngine.Translate()}";
 
-            FlowQuestion question1 = new FlowQuestion(TITLE, message1, null);
-            FlowInstructions instruct = new FlowInstructions(TITLE, message2, OK, null);
+            FlowQuestion question = new FlowQuestion(TITLE, questionText, null);
+            FlowInstructions instructions = new FlowInstructions(TITLE, instructionsText, OK, null);
             FlowProgress progress = new FlowProgress(TITLE, ProgressType.Automatic, 5000, NetworkCall);
-            AddList(new List<FlowObject> { question1, instruct, progress });
+            AddList(new List<FlowObject> { question, instructions, progress });
         }
 
         public async Task NetworkCall(CancellationToken ct)
         {
-            string message3 = $"{CruiseControlSuccessful.Translate()}";
-            string message4 = $"{TurnIgnitionOff.Translate()}";
-            FlowInstructions instruct1 = new FlowInstructions(TITLE, message3, OK, null);
-            FlowInstructions instruct2 = new FlowInstructions(TITLE, message4, OK, null);
-            AddList(new List<FlowObject> { instruct1, instruct2 });
+            string successText = $"{CruiseControlSuccessful.Translate()}";
+            string ignitionOffText = $"{TurnIgnitionOff.Translate()}";
+            FlowInstructions successInstruction = new FlowInstructions(TITLE, successText, OK, null);
+            FlowInstructions ignitionOffInstruction = new FlowInstructions(TITLE, ignitionOffText, OK, null);
+            AddList(new List<FlowObject> { successInstruction, ignitionOffInstruction });
         }
     }
 }
