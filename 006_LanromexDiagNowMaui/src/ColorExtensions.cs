@@ -8,8 +8,7 @@ namespace Lanromex.DiagNow.Maui
             int green = (int)(color.Green * 255);
             int blue = (int)(color.Blue * 255);
             int alpha = (int)(color.Alpha * 255);
-            string hex = $"#{alpha:X2}{red:X2}{green:X2}{blue:X2}";
-            return hex;
+            return $"#{alpha:X2}{red:X2}{green:X2}{blue:X2}";
         }
     }
 }

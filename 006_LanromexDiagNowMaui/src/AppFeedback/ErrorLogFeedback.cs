@@ -26,7 +26,7 @@ namespace Lanromex.DiagNow.Maui.AppFeedback
             // Fields are joined with '\n' and the last one has no trailing newline, so callers
             // must add a separator before appending more text. Omitted arguments show as the
             // literal text "null".
-            string errorDetails =
+            return
                 $"Application Name: {AppInfo.Name}" + '\n' +
                 $"Application Version: {AppInfo.VersionString}" + '\n' +
                 $"Platform: {DeviceInfo.Platform}" + '\n' +
@@ -36,8 +36,6 @@ namespace Lanromex.DiagNow.Maui.AppFeedback
                 $"Error Message: {ErrorMessage}" + '\n' +
                 $"Stack Trace: {StackTrace}" + '\n' +
                 $"Inner Exception: {InnerException}";
-
-            return errorDetails;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ public partial class ItemPicker : StackLayout
         var control = (ItemPicker)bindable;
 		string newText = (string)newValue;
 
-        control.Label.Text = (string)newValue;
+        control.Label.Text = newText;
 
         if (string.IsNullOrEmpty(newText))
         {

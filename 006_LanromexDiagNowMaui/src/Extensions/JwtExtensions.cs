@@ -11,10 +11,9 @@ public static class JwtExtensions
     /// </summary>
     public static JwtSecurityToken DecodeTokenFromString(this string securedToken)
     {
-        var script = securedToken;
         var handler = new JwtSecurityTokenHandler();
         
-        return handler.ReadToken(script) as JwtSecurityToken;
+        return handler.ReadToken(securedToken) as JwtSecurityToken;
     }
     
     public static string GetTokenClaimFromString(this string token, string name)

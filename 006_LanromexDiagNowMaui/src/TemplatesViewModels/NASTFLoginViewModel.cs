@@ -79,15 +79,13 @@ public class NASTFLoginViewModel : BaseViewModel
         };
 
         await Shell.Current.Navigation.PushAsync(new ProgressView(progressViewModel));
-        string legacyKeyToken;
 
         // The request is authorised with App.User.SecuredToken. An empty or null result is treated
         // as a failed login.
         var keyToken = await keyTokenRepository.RequestKeyToken(request, App.User.SecuredToken);
-        legacyKeyToken = keyToken;
 
 
-        if(string.IsNullOrEmpty(legacyKeyToken))
+        if(string.IsNullOrEmpty(keyToken))
         {
             await Application.Current.MainPage.DisplayAlert(Translations.Error.Translate(), Translations.InvalidUsernameOrPassword.Translate(), Translations.OK.Translate());
             // Removes the progress page pushed above. On success that page stays on top while
@@ -96,9 +94,9 @@ public class NASTFLoginViewModel : BaseViewModel
             return;
         }
 
-        if (LoginCompleted != null && LoginCompleted.CanExecute(legacyKeyToken))
+        if (LoginCompleted != null && LoginCompleted.CanExecute(keyToken))
         {
-            LoginCompleted.Execute(legacyKeyToken);
+            LoginCompleted.Execute(keyToken);
         }
     }
 }
