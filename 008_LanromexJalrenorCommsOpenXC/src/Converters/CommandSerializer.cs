@@ -1,4 +1,5 @@
 using Lanromex.Jalrenor.Comms.OpenXC.Commands;
+using Lanromex.Jalrenor.Comms.OpenXC.Enumerations;
 
 using System;
 using System.Text;
@@ -163,7 +164,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Converters
             byte[] outBuf = new byte[dataLen + 6];
 
             // The type byte is written as a fixed value here, not taken from the command.
-            outBuf[0] = 17;
+            outBuf[0] = (byte)CommandType.FirmwareUpdate;
 
             // Length fields
             outBuf[1] = (byte)((dataLen >> 8) & 0xff);

@@ -1,4 +1,5 @@
 using Lanromex.Jalrenor.Comms.OpenXC.Converters;
+using Lanromex.Jalrenor.Comms.OpenXC.Enumerations;
 using Lanromex.Jalrenor.Comms.OpenXC.Models;
 
 using System;
@@ -16,7 +17,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
 
             // Other types belong to other responders, so they are turned down without an attempt
             // to parse.
-            if (response[0] == 15)
+            if (response[0] == (byte)CommandType.CanMessage)
             {
                 try
                 {

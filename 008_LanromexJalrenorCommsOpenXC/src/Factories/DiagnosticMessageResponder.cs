@@ -1,4 +1,5 @@
 using Lanromex.Jalrenor.Comms.OpenXC.Converters;
+using Lanromex.Jalrenor.Comms.OpenXC.Enumerations;
 using Lanromex.Jalrenor.Comms.OpenXC.Models;
 
 using System;
@@ -15,7 +16,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
         {
             bool success;
 
-            if (response[0] == 12)
+            if (response[0] == (byte)CommandType.DiagnosticResponse)
             {
                 try
                 {
