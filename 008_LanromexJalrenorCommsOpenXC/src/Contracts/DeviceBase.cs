@@ -482,15 +482,12 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Contracts
 
                 CommandResponse commandResponse = commandResponder.Buffer[CommandType.FirmwareUpdate];
                 commandResponder.Buffer.Remove(CommandType.FirmwareUpdate);
-                FirmwareUpdateResponse firmwareResponse = new FirmwareUpdateResponse(commandResponse.Status);
 
                 if (commandResponse.Status)
                 {
-                    string responseMessage = commandResponse.Message;
                     // ASCII turns any character above 127 into '?', so the reply text must be
                     // ASCII to survive.
-                    byte[] responseBytes = Encoding.ASCII.GetBytes(responseMessage);
-                    return responseBytes;
+                    return Encoding.ASCII.GetBytes(commandResponse.Message);
                 }
                 return null;
             }

@@ -48,7 +48,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
 
                             // A positive reply is logged with 0x40 added to the third byte. The
                             // byte cast wraps values above 255; for example 0x22 becomes 0x62.
-                            int responseInt = (int)message.Data[2] + 64;
+                            int responseInt = message.Data[2] + 64;
 
                             successBytes[2] = (byte)responseInt;
 
