@@ -72,9 +72,11 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Contracts
         /// <summary>
         /// Flash status of the device
         /// </summary>
-        public string? FlashStatus { get; set; }/// <summary>
-                                                /// the receive response of the device
-                                                /// </summary>
+        public string? FlashStatus { get; set; }
+
+        /// <summary>
+        /// the receive response of the device
+        /// </summary>
         public byte[]? FileCmd { get; set; }
 
         /// <summary>
