@@ -184,13 +184,13 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
                     responses.Add(response.ToVehicleMessage());
                     // 0x78 means the reply is still pending, so the wait is stretched to 20
                     // seconds while the response stays in the list and collection goes on.
-                    if (response.NegativeResponseCode == 0x78)
+                    if (response.NegativeResponseCode == (int)NegativeResponseCode.RequestCorrectlyReceivedResponsePending)
                     {
                         timer.Enabled = false;
                         timer.Interval = 20000;
                         timer.Enabled = true;
                     }
-                    else if (response.NegativeResponseCode == 0x21 && handleBusy)
+                    else if (response.NegativeResponseCode == (int)NegativeResponseCode.BusyRepeatRequest && handleBusy)
                     {
                         // Disabling before changing Interval and re-enabling restarts the
                         // countdown from zero, so each pending or busy reply gets the full

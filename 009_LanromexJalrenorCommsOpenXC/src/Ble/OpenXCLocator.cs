@@ -10,6 +10,7 @@ using Lanromex.Jalrenor.Comms.Domain.Abstractions;
 using Lanromex.Jalrenor.Comms.Domain.Contracts;
 using Lanromex.Jalrenor.Comms.Domain.Models;
 using Lanromex.Jalrenor.Comms.Enumerations;
+using Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE;
 using Lanromex.Jalrenor.Comms.OpenXC.Exceptions;
 
 namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
@@ -58,11 +59,10 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
             // A fresh list on each scan, so results from an earlier scan are never returned; a
             // unit seen twice during one scan is added twice.
             this.deviceList = new List<OpenXCInterface>();
-            // Names must start with one of the two prefixes also defined on OpenXCDevice; keep
-            // both places in step.
+            // Names must start with one of the two prefixes defined on OpenXCDevice.
             await ScanForDevices(AddDevice,
                                        (d) => !string.IsNullOrEmpty(d.Name)
-                                           && (d.Name.StartsWith("OPENXC") || d.Name.StartsWith("VCM-Lite")),
+                                           && (d.Name.StartsWith(OpenXCDevice.C5_VI_NAME_PREFIX) || d.Name.StartsWith(OpenXCDevice.VCM_LITE_VI_NAME_PREFIX)),
                                        timeoutInMilliSeconds);
             return deviceList;
         }

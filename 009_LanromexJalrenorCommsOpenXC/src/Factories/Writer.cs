@@ -63,7 +63,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
         /// </summary>
         private async Task<bool> Write(byte[] command)
         {
-            var maxlen = 128;
+            var maxlen = OpenXCDevice.MAX_TRANSFER_SIZE_BLE50;
             var index = 0;
 
             do
