@@ -34,9 +34,9 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
 
                 try
                 {
-                    var state = this.adapter.State;
+                    _ = this.adapter.State;
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
 
                 }
@@ -83,7 +83,7 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Ble
                     this.adapter.DeviceDiscovered -= eventHandler;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 this.adapter.DeviceDiscovered -= eventHandler;
             }

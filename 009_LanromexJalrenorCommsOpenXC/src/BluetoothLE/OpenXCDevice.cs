@@ -55,9 +55,9 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE
                 adapter = Adapter.Instance;
                 try
                 {
-                    var state = adapter.State;
+                    _ = adapter.State;
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
 
                 }
