@@ -77,8 +77,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.BluetoothLE
                     //get the service from the device
                     service = await Device.GetServiceAsync(C5_OPENXC_BLE_SERVICE_UUID);
                     notifier = await service.GetCharacteristicAsync(C5_OPENXC_BLE_CHARACTERISTIC_NOTIFY_UUID);
-                    var writer = await service.GetCharacteristicAsync(C5_OPENXC_BLE_CHARACTERISTIC_WRITE_UUID);
-                    this.writer = new Writer(writer);
+                    var writeCharacteristic = await service.GetCharacteristicAsync(C5_OPENXC_BLE_CHARACTERISTIC_WRITE_UUID);
+                    this.writer = new Writer(writeCharacteristic);
                     // The handler is attached before monitoring starts so no notification is
                     // missed, and once, even when the characteristic is the one of a former connection.
                     notifier.ValueChanged -= Notifier_ValueUpdated;

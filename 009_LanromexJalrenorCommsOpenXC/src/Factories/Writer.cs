@@ -46,9 +46,9 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
             // false result can mean part of the message was already sent.
             for (var i = 0; i < transmitsNeeded; i++)
             {
-                var d = GetChunk(message, i);
+                var chunk = GetChunk(message, i);
 
-                if (!await bluetoothWriter.WriteAsync(d))
+                if (!await bluetoothWriter.WriteAsync(chunk))
                 {
                     return false;
                 }
@@ -70,20 +70,20 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
             {
                 if (command.Length > maxlen + (maxlen * index ))
                 {
-                    var d = new byte[maxlen];
-                    Buffer.BlockCopy(command, index * maxlen, d, 0, maxlen);
+                    var chunk = new byte[maxlen];
+                    Buffer.BlockCopy(command, index * maxlen, chunk, 0, maxlen);
                     
-                    if (!await bluetoothWriter.WriteAsync(d))
+                    if (!await bluetoothWriter.WriteAsync(chunk))
                     {
                         return false;
                     }
                 }
                 else
                 {
-                    var temp = new byte[command.Length - (index * maxlen)];
-                    Buffer.BlockCopy(command, index * maxlen, temp, 0, command.Length - (index * maxlen));
+                    var lastChunk = new byte[command.Length - (index * maxlen)];
+                    Buffer.BlockCopy(command, index * maxlen, lastChunk, 0, command.Length - (index * maxlen));
 
-                    if (!await bluetoothWriter.WriteAsync(temp))
+                    if (!await bluetoothWriter.WriteAsync(lastChunk))
                     {
                         return false;
                     }
@@ -123,10 +123,10 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
                 length = message.Length - (section * OpenXCDevice.C5_MAX_TRANSFER_SIZE);
             }
 
-            var d = new byte[length];
+            var chunk = new byte[length];
             // generate the dataArray
-            Array.Copy(message, section * OpenXCDevice.C5_MAX_TRANSFER_SIZE, d, 0, length);
-            return d;
+            Array.Copy(message, section * OpenXCDevice.C5_MAX_TRANSFER_SIZE, chunk, 0, length);
+            return chunk;
         }
     }
 }
