@@ -23,8 +23,8 @@ namespace Lanromex.Jalrenor.Comms.OpenXC.Factories
         private static readonly Encoding Encode = Encoding.GetEncoding("us-ascii");
 
         /// <summary>
-        /// The request is serialized to a string first, so only the string path below is used for
-        /// typed requests.
+        /// The request is serialized to bytes, so only the byte path below is used for typed
+        /// requests.
         /// </summary>
         public async Task<bool> Write<T>(T request)
         {
