@@ -48,8 +48,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                     if (!File.Exists(path))
                         throw new FileNotFoundException("Error reading ACRONYM resource");
 
-                    var _acros = path.DeserializeFromFilePath<Acronyms>();
-                    _acronyms = _acros;
+                    _acronyms = path.DeserializeFromFilePath<Acronyms>();
                 }
             }
             catch (Exception ex)

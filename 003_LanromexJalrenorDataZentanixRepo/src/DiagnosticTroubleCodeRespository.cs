@@ -55,8 +55,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                         // can be partial. The other loaders below throw instead.
                         if (File.Exists(path))
                         {
-                            var _DtcDiscriptions = path.DeserializeFromFilePath<DtcDescriptions>();
-                            _dtcDescriptions.AddRange(_DtcDiscriptions.Dtcs);
+                            _dtcDescriptions.AddRange(path.DeserializeFromFilePath<DtcDescriptions>().Dtcs);
                         }
                     }
                 }
@@ -95,8 +94,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                         if (!File.Exists(path))
                             throw new FileNotFoundException("Error reading FailureType descriptions resource");
 
-                        DtcFtDescriptions _ftDiscriptions = path.DeserializeFromFilePath<DtcFtDescriptions>();
-                        _failuretype.AddRange(_ftDiscriptions.FailureTypes);
+                        _failuretype.AddRange(path.DeserializeFromFilePath<DtcFtDescriptions>().FailureTypes);
                     }
                 }
             }
@@ -133,8 +131,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                         if (!File.Exists(path))
                             throw new FileNotFoundException("Error reading status byte mapping resource");
 
-                        DtcSbMapping _sbMapping = path.DeserializeFromFilePath<DtcSbMapping>();
-                        _statusbytemappings.Add(_sbMapping);
+                        _statusbytemappings.Add(path.DeserializeFromFilePath<DtcSbMapping>());
                     }
                 }
             }
@@ -169,8 +166,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                         if (!File.Exists(path))
                             throw new FileNotFoundException("Error reading status byte descriptions resource");
 
-                        DtcSbDescription _sbDescription = path.DeserializeFromFilePath<DtcSbDescription>();
-                        _statusbytedescriptions.Add(_sbDescription);
+                        _statusbytedescriptions.Add(path.DeserializeFromFilePath<DtcSbDescription>());
                     }
                 }
             }

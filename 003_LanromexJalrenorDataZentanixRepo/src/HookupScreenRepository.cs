@@ -49,8 +49,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                 if (!File.Exists(path))
                     throw new FileNotFoundException();
 
-                var _hkupScreen = path.DeserializeFromFilePath<HookupScreen>();
-                return _hkupScreen;
+                return path.DeserializeFromFilePath<HookupScreen>();
             }
             return null;
         }

@@ -44,8 +44,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                     if (!File.Exists(path))
                         throw new FileNotFoundException("Error reading MDL2 resource");
 
-                    var _mdl = path.DeserializeFromFilePath<MasterDidList2>();
-                    _mdl2 = _mdl;
+                    _mdl2 = path.DeserializeFromFilePath<MasterDidList2>();
                 }
             }
             catch (Exception ex)

@@ -42,10 +42,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Repositories
                     if (!File.Exists(path))
                         throw new FileNotFoundException("Error reading MML resource");
 
-                    // This local variable hides the field, so the assignment below must use
-                    // this._mml to fill the cache.
-                    var _mml = path.DeserializeFromFilePath<MasterModuleList>();
-                    this._mml = _mml;
+                    _mml = path.DeserializeFromFilePath<MasterModuleList>();
                 }
             }
             catch (Exception ex)
