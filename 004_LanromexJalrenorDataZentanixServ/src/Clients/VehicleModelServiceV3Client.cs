@@ -152,7 +152,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
             };
 
 
-            HardFeaturesType softDetails = new HardFeaturesType()
+            HardFeaturesType hardFeatures = new HardFeaturesType()
             {
                 DisplayName = null,
                 ModelYear = _year.ToString(),
@@ -166,7 +166,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
             VehicleType vehicleType = new VehicleType()
             {
                 VIN = _vin,
-                HardFeatures = softDetails,
+                HardFeatures = hardFeatures,
                 SoftFeatures = softFeatures,
                 Publications = null,
                 VehicleGraphic = null,

@@ -33,14 +33,14 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
             _lang = lang;
         }
 
-        public VehicleNetworkClient(string serviceUri, string userId, string userType, string country, string lang, HttpMessageHandler httpClient)
+        public VehicleNetworkClient(string serviceUri, string userId, string userType, string country, string lang, HttpMessageHandler handler)
         {
             _serviceUri = serviceUri;
             _userId = userId;
             _userType = userType;
             _country = country;
             _lang = lang;
-            _client = new HttpClient(httpClient);
+            _client = new HttpClient(handler);
         }
 
         public async Task<VehicleNetwork> GetVehicleNetwork(string vin, string securedToken)
@@ -48,7 +48,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
             // A new client is created per call when no handler was injected.
             var client = _client ?? new HttpClient(new HttpClientHandler { UseCookies = false });
 
-            var r = new HttpRequestMessage
+            var request = new HttpRequestMessage
             {
                 Method = HttpMethod.Post,
                 RequestUri = new Uri(_serviceUri),
@@ -64,7 +64,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
                     { "countryCode", _country } })
             };
 
-            using (var response = await client.SendAsync(r))
+            using (var response = await client.SendAsync(request))
             {
 
                 // 500 and 401 bodies are expected to be JSON error objects; a non-JSON body makes
