@@ -172,7 +172,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
                 VehicleGraphic = null,
             };
 
-            SubmitVehicleModelRequest submitRequest = new SubmitVehicleModelRequest()
+            return new SubmitVehicleModelRequest()
             {
                 Vehicle = vehicleType,
                 CountryCode = _countryCode,
@@ -180,8 +180,6 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
                 ApplicationID = _appID,
                 UserID = _userID
             };
-
-            return submitRequest;
         }
 
         /// <summary>
@@ -190,7 +188,7 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
         /// </summary>
         private PrimaryFeatureCodeType[] GetPrimaryFeatures(PrimaryFeatures primaryFeatures)
         {
-            var primaries = new PrimaryFeatureCodeType[]{
+            return new PrimaryFeatureCodeType[]{
                     new PrimaryFeatureCodeType
                     {
                         // Throws if any referenced feature object is null, because each one's Code
@@ -295,9 +293,6 @@ namespace Lanromex.Jalrenor.Data.Zentanix.Services.Clients
                     }
 
                 };
-
-
-            return primaries;
         }
 
         /// <summary>
