@@ -68,8 +68,7 @@ namespace Lanromex.Jalrenor.Data.Fma.Services
 
                     if (authCode != null)
                     {
-                        var tokenResponse = await _tokenClient.GetAccessTokenResponse(authCode, _codeVerifier, clientId);
-                        return tokenResponse;
+                        return await _tokenClient.GetAccessTokenResponse(authCode, _codeVerifier, clientId);
                     }
                     else
                     {
@@ -84,21 +83,18 @@ namespace Lanromex.Jalrenor.Data.Fma.Services
             catch (Exception ex)
             {
                 // handle unstated cancel error and other issues
-                var err = new Exception("Login Failed", ex);
-                throw err;
+                throw new Exception("Login Failed", ex);
             }
         }
 
         public async Task<CatTokenResponse> GetCatBundle(string applicationId, string accessToken)
         {
-            var catResponse = await _catBundleClient.GetCatBundle(applicationId, accessToken);
-            return catResponse;
+            return await _catBundleClient.GetCatBundle(applicationId, accessToken);
         }
 
         public async Task<UserProfileResponse> GetUserProfile(string applicationId, string authToken)
         {
-            var userProfile = await _userProfileClient.GetUserProfile(applicationId, authToken);
-            return userProfile;
+            return await _userProfileClient.GetUserProfile(applicationId, authToken);
         }
 
         private string BuildAuthenticationUrl(string clientId, string appId)
@@ -106,15 +102,13 @@ namespace Lanromex.Jalrenor.Data.Fma.Services
             var codeChallenge = CreateCodeVerifier();
             // _authUrl must already hold a query string, since every parameter here starts with an
             // ampersand; callback URL and challenge are appended unescaped.
-            var auth = _authUrl +
+            return _authUrl +
                 $"&response_type={ResponseType}" +
                 $"&scope=openid"+
                 $"&redirect_uri=" + _callbackUrl +
                 $"&code_challenge=" + codeChallenge +
                 $"&code_challenge_method={CodeChallengeMethod}" +
                 $"&client_id={clientId}";
-
-            return auth;
         }
 
         /// <summary>

@@ -48,8 +48,7 @@ namespace Lanromex.Jalrenor.Data.Fma.Services.Clients
             // Any other non-success status throws HttpRequestException; the body read just before
             // is then unused.
             response.EnsureSuccessStatusCode();
-            var result = JsonConvert.DeserializeObject<TokenResponse>(jsonResponse);
-            return result;
+            return JsonConvert.DeserializeObject<TokenResponse>(jsonResponse);
 
         }
     }

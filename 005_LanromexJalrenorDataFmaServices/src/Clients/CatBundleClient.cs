@@ -43,10 +43,7 @@ namespace Lanromex.Jalrenor.Data.Fma.Services.Clients
                 // Throws on a non-success status before the body is parsed.
                 response.EnsureSuccessStatusCode();
 
-                var catTokenResponse =
-                    JsonConvert.DeserializeObject<CatTokenResponse>(await response.Content.ReadAsStringAsync());
-
-                return catTokenResponse;
+                return JsonConvert.DeserializeObject<CatTokenResponse>(await response.Content.ReadAsStringAsync());
             }
         }
     }

@@ -39,10 +39,7 @@ namespace Lanromex.Jalrenor.Data.Fma.Services.Clients
                 // Throws on a non-success status; an empty body deserializes to null.
                 response.EnsureSuccessStatusCode();
 
-                var userProfileResponse =
-                    JsonConvert.DeserializeObject<UserProfileResponse>(await response.Content.ReadAsStringAsync());
-
-                return userProfileResponse;
+                return JsonConvert.DeserializeObject<UserProfileResponse>(await response.Content.ReadAsStringAsync());
             }
         }
     }
