@@ -66,13 +66,11 @@ namespace Lanromex.DiagNow.Design
         {
             // Changes here only take effect when the background is rebuilt on handler change,
             // focus change or border colour change.
-            var _sender = (Input)sender;
         }
 
         public static void BorderWidthPropertyChanged(BindableObject sender, object oldValue, object newValue)
         {
             // Changes here only take effect when the background is rebuilt.
-            var _sender = (Input)sender;
         }
 
         public static void BorderColorPropertyChanged(BindableObject sender, object oldValue, object newValue)

@@ -49,8 +49,7 @@ public class PrimaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var primaryLoadingIconButton = (PrimaryLoadingIconButton)bindable;
-            var buttonSize = (ButtonSize)newValue;
-            primaryLoadingIconButton._button.Size = buttonSize;
+            primaryLoadingIconButton._button.Size = (ButtonSize)newValue;
         }
     );
     
@@ -112,8 +111,7 @@ public class PrimaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var primaryLoadingIconButton = (PrimaryLoadingIconButton)bindable;
-            var command = (ICommand)newValue;
-            primaryLoadingIconButton._button.Command = command;
+            primaryLoadingIconButton._button.Command = (ICommand)newValue;
         }
     );
     
@@ -126,8 +124,7 @@ public class PrimaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var primaryLoadingIconButton = (PrimaryLoadingIconButton)bindable;
-            var command = newValue;
-            primaryLoadingIconButton._button.CommandParameter = command;
+            primaryLoadingIconButton._button.CommandParameter = newValue;
         }
     );
 

@@ -48,8 +48,7 @@ public class SecondaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var secondaryLoadingIconButton = (SecondaryLoadingIconButton)bindable;
-            var buttonSize = (ButtonSize)newValue;
-            secondaryLoadingIconButton._button.Size = buttonSize;
+            secondaryLoadingIconButton._button.Size = (ButtonSize)newValue;
         }
     );
     
@@ -110,8 +109,7 @@ public class SecondaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var secondaryLoadingIconButton = (SecondaryLoadingIconButton)bindable;
-            var command = (ICommand)newValue;
-            secondaryLoadingIconButton._button.Command = command;
+            secondaryLoadingIconButton._button.Command = (ICommand)newValue;
         }
     );
     
@@ -124,8 +122,7 @@ public class SecondaryLoadingIconButton : AbsoluteLayout
         propertyChanged: (bindable, oldValue, newValue) =>
         {
             var secondaryLoadingIconButton = (SecondaryLoadingIconButton)bindable;
-            var command = newValue;
-            secondaryLoadingIconButton._button.CommandParameter = command;
+            secondaryLoadingIconButton._button.CommandParameter = newValue;
         }
     );
 
