@@ -118,7 +118,7 @@ namespace Lanromex.DiagNow.Design
                     column++;
                 }
             }
-            ((Frame)this).Content = grid;
+            Content = grid;
         }
     }
 }

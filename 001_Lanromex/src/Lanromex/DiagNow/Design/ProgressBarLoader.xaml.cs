@@ -72,7 +72,7 @@ namespace Lanromex.DiagNow.Design
                 // A length under 30 gives zero steps, and the per-step increase becomes infinity,
                 // so the first step reaches value.
                 long steps = length / (uint)interval;
-                float increase = 1f / (float)steps;
+                float increase = 1f / steps;
                 float progress = 0f;
                 // The last step stops at value, so Progress ends there and never passes it.
                 while (progress < value)
