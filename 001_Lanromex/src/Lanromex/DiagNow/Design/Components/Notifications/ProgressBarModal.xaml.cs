@@ -16,7 +16,7 @@ namespace Lanromex.DiagNow.Design.Components.Notifications;
 /// <param name="cancellationToken">Token used to halt the current operation.</param>
 public class ProgressBarModal : ContentPage
 {
-	ProgressBarLoader graphicsView;
+	ProgressBarLoader _progressBar;
 	bool _isViewAppeared;
 	Body1 _DescriptionContainer;
 	string _description;
@@ -280,14 +280,14 @@ public class ProgressBarModal : ContentPage
 
 		_layout.Add(DescriptionContainer, 1, 1);
 
-		graphicsView = new ProgressBarLoader
+		_progressBar = new ProgressBarLoader
 		{
 			WidthRequest = _layout.WidthRequest,
 			HorizontalOptions = LayoutOptions.Fill,
 			Progress = Progress
 		};
 
-		_layout.Add(graphicsView, 1, 2);
+		_layout.Add(_progressBar, 1, 2);
 
 		// A token takes precedence. With one, only the OK button is shown and it cancels the
 		// operation. Without one, a cancel text shows a button that sends a disconnect message and
@@ -332,7 +332,7 @@ public class ProgressBarModal : ContentPage
 	{
 		// The value is a fraction, as the bar takes it. For example, Progress 0.5 animates the bar
 		// to half.
-		if (graphicsView != null) await graphicsView.ProgressTo(newProgress, Length);
+		if (_progressBar != null) await _progressBar.ProgressTo(newProgress, Length);
 	}
 
 	private void OnDescriptionChanged(string newDescription)
