@@ -89,9 +89,9 @@ namespace Lanromex.DiagNow.Design
 
         public static void ProgressPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ProgressBarLoader g = (ProgressBarLoader)bindable;
+            ProgressBarLoader loader = (ProgressBarLoader)bindable;
             float value = (float)newValue;
-            g._drawable.SetProgress(value);
+            loader._drawable.SetProgress(value);
         }
 
         class ProgressBarDrawable : IDrawable
@@ -105,7 +105,7 @@ namespace Lanromex.DiagNow.Design
             /// Filled width in pixels, minus the 1.5 inset; anything at or above 1 is clamped to
             /// the full bar width.
             /// </summary>
-            float progress
+            float FilledWidth
             {
                 get
                 {
@@ -167,7 +167,7 @@ namespace Lanromex.DiagNow.Design
                 canvas.SetFillPaint(solidPaint, rect);
                 // The fill uses the same 16 corner radius as the track, so a very short fill is
                 // drawn as a rounded sliver.
-                canvas.FillRoundedRectangle(r_x, r_y, progress, height, 16);
+                canvas.FillRoundedRectangle(r_x, r_y, FilledWidth, height, 16);
 
                 canvas.StrokeColor = theme == AppTheme.Dark ? Color.FromArgb("#f2f2f2") : Color.FromArgb("#4d4d4d");
                 canvas.DrawRoundedRectangle(r_x, r_y, width, height, 16);

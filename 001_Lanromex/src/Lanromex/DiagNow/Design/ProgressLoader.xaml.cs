@@ -52,17 +52,17 @@ namespace Lanromex.DiagNow.Design
             HorizontalOptions = LayoutOptions.Center;
             Margin = 10;
             BackgroundColor = Colors.Transparent;
-            GraphicsView _graphicsView = new GraphicsView()
+            GraphicsView graphicsView = new GraphicsView()
             {
                 HeightRequest = _size,
                 WidthRequest = _size,
                 BackgroundColor = Colors.Transparent
             };
-            _drawable = new ProgressLoaderDrawable(_graphicsView);
-            _graphicsView.Drawable = _drawable;
+            _drawable = new ProgressLoaderDrawable(graphicsView);
+            graphicsView.Drawable = _drawable;
             _drawable.SetProgress(Progress);
-            AbsoluteLayout.SetLayoutBounds(_graphicsView, new Rect(0, 0, _size, _size));
-            Children.Add(_graphicsView);
+            AbsoluteLayout.SetLayoutBounds(graphicsView, new Rect(0, 0, _size, _size));
+            Children.Add(graphicsView);
         }
 
         double GetSize()
@@ -86,9 +86,9 @@ namespace Lanromex.DiagNow.Design
 
         public static void ProgressPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ProgressLoader g = (ProgressLoader)bindable;
+            ProgressLoader loader = (ProgressLoader)bindable;
             float value = (float)newValue;
-            g._drawable.SetProgress(value);
+            loader._drawable.SetProgress(value);
         }
 
         class ProgressLoaderDrawable : IDrawable
