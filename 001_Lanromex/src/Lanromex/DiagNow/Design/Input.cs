@@ -75,13 +75,13 @@ namespace Lanromex.DiagNow.Design
 
         public static void BorderColorPropertyChanged(BindableObject sender, object oldValue, object newValue)
         {
-            var _sender = (Input)sender;
+            var input = (Input)sender;
 
             // Before a handler exists nothing is drawn; OnHandlerChanged applies the colour later.
 #if ANDROID
-            if (_sender.Handler?.PlatformView is AppCompatEditText nativeView)
+            if (input.Handler?.PlatformView is AppCompatEditText nativeView)
             {
-                nativeView.Background = _sender.CreateBackgroundDrawable((Graphics.Color)newValue);
+                nativeView.Background = input.CreateBackgroundDrawable((Graphics.Color)newValue);
             }
 #endif
         }
@@ -96,17 +96,17 @@ namespace Lanromex.DiagNow.Design
         /// </summary>
         public static void PaddingPropertyChanged(BindableObject sender, object oldValue, object newValue)
         {
-            var _sender = (Input)sender;
+            var input = (Input)sender;
 
 #if ANDROID
             // Skipped before the platform view exists; OnHandlerChanged applies the padding then.
-            if (_sender.Handler?.PlatformView != null && newValue != null)
+            if (input.Handler?.PlatformView != null && newValue != null)
             {
                 Thickness padding = (Thickness)newValue;
-                AppCompatEditText nativeView = _sender.Handler.PlatformView as AppCompatEditText;
+                AppCompatEditText nativeView = input.Handler.PlatformView as AppCompatEditText;
 
-                float calculatedHeightRequest = (float)(padding.VerticalThickness + _sender.FontSize);
-                _sender.HeightRequest = calculatedHeightRequest;
+                float calculatedHeightRequest = (float)(padding.VerticalThickness + input.FontSize);
+                input.HeightRequest = calculatedHeightRequest;
 
                 // Android padding is whole pixels, so fractional values are truncated.
                 nativeView.SetPadding((int)padding.Left, (int)padding.Top, (int)padding.Right, (int)padding.Bottom);
