@@ -29,9 +29,9 @@ namespace Lanromex.Jalrenor.Comms.Domain.Extensions
                 return null;
             }
 
-            var test = Encoding.UTF8.GetString(source,0,source.Length).ToCharArray();
+            var characters = Encoding.UTF8.GetString(source,0,source.Length).ToCharArray();
 
-            return new string((from c in test where !char.IsControl(c) select c).ToArray());
+            return new string((from c in characters where !char.IsControl(c) select c).ToArray());
         }
     }
 }

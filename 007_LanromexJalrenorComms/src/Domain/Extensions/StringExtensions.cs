@@ -35,9 +35,9 @@ namespace Lanromex.Jalrenor.Comms.Domain.Extensions
             hex = hex.Replace("0x", string.Empty);
             var dataBytes = hex.ConvertToByteArray();
         
-            var test = Encoding.UTF8.GetString(dataBytes,0,dataBytes.Length).ToCharArray();
+            var characters = Encoding.UTF8.GetString(dataBytes,0,dataBytes.Length).ToCharArray();
             // Control characters are dropped from the decoded text, the same as ToAsciiString.
-            return new string((from c in test where !char.IsControl(c) select c).ToArray());
+            return new string((from c in characters where !char.IsControl(c) select c).ToArray());
         }
     }
 }
