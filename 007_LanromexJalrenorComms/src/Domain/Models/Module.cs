@@ -307,11 +307,10 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
         /// </summary>
         public async Task<bool> DiscoverModule(bool dataloggerOnly = false)
         {
-            var module = this;
             var discoverableDids = new List<IDataIdentifier>();
-            foreach (var did in module.DataIdentifiers)
+            foreach (var did in this.DataIdentifiers)
             {
-                if (module.Cancel)
+                if (this.Cancel)
                     break;
 
                 if (!discoverableDids.Any(x => x.Id == did.Id))
@@ -335,19 +334,19 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 }
             }
 
-            module.IsDiscovered = true;
+            this.IsDiscovered = true;
             foreach (var did in discoverableDids)
             {
-                if (module.Cancel)
+                if (this.Cancel)
                 {
-                    module.IsDiscovered = false;
+                    this.IsDiscovered = false;
                     break;
                 }
 
                 await did.ReadAsync();
             }
 
-            return module.IsDiscovered;
+            return this.IsDiscovered;
         }
 
         public async Task<IEnumerable<DiagnosticTroubleCode>> RequestOnDemandTroubleCodesAsync()
@@ -426,9 +425,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
             // Replies come from the module address plus 8. Only a reply from that address with the
             // request's mode is accepted, otherwise the result is null.
-            var response = messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
-
-            return response;
+            return messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
         }
 
         public async Task<VehicleMessage> WriteToDataIdentifierAsync(IDataIdentifier dataIdentifier, byte[] value)
@@ -460,9 +457,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
 
             var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
 
-            var response = messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
-
-            return response;
+            return messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
         }
 
         public async Task<IEnumerable<VehicleMessage>> ReadDataIdentifiersAsync(IEnumerable<IDataIdentifier> dataIdentifiers)
@@ -487,9 +482,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             var message = VehicleMessage.Build(this, request);
             var messageResponses = await this.Network.CommunicationInterface.RequestAsync(message, 500, true);
 
-            var response = messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
-
-            return response;
+            return messageResponses.FirstOrDefault(x => x.Address - 0x8 == this.Address && x.Mode == message.Mode);
         }
 
         /// <summary>
