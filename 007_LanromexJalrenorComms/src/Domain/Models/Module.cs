@@ -626,8 +626,8 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
             {
                 var complexTool = mmlModule.ComplexTools?.ComplexTools.FirstOrDefault(x => x.Id == "G1906412");
 
-                var networkDevice = VirtualNetwork.Instance;
-                var prodSpecUid = networkDevice.VehicleInformation.ProdSpecId;
+                var network = VirtualNetwork.Instance;
+                var prodSpecUid = network.VehicleInformation.ProdSpecId;
 
                 if (complexTool != null && complexTool.ParameterSet != null)
                 {
@@ -635,16 +635,16 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     {
                         parameterOverrides = complexTool.Overrides.Where(x => x.ProdSpecUid == prodSpecUid).ToList();
 
-                        NodeToMdxMapping = networkDevice.AppPackagingRepository.appPackagingResult.VehiclePackagingInfo.NodeToMdxMapping;
+                        NodeToMdxMapping = network.AppPackagingRepository.appPackagingResult.VehiclePackagingInfo.NodeToMdxMapping;
                         // Mapping addresses are parsed as hex and reformatted to "0x" plus four
                         // digits, so "726" and "0x0726" both match the NodeAddress "0x0726".
-                        var nodeList = NodeToMdxMapping.FirstOrDefault(x => string.Format("0x{0:X4}", Convert.ToInt32(x.address, 16)) == mmlModule.NodeAddress);
+                        var nodeMapping = NodeToMdxMapping.FirstOrDefault(x => string.Format("0x{0:X4}", Convert.ToInt32(x.address, 16)) == mmlModule.NodeAddress);
 
-                        if (nodeList != null)
+                        if (nodeMapping != null)
                         {
                             if (parameterOverrides.Any())
                             {
-                                parametersOverride = parameterOverrides.FirstOrDefault(x => x.Uid == nodeList.mdx);
+                                parametersOverride = parameterOverrides.FirstOrDefault(x => x.Uid == nodeMapping.mdx);
 
                                 if (parametersOverride != null)
                                 {
@@ -653,7 +653,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                                 }
                                 else
                                 {
-                                    parametersWildcardOverride = parameterOverrides.FirstOrDefault(x => x.Uid != nodeList.mdx);
+                                    parametersWildcardOverride = parameterOverrides.FirstOrDefault(x => x.Uid != nodeMapping.mdx);
                                     if (parametersWildcardOverride != null)
                                     {
                                         var parameter = parametersWildcardOverride.Parameters.Parameters.FirstOrDefault(x => x.Id == "SELF_TEST_LANROMEX_SAE_DTC_FORMAT");
