@@ -662,12 +662,12 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     }
                 }
 
-                var macros = new List<RdsModuleAcronym>();
+                var vehicleAcronyms = new List<RdsModuleAcronym>();
                 foreach (var m in modAcronyms)
                 {
                     if (m.Vehicles.Contains(vehicleId))
                     {
-                        macros.Add(m);
+                        vehicleAcronyms.Add(m);
                     }
                 }
 
@@ -678,7 +678,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                     // without being checked.
                     if (mod.Acronym == "PCM" || missingModules.Contains(mod.Acronym) || CheckModulePartNumber(partNumberMappings, mod.Acronym, PcmPartNumber))
                     {
-                        var module = mod.ToModuleRdsService(macros, rdsDidList.Converters,signals);
+                        var module = mod.ToModuleRdsService(vehicleAcronyms, rdsDidList.Converters,signals);
                         AddModule(module);
                     }
                     else
