@@ -283,8 +283,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                 int retry = 0;
                 while ((!isFlash)&&(retry++<10))
                 {
-                    bool result =await SendDummyRequestAsync();
-                    isFlash = result;
+                    isFlash = await SendDummyRequestAsync();
                     await Task.Delay(1);
                 }
                 if (!isFlash)
@@ -323,7 +322,7 @@ namespace Lanromex.Jalrenor.Comms.Domain.Models
                   
                     // Percentage is blocks sent over whole kilobytes of the image, which holds at
                     // least one by now.
-                    OnProgressHandler?.Invoke(true, TYPEMESSAGE_BAR, "status:" + status.ToString(), " " + progress.ToString(), ((int)((progress * 100) / (firmwaresize / 1024))));
+                    OnProgressHandler?.Invoke(true, TYPEMESSAGE_BAR, "status:" + status.ToString(), " " + progress.ToString(), (progress * 100) / (firmwaresize / 1024));
                    
 
                     switch (status)
