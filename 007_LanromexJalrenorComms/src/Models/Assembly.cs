@@ -41,12 +41,11 @@ namespace Lanromex.Jalrenor.Comms.Models
       Assembly assembly1 = new Assembly();
       assembly1.NodeInfo = assembly.NodeInfo != null ? new List<Lanromex.Jalrenor.Comms.Models.NodeInfo>(assembly.NodeInfo.ConvertAll<Lanromex.Jalrenor.Comms.Models.NodeInfo>(n => (Lanromex.Jalrenor.Comms.Models.NodeInfo) n)) : null;
       assembly1.Hardware = assembly.Hardware != null ? new List<Lanromex.Jalrenor.Comms.Models.Hardware>(assembly.Hardware.ConvertAll<Lanromex.Jalrenor.Comms.Models.Hardware>(h => (Lanromex.Jalrenor.Comms.Models.Hardware) h)) : null;
-      // These four casts to List<object> keep the source list as it is, with no element
-      // conversion, and the cast fails at runtime unless the source is a List<object> or null.
-      assembly1.ServiceParts = (List<object>) assembly.ServiceParts;
-      assembly1.PreInstallSoftware = (List<object>) assembly.PreInstallSoftware;
-      assembly1.PostInstallSoftware = (List<object>) assembly.PostInstallSoftware;
-      assembly1.CoordinatedAssemblies = (List<object>) assembly.CoordinatedAssemblies;
+      // These four lists are the source's own, kept as they are with no element conversion.
+      assembly1.ServiceParts = assembly.ServiceParts;
+      assembly1.PreInstallSoftware = assembly.PreInstallSoftware;
+      assembly1.PostInstallSoftware = assembly.PostInstallSoftware;
+      assembly1.CoordinatedAssemblies = assembly.CoordinatedAssemblies;
       assembly1.EcuAcronym = assembly.EcuAcronym;
       assembly1.AssemblyPartNumberDid = assembly.AssemblyPartNumberDid;
       assembly1.CurrentAssy = assembly.CurrentAssy;

@@ -23,21 +23,20 @@ namespace Lanromex.Jalrenor.Comms.Models
     public string PartNumber { get; set; }
 
     /// <summary>
-    /// Null input gives null. The list-valued members are cast to List&lt;object&gt;, not converted
-    /// per element, so that cast fails at runtime unless the source is a List&lt;object&gt; or
-    /// null.
+    /// Null input gives null. The list-valued members are the source's own lists, not converted
+    /// per element.
     /// </summary>
     public static implicit operator SupportingSoftwares(
       Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.SupportingSoftwares supportingSoftwares)
     {
       return supportingSoftwares == null ? null : new SupportingSoftwares()
       {
-        SupportingSoftware = (List<object>) supportingSoftwares.SupportingSoftware,
+        SupportingSoftware = supportingSoftwares.SupportingSoftware,
         FileSignature = supportingSoftwares.FileSignature,
-        State = (List<object>) supportingSoftwares.State,
-        FunctionType = (List<object>) supportingSoftwares.FunctionType,
-        WrapperDoc = (List<object>) supportingSoftwares.WrapperDoc,
-        LanguageCodes = (List<object>) supportingSoftwares.LanguageCodes,
+        State = supportingSoftwares.State,
+        FunctionType = supportingSoftwares.FunctionType,
+        WrapperDoc = supportingSoftwares.WrapperDoc,
+        LanguageCodes = supportingSoftwares.LanguageCodes,
         Type = supportingSoftwares.Type,
         PartNumber = supportingSoftwares.PartNumber
       };
