@@ -38,22 +38,22 @@ namespace Lanromex.Jalrenor.Comms.Models
         return null;
       // Null input gives null. NodeInfo and Hardware are copied into new lists element by element,
       // and a null list stays null.
-      Assembly assembly1 = new Assembly();
-      assembly1.NodeInfo = assembly.NodeInfo != null ? new List<Lanromex.Jalrenor.Comms.Models.NodeInfo>(assembly.NodeInfo.ConvertAll<Lanromex.Jalrenor.Comms.Models.NodeInfo>(n => (Lanromex.Jalrenor.Comms.Models.NodeInfo) n)) : null;
-      assembly1.Hardware = assembly.Hardware != null ? new List<Lanromex.Jalrenor.Comms.Models.Hardware>(assembly.Hardware.ConvertAll<Lanromex.Jalrenor.Comms.Models.Hardware>(h => (Lanromex.Jalrenor.Comms.Models.Hardware) h)) : null;
+      Assembly result = new Assembly();
+      result.NodeInfo = assembly.NodeInfo != null ? new List<Lanromex.Jalrenor.Comms.Models.NodeInfo>(assembly.NodeInfo.ConvertAll<Lanromex.Jalrenor.Comms.Models.NodeInfo>(n => (Lanromex.Jalrenor.Comms.Models.NodeInfo) n)) : null;
+      result.Hardware = assembly.Hardware != null ? new List<Lanromex.Jalrenor.Comms.Models.Hardware>(assembly.Hardware.ConvertAll<Lanromex.Jalrenor.Comms.Models.Hardware>(h => (Lanromex.Jalrenor.Comms.Models.Hardware) h)) : null;
       // These four lists are the source's own, kept as they are with no element conversion.
-      assembly1.ServiceParts = assembly.ServiceParts;
-      assembly1.PreInstallSoftware = assembly.PreInstallSoftware;
-      assembly1.PostInstallSoftware = assembly.PostInstallSoftware;
-      assembly1.CoordinatedAssemblies = assembly.CoordinatedAssemblies;
-      assembly1.EcuAcronym = assembly.EcuAcronym;
-      assembly1.AssemblyPartNumberDid = assembly.AssemblyPartNumberDid;
-      assembly1.CurrentAssy = assembly.CurrentAssy;
-      assembly1.AvailableAssy = assembly.AvailableAssy;
-      assembly1.IsUniqueBootloader = assembly.IsUniqueBootloader;
-      assembly1.Description = assembly.Description;
-      assembly1.IsPartDiscontinued = assembly.IsPartDiscontinued;
-      return assembly1;
+      result.ServiceParts = assembly.ServiceParts;
+      result.PreInstallSoftware = assembly.PreInstallSoftware;
+      result.PostInstallSoftware = assembly.PostInstallSoftware;
+      result.CoordinatedAssemblies = assembly.CoordinatedAssemblies;
+      result.EcuAcronym = assembly.EcuAcronym;
+      result.AssemblyPartNumberDid = assembly.AssemblyPartNumberDid;
+      result.CurrentAssy = assembly.CurrentAssy;
+      result.AvailableAssy = assembly.AvailableAssy;
+      result.IsUniqueBootloader = assembly.IsUniqueBootloader;
+      result.Description = assembly.Description;
+      result.IsPartDiscontinued = assembly.IsPartDiscontinued;
+      return result;
     }
   }
 }

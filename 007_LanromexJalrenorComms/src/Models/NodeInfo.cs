@@ -37,23 +37,23 @@ namespace Lanromex.Jalrenor.Comms.Models
       if (nodeInfo == null)
         return null;
       // The result lists are always non-null, so a source list with no items gives an empty list.
-      List<Lanromex.Jalrenor.Comms.Models.Software> source = new List<Lanromex.Jalrenor.Comms.Models.Software>();
-      List<Lanromex.Jalrenor.Comms.Models.ModifiedConfig> source1 = new List<Lanromex.Jalrenor.Comms.Models.ModifiedConfig>();
-      List<Lanromex.Jalrenor.Comms.Models.NetworkInterface> source2 = new List<Lanromex.Jalrenor.Comms.Models.NetworkInterface>();
+      List<Lanromex.Jalrenor.Comms.Models.Software> softwareList = new List<Lanromex.Jalrenor.Comms.Models.Software>();
+      List<Lanromex.Jalrenor.Comms.Models.ModifiedConfig> modifiedConfigList = new List<Lanromex.Jalrenor.Comms.Models.ModifiedConfig>();
+      List<Lanromex.Jalrenor.Comms.Models.NetworkInterface> programmingNetworkInterfaceList = new List<Lanromex.Jalrenor.Comms.Models.NetworkInterface>();
       foreach (Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.Software software in nodeInfo.Software)
-        source.Add((Lanromex.Jalrenor.Comms.Models.Software) software);
+        softwareList.Add((Lanromex.Jalrenor.Comms.Models.Software) software);
       foreach (Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.ModifiedConfig modifiedConfig in nodeInfo.ModifiedConfig)
-        source1.Add((Lanromex.Jalrenor.Comms.Models.ModifiedConfig) modifiedConfig);
+        modifiedConfigList.Add((Lanromex.Jalrenor.Comms.Models.ModifiedConfig) modifiedConfig);
       foreach (Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.NetworkInterface networkInterface in nodeInfo.ProgrammingNetworkInterface)
-        source2.Add((Lanromex.Jalrenor.Comms.Models.NetworkInterface) networkInterface);
+        programmingNetworkInterfaceList.Add((Lanromex.Jalrenor.Comms.Models.NetworkInterface) networkInterface);
       // Each single nested object goes through its own conversion, which maps null to null.
       return new NodeInfo()
       {
-        Software = source,
-        ModifiedConfig = source1,
+        Software = softwareList,
+        ModifiedConfig = modifiedConfigList,
         SpecCategory = (Lanromex.Jalrenor.Comms.Models.SpecCategory) nodeInfo.SpecCategory,
         DiagnosticNetworkInterface = (Lanromex.Jalrenor.Comms.Models.NetworkInterface) nodeInfo.DiagnosticNetworkInterface,
-        ProgrammingNetworkInterface = source2,
+        ProgrammingNetworkInterface = programmingNetworkInterfaceList,
         CentralConfigurationInfo = (Lanromex.Jalrenor.Comms.Models.CentralConfigurationInfo) nodeInfo.CentralConfigurationInfo,
         TesterAccessInterface = (Lanromex.Jalrenor.Comms.Models.TesterAccessInterface) nodeInfo.TesterAccessInterface,
         RplcmntModuleIsInop = nodeInfo.RplcmntModuleIsInop,

@@ -52,14 +52,14 @@ namespace Lanromex.Jalrenor.Comms.Models
     {
       if (software == null)
         return null;
-      List<Lanromex.Jalrenor.Comms.Models.SupportingSoftwares> source = new List<Lanromex.Jalrenor.Comms.Models.SupportingSoftwares>();
+      List<Lanromex.Jalrenor.Comms.Models.SupportingSoftwares> supportingSoftwareList = new List<Lanromex.Jalrenor.Comms.Models.SupportingSoftwares>();
       foreach (Lanromex.Jalrenor.Data.Zentanix.Models.Vehicle.SupportingSoftwares supportingSoftwares in software.SupportingSoftware)
-        source.Add((Lanromex.Jalrenor.Comms.Models.SupportingSoftwares) supportingSoftwares);
+        supportingSoftwareList.Add((Lanromex.Jalrenor.Comms.Models.SupportingSoftwares) supportingSoftwares);
       return new Software()
       {
         Checksum = software.Checksum,
         SoftwareUrl = software.SoftwareUrl,
-        SupportingSoftware = source,
+        SupportingSoftware = supportingSoftwareList,
         FileSignature = software.FileSignature,
         Description = software.Description,
         State = software.State,
