@@ -199,19 +199,19 @@ namespace Lanromex.Jalrenor.Comms.OpenXC
                         timer.Interval = 90000;
                         timer.Enabled = true;
 
-                        byte[] CommandByte1 = new byte[messageOut.Data.Length - 2];
-                        Array.Copy(messageOut.Data, 2, CommandByte1, 0, messageOut.Data.Length - 2);
-                        String CommandStr1 = CommandByte1.ConvertToHexString();
+                        byte[] ResentCommandByte = new byte[messageOut.Data.Length - 2];
+                        Array.Copy(messageOut.Data, 2, ResentCommandByte, 0, messageOut.Data.Length - 2);
+                        String ResentCommandStr = ResentCommandByte.ConvertToHexString();
 
-                        if (CommandStr1.StartsWith("22F405") || CommandStr1.StartsWith("22F467") ||  CommandStr1.StartsWith("220579") ||
-                            CommandStr1.StartsWith("22057B") || CommandStr1.StartsWith("22042C") || CommandStr1.StartsWith("31034059"))
+                        if (ResentCommandStr.StartsWith("22F405") || ResentCommandStr.StartsWith("22F467") ||  ResentCommandStr.StartsWith("220579") ||
+                            ResentCommandStr.StartsWith("22057B") || ResentCommandStr.StartsWith("22042C") || ResentCommandStr.StartsWith("31034059"))
                         {
                             LogLine = "";
                         }
                         else
                         {
-                            LogLine = messageOut.NegativeResponseCode.ToString("X") + "   " + messageOut.Data[0].ToString("X") + messageOut.Data[1].ToString("X") + "    " + CommandStr1 + System.Environment.NewLine;
-                            VirtualNetwork.CallLoggingInNetworkClass(messageOut.NegativeResponseCode.ToString("X") + "   " + messageOut.Data[0].ToString("X") + messageOut.Data[1].ToString("X") + "    " + CommandStr1);
+                            LogLine = messageOut.NegativeResponseCode.ToString("X") + "   " + messageOut.Data[0].ToString("X") + messageOut.Data[1].ToString("X") + "    " + ResentCommandStr + System.Environment.NewLine;
+                            VirtualNetwork.CallLoggingInNetworkClass(messageOut.NegativeResponseCode.ToString("X") + "   " + messageOut.Data[0].ToString("X") + messageOut.Data[1].ToString("X") + "    " + ResentCommandStr);
                         }
 
                         File.AppendAllText(CommsLogFile, LogLine);
