@@ -23,8 +23,8 @@ namespace Lanromex.DiagNow.Maui.Controls
 
         private async void Default_ClipboardContentChanged(object? sender, EventArgs e)
         {
-            string x = await EvaluateJavaScriptAsync("editor.hasTextFocus();");
-            if (x == "true")
+            string hasFocus = await EvaluateJavaScriptAsync("editor.hasTextFocus();");
+            if (hasFocus == "true")
             {
                 // btoa takes characters up to U+00FF only, so the selection goes as its UTF-8 bytes,
                 // which Base64Decode reads back.
